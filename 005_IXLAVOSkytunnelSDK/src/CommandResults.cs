@@ -1,0 +1,8 @@
+namespace IXLAVO.Skytunnel.SDK
+{
+    public enum CommandResults
+    {
+        Fail = 0,
+        Success
+    }
+}

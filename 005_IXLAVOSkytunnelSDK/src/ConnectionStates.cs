@@ -1,0 +1,8 @@
+namespace IXLAVO.Skytunnel.SDK
+{
+    public enum ConnectionStates
+    {
+        Disconnected,
+        Connected
+    }
+}

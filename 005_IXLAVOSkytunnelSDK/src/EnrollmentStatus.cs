@@ -1,0 +1,12 @@
+namespace IXLAVO.Skytunnel.SDK
+{
+    public enum EnrollmentStatus
+    {
+        NotEnrolled,
+        EnrolledToCurrentInstance,
+        EnrolledToAnotherInstance,
+        Blocked,
+        ObsoleteFirmware,
+        NotExist
+    }
+}

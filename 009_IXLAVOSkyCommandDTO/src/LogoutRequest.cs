@@ -1,0 +1,9 @@
+namespace IXLAVO.SkyCommand.DTO
+{
+    /// <summary>
+    /// Empty by design; the request type alone identifies the logout call.
+    /// </summary>
+    public class LogoutRequest
+    {        
+    }
+}
