@@ -234,12 +234,11 @@ namespace Caching
 
         /// <summary>
         /// The field order matches the format string: level as an int, a 12-hour time, then an ISO
-        /// timestamp with offset, app, category, filter number and message. No line terminator is
-        /// appended.
+        /// timestamp with offset, app, category, filter number and message, then the line end.
         /// </summary>
         static string FormatLogLineFromStream(LogEntry pLine)
         {
-            return String.Format("{0},AUDIT.,{1:hh:mm:ss.fff},{2:yyyy-MM-ddTHH:mm:ss.fffK},{3},{4},{5},{6}",
+            return String.Format("{0},AUDIT.,{1:hh:mm:ss.fff},{2:yyyy-MM-ddTHH:mm:ss.fffK},{3},{4},{5},{6}\r\n",
                         (int)pLine.Level, pLine.Time, pLine.Time, pLine.AppName, Clean(pLine.Category), pLine.FilterNumber, Clean(pLine.Message));
         }
 

@@ -364,6 +364,7 @@ namespace IXLAVO.SkyCommand.DTO
         ForceAlwaysActive = 3,
         ForceAlwaysDisabled = 4,
         NewPendingAccount = 5,        
+        Okay = Active,
     }
 
 
@@ -466,6 +467,7 @@ namespace IXLAVO.SkyCommand.DTO
         T4000 = 30,     // 0x0000001E
         T4000Lite = 31, // 0x0000001F
         T4000SAPOL = 32, // 0x00000020
+        T4000WELDAVEL = T4000SAPOL,
         T4000UltraLite = 33, // 0x00000021
         T4000X = 34, // 0x00000022
         T4000Pro = 35,
@@ -733,6 +735,7 @@ namespace IXLAVO.SkyCommand.DTO
     {
         Manual = 0,
         Stripe = 1,
+        AccountsDisabled = 2,
     }
 
     public enum Region

@@ -21,7 +21,19 @@ namespace IXLAVO.FlatFileLogging
         SystemAlarm = 9,
         SystemAlarmRestore = 10,
         DoorAccess = 11,
-        DoorAccessDenied = 12
+        DoorAccessDenied = 12,
+        EventLogged = 13,
+        EventRestored = 14,
+        SetClosed = 15,
+        UnsetOpened = 16,
+        EN_OPENED = 17,
+        EN_CLOSED = 18,
+        InputAlarm = 19,
+        InputRestore = 20,
+        PointAlarm = 21,
+        PointRestore = 22,
+        ZoneOpened = 23,
+        ZoneClosed = 24
 
     }
 }

@@ -77,6 +77,11 @@ namespace IXLAVO.FlatFileLogging
 		public static string LogSourceName { get ; set ; }
 
 		/// <summary>
+		/// The default log root, used when LogSettings names no folder of its own.
+		/// </summary>
+		public static string LoggingFolder { get { return System.IO.Path.Combine( Environment.GetFolderPath( Environment.SpecialFolder.CommonApplicationData ), "OpenGate", "logs" ) ; } }
+
+		/// <summary>
 		/// Initializes the log with the given LogSettings.
 		/// </summary>
 		/// <param name="settings"> The settings to apply.</param>

@@ -1,4 +1,3 @@
-using IXLAVO.Util;
 using System;
 using Internal;
 
@@ -28,6 +27,8 @@ namespace IXLAVO.FlatFileLogging
 		/// <summary>
 		/// Returns the enum member name, not the display name used by ToString.
 		/// </summary>
+		public object Clone() { return MemberwiseClone(); }
+
 		public string GetFilePrefixStr() { return LogFilePrefix.ToString(); }
 		public override string ToString()
 		{

@@ -6,6 +6,7 @@ using Internal;
 
 namespace IXLAVO.FlatFileLogging
 {
+    [Serializable]
     public class LogRecord
     {
         private const string FieldSeparator = "\t";
@@ -201,7 +202,7 @@ namespace IXLAVO.FlatFileLogging
             // written in hex by {0:X}, so 10 becomes "A", and Parse reads it back with
             // NumberStyles.HexNumber. Both times are formatted with the current culture and parsed
             // with CultureInfo.CurrentCulture, so the writer and the reader need the same culture.
-            return string.Format("\t{0:X}\t{1}\t{2}\t{3}\t{4}\t{5}\t{6}\t{7}\t{8}\t{9}\t{10}\t{11}\t{12}\t{13}\t{14}\t{15}\t{16}\t{17}\t{18}\t{19}\t{20}\t{21}\t{22}\t{23}\t{24}",
+            return string.Format("{0:X}\t{1}\t{2}\t{3}\t{4}\t{5}\t{6}\t{7}\t{8}\t{9}\t{10}\t{11}\t{12}\t{13}\t{14}\t{15}\t{16}\t{17}\t{18}\t{19}\t{20}\t{21}\t{22}\t{23}\t{24}\r\n",
                 (int)EventType,
                 UtcTime,
                 SequenceNumber,

@@ -89,7 +89,7 @@ namespace IXLAVO.FlatFileLogging.Index
 						// ByteOffset and ByteCount locate the record inside its file; reading by
 						// offset avoids scanning the whole file.
 						var range = Lumberjack.ReadLines(reader, idc.ByteOffset, idc.ByteCount);
-						results.AddRange(range.Select(rb => LogRecord.Parse(rb.c16dba3aec20521f4607065858fca811d)));
+						results.AddRange(range.Select(rb => LogRecord.Parse(rb.Text)));
 					}
 				}
 			}

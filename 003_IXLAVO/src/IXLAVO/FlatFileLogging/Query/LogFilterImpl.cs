@@ -1,5 +1,3 @@
-using IXLAVO.Util.Serialization;
-using IXLAVO.Util;
 using System.IO;
 using System;
 using System.Collections.Generic;
@@ -50,8 +48,8 @@ namespace IXLAVO.FlatFileLogging.Query
 				foreach (Match match in keywordMatcher.Matches(sValue))
 				{
 					// Get the inner text of the regex group.
-					string matchString = match.Groups[1].Value.Trim().Trim('"');
-					if (matchString.IsEmpty()) continue;
+					string matchString = match.Groups[0].Value.Trim().Trim('"');
+					if (string.IsNullOrEmpty(matchString)) continue;
 					// Figure out which list to put the string in.
 					// Start by looking for a leading hyphen.
 					if (matchString[0] == '-')
@@ -165,9 +163,9 @@ namespace IXLAVO.FlatFileLogging.Query
 				foreach (Match match in keywordMatcher.Matches(sValue))
 				{
 					// Get the inner text of the regex group.
-					string matchString = match.Groups[1].Value.Trim().Trim('"');
+					string matchString = match.Groups[0].Value.Trim().Trim('"');
 					// Tokens that do not parse as a Guid are dropped without notice.
-					if (matchString.IsEmpty()) continue;
+					if (string.IsNullOrEmpty(matchString)) continue;
 					// Figure out which list to put the string in.
 					// Start by looking for a leading hyphen.
 					Guid guid;
@@ -327,6 +325,6 @@ namespace IXLAVO.FlatFileLogging.Query
 		/// <summary>
 		/// A client code passes only if both client code filters let it through.
 		/// </summary>
-		internal bool IsFiltered(string clientCode) { return ClientCodePrefilter.ShouldHide(clientCode) || ClientCodeFilter.ShouldHide(clientCode); }
+		internal bool ShouldHideClientCode(string clientCode) { return ClientCodePrefilter.ShouldHide(clientCode) || ClientCodeFilter.ShouldHide(clientCode); }
 	}
 }

@@ -7,6 +7,7 @@ namespace IXLAVO.FlatFileLogging.Query
 	/// <summary>
 	/// Parameters for defining the scope of log records that should be provided for a log file search.
 	/// </summary>
+	[Serializable]
 	public class LogQueryParams
 	{
 		/// <summary>

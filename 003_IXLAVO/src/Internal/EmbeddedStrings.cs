@@ -1,0 +1,14 @@
+namespace Internal
+{
+	/// <summary>
+	/// The string table of this part. Its packed blob is not shipped, so its strings stay hidden:
+	/// every offset reads as the empty string.
+	/// </summary>
+	internal static class EmbeddedStrings
+	{
+		public static string ReadPackedString( int offset )
+		{
+			return string.Empty;
+		}
+	}
+}

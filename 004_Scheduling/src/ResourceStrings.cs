@@ -1,0 +1,14 @@
+namespace Scheduling
+{
+    /// <summary>
+    /// The string table of this part. Its packed blob is not shipped, so its strings stay hidden:
+    /// every offset reads as the empty string.
+    /// </summary>
+    internal static class ResourceStrings
+    {
+        public static string ReadString(int offset)
+        {
+            return string.Empty;
+        }
+    }
+}
