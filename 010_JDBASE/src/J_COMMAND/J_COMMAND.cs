@@ -514,7 +514,7 @@ namespace J_COMMAND
 	/// <summary>
 	/// Tag must stay unique across subclasses, or two status kinds would map to one type.
 	/// </summary>
-	[CodeGenHelperAttributes.StructInfo(KindOfEnum=StatusType.STATUS_SYSTEM)]
+	[CodeGenHelperAttributes.StructInfo(KindOfEnum=StatusType.STATUS_TYPE_SYSTEM)]
 	public class StatusSystem : Status
 	{
 
@@ -543,7 +543,7 @@ namespace J_COMMAND
     }
 
 
-	[CodeGenHelperAttributes.StructInfo(KindOfEnum=StatusType.STATUS_INPUT)]
+	[CodeGenHelperAttributes.StructInfo(KindOfEnum=StatusType.STATUS_TYPE_INPUT)]
 	public class StatusInput : Status
 	{
 
@@ -576,7 +576,7 @@ namespace J_COMMAND
     }
 
 
-	[CodeGenHelperAttributes.StructInfo(KindOfEnum=StatusType.STATUS_GSM)]
+	[CodeGenHelperAttributes.StructInfo(KindOfEnum=StatusType.STATUS_TYPE_GSM)]
 	public class StatusGsm : Status
 	{
 
@@ -628,7 +628,7 @@ namespace J_COMMAND
     }
 
 
-	[CodeGenHelperAttributes.StructInfo(KindOfEnum=StatusType.STATUS_ETHERNET)]
+	[CodeGenHelperAttributes.StructInfo(KindOfEnum=StatusType.STATUS_TYPE_ETHERNET)]
 	public class StatusEthernet : Status
 	{
 
@@ -651,7 +651,7 @@ namespace J_COMMAND
     }
 
 
-	[CodeGenHelperAttributes.StructInfo(KindOfEnum=StatusType.STATUS_MULTIPATH)]
+	[CodeGenHelperAttributes.StructInfo(KindOfEnum=StatusType.STATUS_TYPE_MULTIPATH)]
 	public class StatusMultipath : Status
 	{
 
@@ -695,7 +695,7 @@ namespace J_COMMAND
     }
 
 
-	[CodeGenHelperAttributes.StructInfo(KindOfEnum=StatusType.STATUS_SKYTUNNEL)]
+	[CodeGenHelperAttributes.StructInfo(KindOfEnum=StatusType.STATUS_TYPE_SKYTUNNEL)]
 	public class StatusSkytunnel : Status
 	{
 
@@ -718,7 +718,7 @@ namespace J_COMMAND
     }
 
 
-	[CodeGenHelperAttributes.StructInfo(KindOfEnum=StatusType.STATUS_PANEL)]
+	[CodeGenHelperAttributes.StructInfo(KindOfEnum=StatusType.STATUS_TYPE_PANEL)]
 	public class StatusPanel : Status
 	{
 
@@ -756,7 +756,7 @@ namespace J_COMMAND
     }
 
 
-	[CodeGenHelperAttributes.StructInfo(KindOfEnum=StatusType.STATUS_MISC)]
+	[CodeGenHelperAttributes.StructInfo(KindOfEnum=StatusType.STATUS_TYPE_MISC)]
 	public class StatusMisc : Status
 	{
 
@@ -807,7 +807,7 @@ namespace J_COMMAND
     }
 
 
-	[CodeGenHelperAttributes.StructInfo(KindOfEnum=StatusType.STATUS_PING)]
+	[CodeGenHelperAttributes.StructInfo(KindOfEnum=StatusType.STATUS_TYPE_PING)]
 	public class StatusPing : Status
 	{
 
@@ -830,7 +830,7 @@ namespace J_COMMAND
     }
 
 
-	[CodeGenHelperAttributes.StructInfo(KindOfEnum=StatusType.STATUS_PATH_TEST)]
+	[CodeGenHelperAttributes.StructInfo(KindOfEnum=StatusType.STATUS_TYPE_PATH_TEST)]
 	public class StatusPathTest : Status
 	{
 
@@ -841,7 +841,7 @@ namespace J_COMMAND
     }
 
 
-	[CodeGenHelperAttributes.StructInfo(KindOfEnum=StatusType.STATUS_ALL_AUX)]
+	[CodeGenHelperAttributes.StructInfo(KindOfEnum=StatusType.STATUS_TYPE_ALL_AUX)]
 	public class StatusAllAux : Status
 	{
 
@@ -856,7 +856,7 @@ namespace J_COMMAND
     }
 
 
-	[CodeGenHelperAttributes.StructInfo(KindOfEnum=StatusType.STATUS_SIMULATED_SMS)]
+	[CodeGenHelperAttributes.StructInfo(KindOfEnum=StatusType.STATUS_TYPE_SIMULATED_SMS)]
 	public class StatusSimulatedSms : Status
 	{
 
@@ -882,7 +882,7 @@ namespace J_COMMAND
     }
 
 
-	[CodeGenHelperAttributes.StructInfo(KindOfEnum=StatusType.STATUS_WATCHDOG)]
+	[CodeGenHelperAttributes.StructInfo(KindOfEnum=StatusType.STATUS_TYPE_WATCHDOG)]
 	public class StatusWatchdog : Status
 	{
 
@@ -907,7 +907,7 @@ namespace J_COMMAND
     }
 
 
-	[CodeGenHelperAttributes.StructInfo(KindOfEnum=StatusType.STATUS_FIRMWARE_UPDATE)]
+	[CodeGenHelperAttributes.StructInfo(KindOfEnum=StatusType.STATUS_TYPE_FWARE_UPDATE)]
 	public class StatusFirmwareUpdate : Status
 	{
 
@@ -930,7 +930,7 @@ namespace J_COMMAND
     }
 
 
-	[CodeGenHelperAttributes.StructInfo(KindOfEnum=StatusType.STATUS_ROUTER)]
+	[CodeGenHelperAttributes.StructInfo(KindOfEnum=StatusType.STATUS_TYPE_ROUTER)]
 	public class StatusRouter : Status
 	{
 

@@ -160,6 +160,7 @@ namespace J_COMMON
         /// </summary>
         [System.ComponentModel.Description("RALSALIO")]
         LOADER_TYPE_RALSALIO = 8,
+        LOADER_TYPE_NAB = LOADER_TYPE_RALSALIO,
         
         /// <summary>
         /// Spark NZ

@@ -176,7 +176,7 @@ namespace jcommand
   //was previously just StatusSystem with no sub class
   //so when it processed the deserialise on agent it wasn't possible to figure out derived class type referenced down
   //the chain. so it assumed the base class (then it failed cause it can't instantiate base because it's abstract).
-  [StructInfo(KindOfEnum = (int)StatusType.SYSTEM)]
+  [StructInfo(KindOfEnum = (int)StatusType.System)]
   public class StatusSystem : Status
   {
     public SerialNumber serial_number { get; set; }
@@ -194,7 +194,7 @@ namespace jcommand
     public string misc_info { get; set; }
   }
 
-  [StructInfo(KindOfEnum = (int)StatusType.INPUT)]
+  [StructInfo(KindOfEnum = (int)StatusType.Input)]
   public class StatusInput : Status
   {
     /// <summary>
@@ -212,7 +212,7 @@ namespace jcommand
     public string name { get; set; }
   }
 
-  [StructInfo(KindOfEnum = (int)StatusType.GSM)]
+  [StructInfo(KindOfEnum = (int)StatusType.Gsm)]
   public class StatusGsm : Status
   {
     public GsmModel module { get; set; }
@@ -234,7 +234,7 @@ namespace jcommand
     public GsmNetwork[] network { get; set; }
   }
 
-  [StructInfo(KindOfEnum = (int)StatusType.ETHERNET)]
+  [StructInfo(KindOfEnum = (int)StatusType.Ethernet)]
   public class StatusEthernet : Status
   {
     public bool link_is_up { get; set; }
@@ -244,7 +244,7 @@ namespace jcommand
     public IR.IpAddress gateway { get; set; }
   }
 
-  [StructInfo(KindOfEnum = (int)StatusType.MULTIPATH)]
+  [StructInfo(KindOfEnum = (int)StatusType.Multipath)]
   public class StatusMultipath : Status
   {
     /// <summary>
@@ -271,7 +271,7 @@ namespace jcommand
     public byte wifi_waiting_response { get; set; }
   }
 
-  [StructInfo(KindOfEnum = (int)StatusType.SKYTUNNEL)]
+  [StructInfo(KindOfEnum = (int)StatusType.Skytunnel)]
   public class StatusSkytunnel : Status
   {
     public bool connected { get; set; }
@@ -284,7 +284,7 @@ namespace jcommand
     public byte state { get; set; }//st_state
   }
 
-  [StructInfo(KindOfEnum = (int)StatusType.PANEL)]
+  [StructInfo(KindOfEnum = (int)StatusType.Panel)]
   public class StatusPanel : Status
   {
     public bool dialler_connected { get; set; }
@@ -302,7 +302,7 @@ namespace jcommand
     public long ip_panel_time_since_last_alarm_seconds { get; set; }
   }
 
-  [StructInfo(KindOfEnum = (int)StatusType.MISC)]
+  [StructInfo(KindOfEnum = (int)StatusType.Misc)]
   public class StatusMisc : Status
   {
     public bool connected_host { get; set; }
@@ -331,13 +331,13 @@ namespace jcommand
     public bool dbase_defaulted { get; set; }
   }
 
-  [StructInfo(KindOfEnum = (int)StatusType.PATH_TEST)]
+  [StructInfo(KindOfEnum = (int)StatusType.PathTest)]
   public class StatusPathTest : Status
   {
     public PathTest result { get; set; }
   }
 
-  [StructInfo(KindOfEnum = (int)StatusType.ALL_AUX)]
+  [StructInfo(KindOfEnum = (int)StatusType.AllAux)]
   public class StatusAllAux : Status
   {
     /// <summary>
@@ -347,7 +347,7 @@ namespace jcommand
     public AuxState[] aux_state { get; set; }
   }
 
-  [StructInfo(KindOfEnum = (int)StatusType.SIMULATED_SMS)]
+  [StructInfo(KindOfEnum = (int)StatusType.SimulatedSms)]
   public class StatusSimulatedSms : Status
   {
     public bool panel_ready { get; set; }
@@ -358,7 +358,7 @@ namespace jcommand
     public bool panel2_sms_for_mip { get; set; }
   }
 
-  [StructInfo(KindOfEnum = (int)StatusType.WATCHDOG)]
+  [StructInfo(KindOfEnum = (int)StatusType.Watchdog)]
   public class StatusWatchdog : Status
   {
     public bool reset { get; set; }
@@ -373,7 +373,7 @@ namespace jcommand
     public uint[] last_pat { get; set; }
   }
 
-  [StructInfo(KindOfEnum = (int)StatusType.FIRMWARE_UPDATE)]
+  [StructInfo(KindOfEnum = (int)StatusType.FwareUpdate)]
   public class StatusFirmwareUpdate : Status
   {
     public SerialNumber serial_number { get; set; }
@@ -386,7 +386,7 @@ namespace jcommand
     public ErrResult result { get; set; }
   }
 
-  [StructInfo(KindOfEnum = (int)StatusType.ROUTER)]
+  [StructInfo(KindOfEnum = (int)StatusType.Router)]
   public class StatusRouter : Status
   {
     public SerialNumber serial_number { get; set; }
@@ -417,7 +417,7 @@ namespace jcommand
     public RouterDataCount lte_data_count { get; set; }
   }
 
-  [StructInfo(KindOfEnum = (int)StatusType.GSM_IP)]
+  [StructInfo(KindOfEnum = (int)StatusType.GsmIp)]
   public class StatusGsmIp : Status //similar idea to StatusEthernet.. however include additional information from GSM/Modem context
   {
     /// <summary>
@@ -432,7 +432,7 @@ namespace jcommand
     public Network network { get; set; } //from top level GSM module context
   }
 
-  [StructInfo(KindOfEnum = (int)StatusType.HOST)]
+  [StructInfo(KindOfEnum = (int)StatusType.Host)]
   public class StatusHost : Status
   {
     public bool connected_to_host { get; set; }
