@@ -295,6 +295,11 @@ namespace IXLAVO.SkyCommand.DTO
             AlarmPanelThingThatJasonWantsToKeep = 4,
             [Description("Device Zone")]
             DeviceZone = 5,
+            User = 6,
+            PT = 7,
+            Area = PanelArea,
+            Output = PanelOutput,
+            Input = DeviceZone,
 
         }
 

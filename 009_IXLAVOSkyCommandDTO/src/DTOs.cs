@@ -563,7 +563,11 @@ namespace IXLAVO.SkyCommand.DTO
         Sealed,         // STATE_SEALED
         Alarm,          // STATE_ALARM
         Tamper,         // STATE_TAMPER
-        Isolated        // STATE_ISOLATED
+        Isolated,       // STATE_ISOLATED
+        IsOn = On,
+        IsOff = Off,
+        IsAlarmSet = Armed,
+        IsAlarmUnsetAndTroubleFree = Disarmed,
     };
 
 

@@ -3,7 +3,7 @@ using System;
 
 namespace A
 {
-    internal static class SignalNameFormatter
+    internal static class IntegritiZone
     {
         public const byte Unassigned = 255;
         public const byte SplitGroup = 0x1f;
@@ -50,7 +50,7 @@ namespace A
 
         static SignalGroup defaultGroup = new SignalGroup(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(31820), 0xd3, 0x63, c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(32500));
 
-        public static String FormatName(
+        public static String GetZoneText(
             byte group,
             byte unit, byte point)
         {
@@ -88,7 +88,7 @@ namespace A
               pointNo);
         }
 
-        public static Boolean IsSecondary(
+        public static Boolean IsModuleExpander(
             byte group,
             byte unit, byte point)
         {

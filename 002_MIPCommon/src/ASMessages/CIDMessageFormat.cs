@@ -18,6 +18,7 @@ namespace MIPCommon.ASMessages
     public enum CIDDataType : byte
     {
         User = (byte)'U',
+        Uninterpreted = (byte)'Z',
         Input = (byte)'C',
     }
     public enum CIDTransitionClass : byte

@@ -413,7 +413,7 @@ namespace MIPCommon.ASMessages
             {
                 // Only input shorter than 16 characters lands here. Other parse errors propagate
                 // unchanged.
-                Log.WriteException(LogLevel.Warning, e, "T4000 raw data is too short. Raw Data : {0}", alarmData);
+                IR.Logging.Log.WriteException(LogLevel.Warning, e, "T4000 raw data is too short. Raw Data : {0}", alarmData);
                 throw new FormatException("T4000 raw data is too short");
             }
         }

@@ -72,8 +72,8 @@ namespace MIPCommon.ASMessages
             get
             {
                 return (m_subPacket.SubpacketType == IRFastSubpacket.EIRFastSubpacketType.IntegritiZoneMessage) ?
-                        ((UseIRFastText) ? EPanelReportingFormat.IntegritiReviewTextIRFast : EPanelReportingFormat.IntegritiIRFast) :
-                        ((UseIRFastText) ? EPanelReportingFormat.ReviewTextIRFast : EPanelReportingFormat.IRFast);
+                        ((UseIRFastText) ? EPanelReportingFormat.IRFastText_Integriti : EPanelReportingFormat.IRFast_Integriti) :
+                        ((UseIRFastText) ? EPanelReportingFormat.IRFastText : EPanelReportingFormat.IRFast);
             }
         }
 
@@ -455,6 +455,16 @@ namespace MIPCommon.ASMessages
         public virtual string FormatSubpacket()
         {
             return FenreDex.FormatHelper.FormatHex(m_buffer);
+        }
+
+        /// <summary>
+        /// Hex text of count bytes of buf from offset, in the same style as FormatSubpacket.
+        /// </summary>
+        protected static string HexFormatString(byte[] buf, int offset, int count)
+        {
+            byte[] part = new byte[count];
+            Array.Copy(buf, offset, part, 0, count);
+            return FenreDex.FormatHelper.FormatHex(part);
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using A;
 using MIPCommon;
 using IXLAVO.FlatFileLogging;
 using MIPCommon.Domain;
@@ -212,7 +213,7 @@ namespace MIPCommon.ASMessages
 
         public override string Where
         {
-            get { return ZoneTextHelper.GetZoneString(m_moduleType, m_moduleNumber, m_zoneNumber); }
+            get { return IntegritiZone.GetZoneText(m_moduleType, m_moduleNumber, m_zoneNumber); }
         }
         
         public override string EventAreaNumber
@@ -222,12 +223,12 @@ namespace MIPCommon.ASMessages
         
         public override string EventPoint
         {
-            get { return ZoneTextHelper.GetZoneString(m_moduleType, m_moduleNumber, m_zoneNumber); }
+            get { return IntegritiZone.GetZoneText(m_moduleType, m_moduleNumber, m_zoneNumber); }
         }
 
         public override EActionNames ActionName()
         {
-            bool isInput = ZoneTextHelper.IsInput(m_moduleType, m_moduleNumber, m_zoneNumber);
+            bool isInput = IntegritiZone.IsModuleExpander(m_moduleType, m_moduleNumber, m_zoneNumber);
 
             // Tamper is reported as an alarm. A seal coming from Isolated counts as an input
             // restore even for points.
@@ -309,7 +310,7 @@ namespace MIPCommon.ASMessages
                 IRFastText.GetZoneLevelChar(PreviousState),
                 IRFastText.GetEdgeString(EdgeFlags),
                 IRFastText.GetZoneLevelChar(CurrentState),
-                ZoneTextHelper.GetZoneString(m_moduleType, m_moduleNumber, m_zoneNumber),
+                IntegritiZone.GetZoneText(m_moduleType, m_moduleNumber, m_zoneNumber),
                 (m_area + 1),
                 m_bAreaArmed ? "" : " (disarmed)");
         }

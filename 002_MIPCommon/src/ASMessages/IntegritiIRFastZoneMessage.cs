@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.IO;
+using A;
 using IXLAVO.FlatFileLogging;
 
 namespace MIPCommon.ASMessages
@@ -101,9 +102,9 @@ namespace MIPCommon.ASMessages
             }
         }
 
-        internal override void SetUpModuleType()
+        internal override void ReadFromBuffer()
         {
-            base.SetUpModuleType();
+            base.ReadFromBuffer();
             // ToBuffer sets bit 0x20 in byte 10; here the same bit is cleared from ModuleType.
             ModuleType = (byte)(ModuleType & ~0x20);
         }
@@ -130,7 +131,7 @@ namespace MIPCommon.ASMessages
             ToBuffer();
             return string.Format("MPID={0} RawPayload(Hex)[IR.Fast.Int.Subpackets: Edge={1} State={2} Module={3} Area={4} Armed={5}", 
                 IRFastMessage.ClientCodeString,
-                IRFastText.GetIntegritiEdgeString(EdgeType),
+                IRFastText.GetIntegritiEdgeTypeString(EdgeType),
                 IRFastText.GetIntegritiStateString(State),
                 IntegritiZone.GetZoneText(ModuleType != 0 ? ModuleType : (byte)255, ModuleNumber, ZoneNumber),
                 OneBased_AreaNumber, (AreaArmed) ? "true" : "false");

@@ -1,4 +1,5 @@
 using System;
+using MIPCommon.ExtensionMethods;
 using System.ComponentModel;
 using NHibernate.Mapping.Attributes;
 

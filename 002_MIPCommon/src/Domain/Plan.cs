@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using MIPCommon.Domain.UI;
 using NHibernate.Mapping.Attributes;
 using Newtonsoft.Json;
 using MIPCommon.Binding;
 using MIPCommon.STUMessages.IPFast;
-using IRUtil.Extensions;
 
 namespace MIPCommon.Domain
 {

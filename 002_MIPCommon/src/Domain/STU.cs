@@ -297,6 +297,24 @@ namespace MIPCommon.Domain
         }
 
         /// <summary>
+        /// The same instant marked as UTC, the kind the stored dates carry.
+        /// </summary>
+        internal static DateTime SetUtcDateTimeKind(DateTime value)
+        {
+            return DateTime.SpecifyKind(value, DateTimeKind.Utc);
+        }
+
+        /// <summary>
+        /// Converts between the stored time zone number and the time zone ID.
+        /// </summary>
+        public static class TimeZones
+        {
+            public static string TimeZoneIDToString(int id) { return TimeZoneIDMap.ConvertIntIDToString(id); }
+
+            public static int TimeZoneStringToID(string id) { return TimeZoneIDMap.ConvertStringIDToInt(id); }
+        }
+
+        /// <summary>
         /// hack to prevent invalid range values in NHibernate
         /// </summary>
         internal static DateTime fixDateRange(DateTime value)

@@ -530,6 +530,15 @@ namespace MIPCommon.Domain
         }
 
 		/// <summary>
+		/// The letters of the hardware faults that are set, in the order A (AC), B (battery), P
+		/// (PSTN line), S (serial comms); empty when there is none.
+		/// </summary>
+		public string GetHardwareFaultCodes()
+		{
+			return (m_bACFault ? "A" : "") + (m_bBatteryFault ? "B" : "") + (m_bPhoneFault ? "P" : "") + (m_bSerialCommsFault ? "S" : "");
+		}
+
+		/// <summary>
 		/// Shallow copy: the clone shares the same PathStateMap instance, so path changes made on
 		/// either object are visible through both.
 		/// </summary>

@@ -4,16 +4,8 @@ using Helpers;
 
 using MIPCommon.STUMessages.IPFast;
 using MIPCommon.STUMessages.IPFast.Decoders;
-using MIPCommon.ClientEvents.Proxies;
-using MIPCommon.ClientEvents;
 using MIPCommon.SharedTypes;
-using MIPCommon.Web.ViewDataTypes;
-using MIPCommon.DataTransferObjects;
-using MIPCommon.Common.Utils;
-using MIPCommon.Common.Text;
 using MIPCommon.STUMessages;
-using MIPCommon.ClientEvents.Monitoring;
-using MIPCommon.Common.Alarms;
 using System;
 using System.ComponentModel;
 using System.Reflection;

@@ -1,11 +1,9 @@
 using System.Collections.Generic;
 using System.Net;
 using System;
-using IR.RPC.Util;
 using System.IO;
 using System.Linq;
 using IXLAVO.SkyCommand.DTO;
-using IR.RPC.Config;
 using IR.Util;
 using IXLAVO.FlatFileLogging;
 using System.Xml.Serialization;

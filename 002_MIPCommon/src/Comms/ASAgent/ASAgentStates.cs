@@ -17,6 +17,7 @@ namespace MIPCommon.Comms.ASAgent
         SerialPortError,
         Timeout,
         MessageNak,
-        SerialOK
+        SerialOK,
+        StateUnknown
     }
 }

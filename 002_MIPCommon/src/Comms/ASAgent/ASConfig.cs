@@ -3,7 +3,6 @@ using System.Linq;
 using System.Text;
 using System.IO;
 using MIPCommon.RS232;
-using MIPCommon.Logging;
 
 namespace MIPCommon.Comms.ASAgent
 {

@@ -7,6 +7,7 @@ namespace MIPCommon.RPCInterfaces.Processor
     public enum ProgressEventState
     {
         Running = 0,
+        Completed = 0x80,
         CompletedSuccess = 0x81,
         CompletedWarning = 0x82,
         CompletedFail = 0x84,

@@ -56,15 +56,19 @@ namespace MIPCommon.STUMessages.IPFast
 
         /// <summary>
         /// ORs digits into the buffer without clearing it, so target nibbles must start as zero.
-        /// Indexes are not range-checked here.
+        /// As in ReadDecimalUint16, a digit whose index is outside 0..4 is not written.
         /// </summary>
         public static void WriteDecimalUint16(UInt32 nValue, byte[] buf, int nOffset, int n1, int n2, int n3, int n4)
         {
             byte[] num = Uint16ToCIDBCD(nValue);
-            buf[nOffset + (n1 / 2)] |= (byte)(((num[0] >> 4) & 0x0F) << ((n1 % 2 == 0) ? 4 : 0));
-            buf[nOffset + (n2 / 2)] |= (byte)(((num[0]) & 0x0F) << ((n2 % 2 == 0) ? 4 : 0));
-            buf[nOffset + (n3 / 2)] |= (byte)(((num[1] >> 4) & 0x0F) << ((n3 % 2 == 0) ? 4 : 0));
-            buf[nOffset + (n4 / 2)] |= (byte)(((num[1]) & 0x0F) << ((n4 % 2 == 0) ? 4 : 0));
+            if (n1 >= 0 && n1 <= 4)
+                buf[nOffset + (n1 / 2)] |= (byte)(((num[0] >> 4) & 0x0F) << ((n1 % 2 == 0) ? 4 : 0));
+            if (n2 >= 0 && n2 <= 4)
+                buf[nOffset + (n2 / 2)] |= (byte)(((num[0]) & 0x0F) << ((n2 % 2 == 0) ? 4 : 0));
+            if (n3 >= 0 && n3 <= 4)
+                buf[nOffset + (n3 / 2)] |= (byte)(((num[1] >> 4) & 0x0F) << ((n3 % 2 == 0) ? 4 : 0));
+            if (n4 >= 0 && n4 <= 4)
+                buf[nOffset + (n4 / 2)] |= (byte)(((num[1]) & 0x0F) << ((n4 % 2 == 0) ? 4 : 0));
         }
 
         public static UInt16 DecimalUint16FromCIDBCD(byte[] value)

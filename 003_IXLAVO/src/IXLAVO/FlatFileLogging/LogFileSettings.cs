@@ -6,6 +6,7 @@ namespace IXLAVO.FlatFileLogging
 	/// <summary>
 	/// Per-prefix settings: enabled by default, logs kept for 45 days.
 	/// </summary>
+	[Serializable]
 	public class LogFileSettings
 	{
 		public LogFileSettings()

@@ -11,6 +11,7 @@ namespace IXLAVO.FlatFileLogging
 	/// Settings object whose constructor enables every prefix except None with default retention,
 	/// so a fresh instance logs all groups.
 	/// </summary>
+	[Serializable]
 	public class LogSettings
 	{
 		public LogSettings()

@@ -57,6 +57,14 @@ namespace MIPCommon.STUMessages.IPFast.Decoders
                     return false;
             }
         }
+        /// <summary>
+        /// Programming reaches the panel through the dialler capture, so this is the same model
+        /// set as HasDiallerCapture.
+        /// </summary>
+        public static bool IsProgrammableWithDialler(IPFastMessage.ProductType productType)
+        {
+            return HasDiallerCapture(productType);
+        }
         public static bool HasDiallerCaptureIRFast(IPFastMessage.ProductType productType)
         {
             switch (productType)

@@ -1,9 +1,9 @@
 using System;
 using MIPCommon.SharedTypes;
-using IPFastMessage;
+using static MIPCommon.STUMessages.IPFast.IPFastMessage;
 using MIPCommon.Domain;
 using System.Collections.Generic;
-using MIPCommon.SharedTypes.EnrollmentConnectParameters;
+using static MIPCommon.SharedTypes.EnrollmentConnectParameters;
 
 namespace MIPCommon.STUMessages.IPFast.Decoders
 {
@@ -25,14 +25,14 @@ namespace MIPCommon.STUMessages.IPFast.Decoders
 		{
 			m_strVersion = dbSTU.STUVersion;
 			m_productType = dbSTU.ProductType;
-			m_deviceModel = dbSTU.DeviceModel ?? StuModels.GetModelFromProduct(m_productType);
+			m_deviceModel = dbSTU.DeviceModel ?? GetModelFromProduct(m_productType);
 			InitialiseVersions();
 		}
 		public STUVersionInfo(STUSlim dbSTU)
 		{
 			m_strVersion = dbSTU.STUVersion;
 			m_productType = dbSTU.ProductType;
-			m_deviceModel = dbSTU.DeviceModel ?? StuModels.GetModelFromProduct(m_productType);
+			m_deviceModel = dbSTU.DeviceModel ?? GetModelFromProduct(m_productType);
 			InitialiseVersions();
 		}
 

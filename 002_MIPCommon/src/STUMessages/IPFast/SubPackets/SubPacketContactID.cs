@@ -148,7 +148,7 @@ namespace MIPCommon.STUMessages.IPFast.SubPackets
                 ushort point = BCDConvert.ReadDecimalUint16(buf, offset + 6, -1, 1, 0, 3);
              
                 ContactIDMessage msg = new ContactIDMessage(mappedPanelID,
-                    clientCode, q, ec, group, point, "", ContactIDMessage.EType.NORMAL_MESSAGE);
+                    clientCode, q, ec, group, point, "", ContactIDMessage.EType.Type_18);
                 AddEvent(msg);
 
             }
