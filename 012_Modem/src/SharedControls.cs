@@ -64,6 +64,7 @@ namespace Modem
         UPDOWN_CONTROL_DIAL,
         UPDOWN_CONTROL_HANGUP,
         UPDOWN_CONTROL_CHANGE_BAUD,
+        UPDOWN_CONTROL_SYN_ACK,
 
         /// <summary>
         /// Values from here count up from 0x7fff, so DIALLING is 0x8000 and PANEL_HANGUP is 0x8006,
