@@ -66,3 +66,15 @@ namespace IR.Util
         }
     }
 }
+
+namespace IR.Util
+{
+    public static class HexEncoder
+    {
+        /// <summary>Two upper-case hex digits a byte, no separators.</summary>
+        public static string ConvertByteArrayToHexString(byte[] bytes)
+        {
+            return BitConverter.ToString(bytes).Replace("-", "");
+        }
+    }
+}

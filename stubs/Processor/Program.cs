@@ -1,0 +1,51 @@
+// Stand-in for the Processor server that the client logs in to (a server that commands the STUs, not in the
+// first commit). It publishes the project's RPC interfaces over IR.RPC on 127.0.0.1, keeps what it is given
+// in memory and answers each call from that state. Its licensing always answers unlicensed.
+using System;
+using System.Configuration;
+using System.Linq;
+using System.Net;
+using System.Threading;
+using IR.AutoUpdate;
+using IR.RPC;
+using MIPCommon.Domain;
+using MIPCommon.RPCInterfaces.Processor;
+
+namespace Processor
+{
+    static class Program
+    {
+        /// <summary>
+        /// Processor.exe [--port N] [--users name:password;...] [--client-folder DIR]
+        /// [--client-version V]; each option left out is read from Processor.exe.config.
+        /// </summary>
+        static void Main(string[] args)
+        {
+            int port = int.Parse(Option(args, "Port"));
+            var store = new DataStore();
+            foreach (string pair in (Option(args, "Users") ?? "").Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                string[] parts = pair.Split(new[] { ':' }, 2);
+                store.Save(new DBUser(parts[0], parts.Length > 1 ? parts[1] : ""));
+            }
+
+            var host = new ServerHost();
+            var update = new ClientUpdate(Option(args, "ClientFolder"), Option(args, "ClientVersion"));
+            host.RegisterDefaultHandler<IProcessorLogin>(new ProcessorLogin(store));
+            host.RegisterDefaultHandler<IClientAutoUpdateV3>(update);
+            host.RegisterDefaultHandler<IClientAutoUpdate>(update);
+            host.StartListen(new IPEndPoint(IPAddress.Loopback, port));
+            Console.WriteLine("Processor stand-in listening on 127.0.0.1:{0}", port);
+            Thread.Sleep(Timeout.Infinite);
+        }
+
+        /// <summary>"--client-folder X" for the setting ClientFolder, else the setting itself.</summary>
+        static string Option(string[] args, string setting)
+        {
+            string name = "-" + string.Concat(setting.Select(c => char.IsUpper(c) ? "-" + char.ToLower(c) : c.ToString()));
+            int i = Array.IndexOf(args, name);
+            string value = i >= 0 && i + 1 < args.Length ? args[i + 1] : ConfigurationManager.AppSettings[setting];
+            return string.IsNullOrEmpty(value) ? null : value;
+        }
+    }
+}
