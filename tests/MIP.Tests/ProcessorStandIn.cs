@@ -3,24 +3,32 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 
 namespace MIP.Tests
 {
-    /// <summary>The Processor stand-in, started as its own process on a free loopback port.</summary>
-    public sealed class ProcessorStandIn : IDisposable
+    /// <summary>A program of the build started under Mono as a server on a free loopback port.</summary>
+    public class ServerProcess : IDisposable
     {
         private readonly Process m_process;
 
-        public ProcessorStandIn(string options = "")
+        public ServerProcess(string exe, string args, int port)
         {
-            Port = FreePort();
-            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Processor.exe");
-            m_process = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" --port {1} --users tester:secret {2}", exe, Port, options))
+            Port = port;
+            m_process = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" {1}", exe, args)) { UseShellExecute = false });
+            for (int i = 0; i < 100; i++)
             {
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-            });
-            m_process.StandardOutput.ReadLine();
+                try
+                {
+                    using (var probe = new TcpClient())
+                        probe.Connect(EndPoint);
+                    return;
+                }
+                catch (SocketException)
+                {
+                    Thread.Sleep(100);
+                }
+            }
         }
 
         public int Port { get; private set; }
@@ -36,11 +44,29 @@ namespace MIP.Tests
             return port;
         }
 
+        public static string InTestFolder(string file)
+        {
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file);
+        }
+
         public void Dispose()
         {
             if (!m_process.HasExited)
                 m_process.Kill();
             m_process.WaitForExit();
+        }
+    }
+
+    /// <summary>The Processor stand-in, with the user tester (password secret).</summary>
+    public sealed class ProcessorStandIn : ServerProcess
+    {
+        public ProcessorStandIn(string options = "") : this(FreePort(), options)
+        {
+        }
+
+        private ProcessorStandIn(int port, string options)
+            : base(InTestFolder("Processor.exe"), string.Format("--port {0} --users tester:secret {1}", port, options), port)
+        {
         }
     }
 }

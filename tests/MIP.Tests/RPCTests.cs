@@ -51,7 +51,7 @@ namespace MIP.Tests
         public void ConnectingWhereNothingListensThrows()
         {
             var connection = new ClientRPCConnection();
-            Assert.ThrowsAny<SocketException>(() => connection.Connect(new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, ProcessorStandIn.FreePort())));
+            Assert.ThrowsAny<SocketException>(() => connection.Connect(new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, ServerProcess.FreePort())));
             Assert.False(connection.IsConnected);
         }
 
