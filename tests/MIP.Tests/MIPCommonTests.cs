@@ -124,5 +124,21 @@ namespace MIP.Tests
             node.RejectChanges();
             Assert.Equal("A", node.Name);
         }
+
+        [Fact]
+        public void TransactedEditIsAppliedBackwardsAndForwards()
+        {
+            var binding = new EndpointBinding("10.0.0.1", 3001);
+            var before = new System.Collections.Generic.Dictionary<string, object> { { "IPAddress", "10.0.0.1" }, { "PortNo", 3001 } };
+            binding.PortNo = 4001;
+            var edit = new MIPCommon.Binding.TransactedEditOperation(before, binding);
+
+            Assert.Equal(new[] { "PortNo" }, edit.ChangedPropertyNames);
+            edit.ApplyBackwards(binding);
+            Assert.Equal(3001, binding.PortNo);
+            edit.ApplyForwards(binding);
+            Assert.Equal(4001, binding.PortNo);
+            Assert.Throws<ArgumentException>(() => edit.ApplyForwards("not a binding"));
+        }
     }
 }
