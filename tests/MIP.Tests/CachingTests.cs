@@ -36,6 +36,7 @@ namespace MIP.Tests
             Assert.StartsWith("2,AUDIT.,", lines[0]);
             Assert.EndsWith(",first entry 1", lines[0]);
             Assert.EndsWith(",second~ entry", lines[1]);
+            Directory.Delete(folder, true);
         }
 
         static string ReadShared(string path)
