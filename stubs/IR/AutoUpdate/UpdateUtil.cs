@@ -2,7 +2,6 @@
 // downloaded versions, and facts about the running client.
 using System;
 using System.Diagnostics;
-using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -114,17 +113,17 @@ namespace IR.AutoUpdate
         }
     }
 
-    /// <summary>Message texts are shown as they are: there is one language.</summary>
+    /// <summary>Message texts: the service library's Localizer under the name the client uses.</summary>
     public static class MessageText
     {
         public static string Get(string text)
         {
-            return text;
+            return IR.ServiceCommon.Localizer.Translate(text);
         }
 
         public static string Format(string format, params object[] args)
         {
-            return string.Format(CultureInfo.CurrentCulture, format, args);
+            return IR.ServiceCommon.Localizer.Format(format, args);
         }
     }
 }
