@@ -3,9 +3,7 @@ using System.Windows.Forms;
 using System;
 using System.ComponentModel;
 using System.Linq;
-using IXLAVO.SkyCommand.Client;
 using IXLAVO.SkyCommand.DTO;
-using MIPClient.Localization;
 
 namespace LogViewer {
 public class ActionControl : System.Windows.Forms.UserControl {
@@ -46,7 +44,7 @@ public class ActionControl : System.Windows.Forms.UserControl {
         // only ButtonOn, and anything else the on and off pair.
         switch (m_action.SignalMethod)
         {
-            case ActionDTO.SignalMethods.MakePrivate:  // privacy mode
+            case ActionDTO.SignalMethods.Pulse:  // privacy mode
                 ButtonOnOff.Visible = false;
                 ButtonOffOnly.Visible = false;
                 ButtonOn.Visible = false;
@@ -224,9 +222,9 @@ public class ActionControl : System.Windows.Forms.UserControl {
             // instead.
             if (err.Contains(Strings.LabelNotInScope))
             {
-                if (m_action.InvokedEntityType == ActionDTO.InvokedEntityTypes.Relay)
+                if (m_action.InvokedEntityType == ActionDTO.InvokedEntityTypes.DeviceOutput)
                 {
-                    if (m_form.ProductType == MIPCommon.STUMessages.IPFast.IPFastMessage.ProductType.Echo)
+                    if (m_form.ProductType == MIPCommon.STUMessages.IPFast.IPFastMessage.ProductType.SkyTunnelDevice)
                         err = Strings.LabelNotApplicable;
                 }
             }

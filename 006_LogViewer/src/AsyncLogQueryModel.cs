@@ -4,7 +4,6 @@ using System.Linq;
 using System.ComponentModel;
 using IXLAVO.FlatFileLogging.Query;
 using IXLAVO.FlatFileLogging;
-using IXLAVO.SkyCommand.Client;
 using IXLAVO.SkyCommand.DTO;
 using IR.RPC;
 
@@ -110,7 +109,7 @@ namespace LogViewer {
 			// The range only ever grows backwards; a start later than the current UtcFrom is
 			// ignored.
 			if( this.QueryParams.UtcFrom < from ) return;
-			var e = ObjectCloner.Clone<LogQueryParams>( this.QueryParams );
+			var e = MIPCommon.SystemConfiguration.DeepCloneExtensions.DeepClone<LogQueryParams>( this.QueryParams );
 			// UtcTo must take the old UtcFrom before the next line overwrites it. UtcFrom 08:00
 			// and hours 2 query 06:00 to 08:00 and leave UtcFrom at 06:00.
 			e.UtcTo = this.QueryParams.UtcFrom;
@@ -160,7 +159,7 @@ namespace LogViewer {
 		public void LoadNewerLogs( DateTime to ) {
 			// The range only ever grows forwards; an end earlier than UtcTo is ignored.
 			if( this.QueryParams.UtcTo > to ) return;
-			var e = ObjectCloner.Clone<LogQueryParams>( this.QueryParams );
+			var e = MIPCommon.SystemConfiguration.DeepCloneExtensions.DeepClone<LogQueryParams>( this.QueryParams );
 			// With no records yet, the query spans the whole current range from UtcFrom. Otherwise
 			// it starts one tick after UtcTo so the boundary record is not fetched twice: UtcTo
 			// 10:00:00 gives a start of 10:00:00.0000001.
@@ -203,7 +202,7 @@ namespace LogViewer {
 		public void StartLiveUpdate() {
 			if( this.LiveUpdate ) return;
 			this.LiveUpdate = true;
-			var e = ObjectCloner.Clone<LogQueryParams>( this.QueryParams );
+			var e = MIPCommon.SystemConfiguration.DeepCloneExtensions.DeepClone<LogQueryParams>( this.QueryParams );
 			// With no records, live updates start at the earlier of UtcTo and now, so a future
 			// UtcTo cannot skip entries written before it.
 			if( this.records.Count == 0 ) {

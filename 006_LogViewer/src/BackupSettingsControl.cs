@@ -897,7 +897,7 @@ namespace LogViewer
             // schedulePickerTimes
             // 
             schedulePickerTimes.AllowMultipleDates = true;
-            schedulePickerTimes.DataBindings.Add(new Binding("ScheduledDatetimes", bindingSource, "DatabaseBackupSchedule", true));
+            schedulePickerTimes.DataBindings.Add(new Binding("ScheduleText", bindingSource, "DatabaseBackupSchedule", true));
             schedulePickerTimes.Dock = System.Windows.Forms.DockStyle.Top;
             schedulePickerTimes.Location = new System.Drawing.Point(3, 16);
             schedulePickerTimes.Name = "Timed_Schedule_0";
@@ -933,7 +933,7 @@ namespace LogViewer
             // schedulePickerDaily
             // 
             schedulePickerDaily.AllowMultipleDates = true;
-            schedulePickerDaily.DataBindings.Add(new Binding("ScheduledDatetimes", bindingSource, "DatabaseBackupSchedule", true));
+            schedulePickerDaily.DataBindings.Add(new Binding("ScheduleText", bindingSource, "DatabaseBackupSchedule", true));
             schedulePickerDaily.Dock = System.Windows.Forms.DockStyle.Top;
             schedulePickerDaily.Location = new System.Drawing.Point(3, 16);
             schedulePickerDaily.Name = "Timed_Schedule_1";
@@ -970,7 +970,7 @@ namespace LogViewer
             // 
             schedulePickerWeekly.AllowMultipleDates = true;
             schedulePickerWeekly.DailyEnabled = false;
-            schedulePickerWeekly.DataBindings.Add(new Binding("ScheduledDatetimes", bindingSource, "DatabaseBackupSchedule", true));
+            schedulePickerWeekly.DataBindings.Add(new Binding("ScheduleText", bindingSource, "DatabaseBackupSchedule", true));
             schedulePickerWeekly.Dock = System.Windows.Forms.DockStyle.Top;
             schedulePickerWeekly.Location = new System.Drawing.Point(3, 16);
             schedulePickerWeekly.Name = "Timed_Schedule_2";

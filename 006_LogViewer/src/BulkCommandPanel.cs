@@ -46,7 +46,7 @@ namespace LogViewer
     /// <summary>
     /// Path of the packet to and from the STU.
     /// </summary>
-    private IPFastMessage.Path _path = IPFastMessage.Path.Router2Qwest2MxConfig;
+    private IPFastMessage.Path _path = IPFastMessage.Path.AllPaths;
 
     #endregion Private Fields
 
@@ -147,6 +147,18 @@ namespace LogViewer
       _bulkCommand.CommandStatus += OnCommandStatus;
     }
 
+    /// <summary>
+    /// Binds the panel to several STUs at once. The host form keeps DestinationSTUs of the command
+    /// returned in step with its list and takes the per-STU statuses from it.
+    /// </summary>
+    public IBulkCommand BindToStus(System.Collections.Generic.List<Guid> stuIds)
+    {
+      _bulkCommand = ProcessorSession.Instance.StateManager.CreateBulkCommand();
+      _bulkCommand.DestinationSTUs = stuIds;
+      _bulkCommand.CommandStatus += OnCommandStatus;
+      return _bulkCommand;
+    }
+
     #region UI Event handlers
 
     /// <summary>
@@ -198,8 +210,8 @@ namespace LogViewer
     private void OnCommandStatus(object sender, BulkCommandStatusArgs e)
     {
       // Only completed or cancelled commands are displayed
-      if (e.CommandStatus != EBulkCommandStatus.Completed
-        && e.CommandStatus != EBulkCommandStatus.Cancelled) return;
+      if (e.CommandStatus != EBulkCommandStatus.Success
+        && e.CommandStatus != EBulkCommandStatus.Fail) return;
 
       // Status events can be raised off the UI thread. Only Completed and Cancelled get this far,
       // so only those are marshalled. The response is trimmed of NUL, CR, LF and space at both
@@ -213,7 +225,7 @@ namespace LogViewer
       }
 
       // Display the response
-      _pingCmdElement.AppendLine(e.Response.Trim(new char[] { '\0', '\r', '\n', ' ' }), e.CommandStatus == EBulkCommandStatus.Cancelled ? System.Drawing.Color.Yellow : System.Drawing.Color.Red);
+      _pingCmdElement.AppendLine(e.Response.Trim(new char[] { '\0', '\r', '\n', ' ' }), e.CommandStatus == EBulkCommandStatus.Fail ? System.Drawing.Color.Yellow : System.Drawing.Color.Red);
 
       // Stop any animation for "In Progress" message
       _pingCmdElement.ClearBusy();
@@ -238,17 +250,17 @@ namespace LogViewer
       // removing an item changes which path a selection maps to.
       switch (_pingOption.SelectedIndex)
       {
-        case 0: return IPFastMessage.Path.Router2Qwest2MxConfig;
-        case 1: return IPFastMessage.Path.Router2;
-        case 2: return IPFastMessage.Path.Router1Qwest1;
-        case 3: return IPFastMessage.Path.Router2Qwest1Private1;
-        case 4: return IPFastMessage.Path.Router1Qwest2Private2;
-        case 5: return IPFastMessage.Path.Router1;
-        case 6: return IPFastMessage.Path.Router1Cisco2;
+        case 0: return IPFastMessage.Path.AllPaths;
+        case 1: return IPFastMessage.Path.TenBaseT;
+        case 2: return IPFastMessage.Path.GPRS;
+        case 3: return IPFastMessage.Path.GPRS_2;
+        case 4: return IPFastMessage.Path.SKY_TUNNEL;
+        case 5: return IPFastMessage.Path.WIFI;
+        case 6: return IPFastMessage.Path.SMS;
       }
       // Reached when nothing is selected (index -1). It matches case 0 and the field's initial
       // value.
-      return IPFastMessage.Path.Router2Qwest2MxConfig;
+      return IPFastMessage.Path.AllPaths;
     }
 
     /// <summary>

@@ -12,9 +12,9 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Views.Base;
 using IR.RPC;
-using DRARIVELCommon;
-using DRARIVELCommon.Domain;
-using DRARIVELCommon.RPCInterfaces.Processor;
+using MIPCommon;
+using MIPCommon.Domain;
+using MIPCommon.RPCInterfaces.Processor;
 
 namespace LogViewer
 {
@@ -292,7 +292,7 @@ namespace LogViewer
 
             // A successful unit is unchecked, so pressing the button again resends only units that
             // failed or never finished, because GetSelectedSTUs keeps checked rows only.
-            item.CommandStatus = asyncOperationEventArgs.Success ? EBulkCommandStatus.Completed : EBulkCommandStatus.Failed;
+            item.CommandStatus = asyncOperationEventArgs.Success ? EBulkCommandStatus.Success : EBulkCommandStatus.Fail;
 
             //If success, unselected the row so the user sees that is complete.
             if (asyncOperationEventArgs.Success)
@@ -329,10 +329,10 @@ namespace LogViewer
                 Image image = null;
                 switch (processState)
                 {
-                    case EBulkCommandStatus.Failed:
+                    case EBulkCommandStatus.Fail:
                         image = IconResources.editdelete;
                         break;
-                    case EBulkCommandStatus.Completed:
+                    case EBulkCommandStatus.Success:
                         image = IconResources.ok;
                         break;
                     case EBulkCommandStatus.InProgress:
@@ -670,7 +670,7 @@ namespace LogViewer
             // 
             // bindingSource2
             // 
-            this.bindingSource2.DataSource = typeof(DRARIVELCommon.Domain.STU);
+            this.bindingSource2.DataSource = typeof(MIPCommon.Domain.STU);
             // 
             // labelPerBatch
             // 

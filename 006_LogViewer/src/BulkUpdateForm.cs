@@ -171,13 +171,13 @@ namespace LogViewer
 			Image image = null;
 			switch(status)
 			{
-				case EBulkCommandStatus.Sent:
+				case EBulkCommandStatus.Fail:
 					image = IconResources.editdelete;
 					break;
 				case EBulkCommandStatus.Success:
 					image = IconResources.ok;
 					break;
-				case EBulkCommandStatus.NotAttempted:
+				case EBulkCommandStatus.InProgress:
 					image = IconResources.agt_fore_green;
 					break;
 			}
@@ -292,21 +292,21 @@ namespace LogViewer
 			switch(index)
 			{
 				case 0:
-					return IPFastMessage.Path.TCP_AES;
+					return IPFastMessage.Path.AllPaths;
 				case 1:
-					return IPFastMessage.Path.TCP;
+					return IPFastMessage.Path.SKY_TUNNEL;
 				case 2:
-					return IPFastMessage.Path.LAN;
+					return IPFastMessage.Path.TenBaseT;
 				case 3:
-					return IPFastMessage.Path.Cellular;
+					return IPFastMessage.Path.GPRS;
 				case 4:
-					return IPFastMessage.Path.Serial9Bit;
+					return IPFastMessage.Path.HDLC_Serial;
 				case 5:
-					return IPFastMessage.Path.PinDataDispatcher;
+					return IPFastMessage.Path.SMS;
 				case 6:
-					return IPFastMessage.Path.Boat;
+					return IPFastMessage.Path.PSTN_Direct;
 				default:
-					return IPFastMessage.Path.TCP_AES;
+					return IPFastMessage.Path.AllPaths;
 			}
 		}
 

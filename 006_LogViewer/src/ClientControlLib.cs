@@ -24,7 +24,7 @@ namespace LogViewer
         /// The order here must match PathDisplayText and the three style arrays, because all of
         /// them are read by the same index i.
         /// </summary>
-        private static IPFastMessage.Path[] AvailablePaths = { IPFastMessage.Path.WAN, IPFastMessage.Path.LAN, IPFastMessage.Path.Temp, IPFastMessage.Path.Hub };
+        private static IPFastMessage.Path[] AvailablePaths = { IPFastMessage.Path.WIFI, IPFastMessage.Path.TenBaseT, IPFastMessage.Path.GPRS, IPFastMessage.Path.GPRS_2 };
 
         private static string[] PathDisplayText = {"W", "L", "T", "H" };
         private static Brush[] PathFillBrushes = { Brushes.White, Brushes.White, Brushes.White, Brushes.White };
@@ -46,27 +46,27 @@ namespace LogViewer
                 // since these arrays are static and shared by all calls.
                 switch(state.PathState)
                 {
-                    case EPathState.Available:
+                    case EPathState.Active:
                         PathFillBrushes[i] = Brushes.Green;
                         PathTextBrushes[i] = Brushes.Black;
                         PathEdgePens[i] = Pens.Black;
                         break;
-                    case EPathState.Gray:
+                    case EPathState.Idle:
                         PathFillBrushes[i] = Brushes.LightGray;
                         PathTextBrushes[i] = Brushes.Black;
                         PathEdgePens[i] = Pens.Black;
                         break;
-                    case EPathState.Yellow:
+                    case EPathState.OneWay:
                         PathFillBrushes[i] = Brushes.Orange;
                         PathTextBrushes[i] = Brushes.Black;
                         PathEdgePens[i] = Pens.Black;
                         break;
-                    case EPathState.Red:
+                    case EPathState.PathWarning:
                         PathFillBrushes[i] = Brushes.Red;
                         PathTextBrushes[i] = Brushes.Black;
                         PathEdgePens[i] = Pens.Black;
                         break;
-                    case EPathState.Deregistered:
+                    case EPathState.NotAvailible:
                         PathFillBrushes[i] = Brushes.White;
                         PathTextBrushes[i] = Brushes.LightGray;
                         PathEdgePens[i] = Pens.Gray;

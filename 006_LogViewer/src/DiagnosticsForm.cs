@@ -276,7 +276,7 @@ namespace LogViewer
 			signal2Dial.Visible = (_stu.NumSimCards == 2);
 			npcWdssNoticeTB.Visible = (_stu.NumSimCards < 2);
 				
-			sendTestReportButton.Enabled = _stuFastRefresh != null && (_stu.ProductType == 134);
+			sendTestReportButton.Enabled = _stuFastRefresh != null && (_stu.ProductType == MIPCommon.STUMessages.IPFast.IPFastMessage.ProductType.T4000);
 		}
 
 		private void refreshTimer_Tick(object sender, System.EventArgs e)

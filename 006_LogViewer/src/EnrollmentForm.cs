@@ -125,7 +125,7 @@ namespace LogViewer
 
             cmbAlarmPanelType.DataSource = Enum.GetValues(typeof (ESecuritelPanelType));
             cmbPanelLink.DataSource = m_EPanelCommsMethods;
-            cmbPanelLink.SelectedItem = EPanelCommsMethod.ModernDirectMethod;
+            cmbPanelLink.SelectedItem = EPanelCommsMethod.DiallerCap;
             
             cmbReportingFormat.DataSource = m_EPanelReportingFormats;
             cmbDeviceModel.DataSource = m_oStuModels;
@@ -175,11 +175,11 @@ namespace LogViewer
             BSSTUConfig.ResetBindings(false);
             // Generation3 devices skip the panel link page. AL products skip both the panel link
             // and the report format pages.
-            if (dDevice.DeviceModel == EnrollmentConnectParameters.StuModels.Generation3)
+            if (dDevice.DeviceModel == EnrollmentConnectParameters.StuModels.GenericSkyTunnelDevice)
             {
                 _rbPanelLinks.Skip = true;
             }
-            else if (dDevice.ProductType == EProductType.AL)
+            else if (dDevice.ProductType == IPFastMessage.ProductType.SkyTunnelDevice)
             {
                 _rbPanelLinks.Skip = true;
                 _rbReportFormats.Skip = true;
@@ -207,7 +207,7 @@ namespace LogViewer
             }
             else
             {
-                cmbDeviceModel.SelectedItem = EnumDescriptionConverter.TryConvertEnum<EnrollmentConnectParameters.StuModels>(dDevice.ProductModelName);
+                cmbDeviceModel.SelectedItem = MIPCommon.EnumDescriptionConverter.TryConvertEnum<EnrollmentConnectParameters.StuModels>(dDevice.ProductModelName);
             }
         }
 
@@ -318,8 +318,8 @@ namespace LogViewer
             EPanelCommsMethod method = (EPanelCommsMethod)cmbPanelLink.SelectedItem;
             m_oSTUConnectDetails.SerialCommsMethod = method;
 
-            if (method == EPanelCommsMethod.CidMethod ||
-                method == EPanelCommsMethod.SerialPortMethod)
+            if (method == EPanelCommsMethod.Sectel ||
+                method == EPanelCommsMethod.ConceptHL)
             {
                 cmbAlarmPanelType.Enabled = true;
                 lblAlarmPanelType.Visible = true;
@@ -350,37 +350,37 @@ namespace LogViewer
         private void SetAvailableReportingFormats()
         {
             EPanelCommsMethod method = (EPanelCommsMethod)cmbPanelLink.SelectedItem;
-            if (method == EPanelCommsMethod.ModemMethod ||
-                method == EPanelCommsMethod.ModernDirectMethod)
+            if (method == EPanelCommsMethod.DiallerCapAdemcoFast ||
+                method == EPanelCommsMethod.DiallerCap)
             {
-                ReInsertValue(m_EPanelReportingFormats, EPanelReportingFormat.PagerFormat);
-                ReInsertValue(m_EPanelReportingFormats, EPanelReportingFormat.Format18Bit);
+                ReInsertValue(m_EPanelReportingFormats, EPanelReportingFormat.IRFast);
+                ReInsertValue(m_EPanelReportingFormats, EPanelReportingFormat.IRFast_Integriti);
             }
             else
             {
                 // All other comms are serial based, this means they
                 // are not captable of sending data in the
                 // Pager or Format18Bit formats.
-                RemoveValue(m_EPanelReportingFormats, EPanelReportingFormat.PagerFormat);
-                RemoveValue(m_EPanelReportingFormats, EPanelReportingFormat.Format18Bit);
+                RemoveValue(m_EPanelReportingFormats, EPanelReportingFormat.IRFast);
+                RemoveValue(m_EPanelReportingFormats, EPanelReportingFormat.IRFast_Integriti);
             }
             
-            if (m_EPanelReportingFormats.Contains(EPanelReportingFormat.PagerFormat))
+            if (m_EPanelReportingFormats.Contains(EPanelReportingFormat.IRFast))
             {
-                ReInsertValue(m_EPanelReportingFormats, EPanelReportingFormat.ADEMCOMessage);
+                ReInsertValue(m_EPanelReportingFormats, EPanelReportingFormat.IRFastText);
             }
             else
             {
-                RemoveValue(m_EPanelReportingFormats, EPanelReportingFormat.ADEMCOMessage);
+                RemoveValue(m_EPanelReportingFormats, EPanelReportingFormat.IRFastText);
             }
             
-            if (m_EPanelReportingFormats.Contains(EPanelReportingFormat.Format18Bit))
+            if (m_EPanelReportingFormats.Contains(EPanelReportingFormat.IRFast_Integriti))
             {
-                ReInsertValue(m_EPanelReportingFormats, EPanelReportingFormat.Generation2);
+                ReInsertValue(m_EPanelReportingFormats, EPanelReportingFormat.IRFastText_Integriti);
             }
             else
             {
-                RemoveValue(m_EPanelReportingFormats, EPanelReportingFormat.Generation2);
+                RemoveValue(m_EPanelReportingFormats, EPanelReportingFormat.IRFastText_Integriti);
             }
         }
 
@@ -703,7 +703,7 @@ namespace LogViewer
             {
                 if (
                     m_oSTUManager.GetSummary(m_oSTUConnectDetails.DeviceID).PathState[
-                        IPFastMessage.Path.MicroPathNew].PathState == EPathState.Live)
+                        IPFastMessage.Path.SKY_TUNNEL].PathState == EPathState.Active)
                 {
                     string deviceError = oForm[StringTable.ReadString(29431)];
                     if (!string.IsNullOrEmpty(deviceError))
@@ -743,11 +743,11 @@ namespace LogViewer
             bool isGeneration3 = false;
             bool displayImages = false;
 
-            if (m_oSTUConnectDetails.Model == EnrollmentConnectParameters.StuModels.Generation3)
+            if (m_oSTUConnectDetails.Model == EnrollmentConnectParameters.StuModels.GenericSkyTunnelDevice)
             {
                 isGeneration3 = true;
             }
-            else if (m_oSTUConnectDetails.GetStuGenerationType() == EnrollmentConnectParameters.StuGenerationTypes.Generation1And2)
+            else if (m_oSTUConnectDetails.GetStuGenerationType() == EnrollmentConnectParameters.StuGenerationTypes.FE3000)
             {
                 isGeneration3 = true;
                 displayImages = true;

@@ -46,7 +46,7 @@ public class EnumCheckedListBox : DevExpress.XtraEditors.CheckedListBoxControl
                    .Cast<TEnum>()
                    .Where(value => !values.Contains(value))
                    .Select(value => new DevExpress.XtraEditors.Controls.CheckedListBoxItem(value, 
-                    EnumDescriptions.GetDescription(value as Enum), 
+                    MIPCommon.EnumDescriptionExtensions.GetDescription(value as Enum), 
                     checkState))
                     .ToArray());
         }

@@ -8,7 +8,6 @@ namespace LogViewer
 
     using MIPCommon.RS232;
     using MIPCommon.RPCInterfaces.Processor;
-    using MIPCommon.Obfuscation;
     using System.Reflection;
     using CefSharp;
     using IR.Logging;
@@ -16,6 +15,9 @@ namespace LogViewer
     using MIPCommon.SystemConfiguration;
     using System.Security.Cryptography;
     using IXLAVO.SkyCommand.DTO;
+    // 012's modem emulator is the adapter this bridge drives.
+    using PassThroughAdapter = global::Modem.ModemPassthrough;
+    using ResponseEventArgs = global::Modem.ControlEventArgs;
 
     internal class PassthroughStartException : Exception
     {
@@ -64,8 +66,8 @@ namespace LogViewer
         internal ModemPassthrough(PassThroughAdapter emulator,int speed, int BLOCKREAD,bool lookForRestartCommandInStream) : this()
         {
             m_emulator = emulator;
-            m_emulator.RxCount += new ResponseHandler(EMULATOR_RxCount);
-            m_emulator.TxCount += EMULATOR_TxCount;
+            m_emulator.StatusChanged += new EventHandler<ResponseEventArgs>(EMULATOR_RxCount);
+            m_emulator.MessageRaised += EMULATOR_TxCount;
             m_speed = speed;
             m_BLOCKREAD = BLOCKREAD;
             m_lookForRestartCommandInStream = lookForRestartCommandInStream;
@@ -135,11 +137,11 @@ namespace LogViewer
 
         internal void StartPassthrough(string port, bool protectedMode = false)
         {
-            EModemPassthroughStartCommandResult result = EModemPassthroughStartCommandResult.GeneralFailure;
+            EModemPassthroughStartCommandResult result = EModemPassthroughStartCommandResult.Failed_UnknownReason;
 
             try
             {
-                result = m_emulator.StartModemPassthroughEmulation(protectedMode);
+                result = m_emulator.StartModem(protectedMode);
             }
             catch (NotSupportedException)
             {
@@ -149,22 +151,22 @@ namespace LogViewer
             }
             catch (Exception)
             {
-                result = EModemPassthroughStartCommandResult.GeneralFailure;
+                result = EModemPassthroughStartCommandResult.Failed_UnknownReason;
             }
 
             switch (result)
             {
-                case EModemPassthroughStartCommandResult.GpsReadInProgress:
+                case EModemPassthroughStartCommandResult.Failed_ConnectionInUse:
                     throw new PassthroughStartException(@"Cannot start emulation as data must already be downloading on this GPS. Power cycle the GPS and try again.");
-                case EModemPassthroughStartCommandResult.GpsRestarting:
+                case EModemPassthroughStartCommandResult.Failed_NoResponse:
                     throw new Exception(@"GPS is restarting. Please try again in a few minutes.");
-                case EModemPassthroughStartCommandResult.GpsBusy:
+                case EModemPassthroughStartCommandResult.Failed_DeviceBusy:
                     throw new Exception(@"GPS is busy. Please try again in a few minutes.");
                 // Every result other than Success throws. Only Success opens the port.
-                case EModemPassthroughStartCommandResult.GeneralFailure:
+                case EModemPassthroughStartCommandResult.Failed_UnknownReason:
                 default:
                     throw new Exception(@"Unknown failure while starting emulation.");
-                case EModemPassthroughStartCommandResult.Success:
+                case EModemPassthroughStartCommandResult.Started_OK:
                     m_startTime = DateTime.UtcNow;
                     AddStatusLine2("Starting emulation on port " + port + ", Please wait ...");
 
@@ -186,7 +188,7 @@ namespace LogViewer
 
             if (m_emulator != null)
             {
-                m_emulator.StopModemPassthroughEmulation();
+                m_emulator.Shutdown();
                 m_emulator.Dispose();
                 Thread.Sleep(30);
             }
@@ -234,12 +236,12 @@ namespace LogViewer
 
         private void EMULATOR_RxCount(object sender, ResponseEventArgs e)
         {
-            System.Diagnostics.Trace.WriteLine("<--" + e.Resp);
+            System.Diagnostics.Trace.WriteLine("<--" + e.Text);
         }
 
         private void EMULATOR_TxCount(object sender, ResponseEventArgs e)
         {
-            AddStatusLine2(e.Resp);
+            AddStatusLine2(e.Text);
         }
 
         /// <summary>
@@ -260,7 +262,7 @@ namespace LogViewer
         private void spManager_BaudRateChanging(object sender, BaudRateChangingEventArgs e)
         {
             m_config.SerialPortConfig.BaudRate = e.BaudRate;
-            m_emulator.SetPortBaudRate(e.BaudRate);
+            m_emulator.ChangeBaud(e.BaudRate);
         }
 
         int currentCommandNumber;
@@ -343,16 +345,16 @@ namespace LogViewer
                 if (m_stop)
                     break;
 
-                // Exchange is called on every pass, even when req is null. Whatever it returns is
+                // ProcessOutgoing is called on every pass, even when req is null. Whatever it returns is
                 // written to the serial port.
-                byte[] res = m_emulator.Exchange(req);
+                byte[] res = m_emulator.ProcessOutgoing(req);
                 m_spManager.Write(res);
                 readFromSerialPort();
                 readFromEmulator(res);
 
                 // Several replies are still queued, so loop again after 10 ms instead of the usual
                 // wait.
-                if (m_emulator.PendingResponses > 1)
+                if (m_emulator.InboundCount > 1)
                     wait = 10;
                 if (m_stop)
                     break;
@@ -416,8 +418,8 @@ namespace LogViewer
             // Stop has already disposed the emulator. The handlers are detached afterwards, before
             // the reference is cleared.
             Stop();
-            m_emulator.RxCount -= new ResponseHandler(EMULATOR_RxCount);
-            m_emulator.TxCount -= new EventHandler<ResponseEventArgs>(EMULATOR_TxCount);
+            m_emulator.StatusChanged -= new EventHandler<ResponseEventArgs>(EMULATOR_RxCount);
+            m_emulator.MessageRaised -= new global::Modem.ControlEventHandler(EMULATOR_TxCount);
             m_emulator = null;
         }
 

@@ -44,7 +44,7 @@ public class LogRecordForm : Form
             else if(value is Enum)
             {
                 // Enums show their description text instead of the member name.
-                valueTextBox.Text = EnumDescriptions.GetDescription((Enum)value);
+                valueTextBox.Text = MIPCommon.EnumDescriptionExtensions.GetDescription((Enum)value);
                 
             }
             else if (value is DateTime)

@@ -155,7 +155,7 @@ namespace LogViewer
         {
             // A new request replaces any earlier one on each call. ClientVersion is the version of
             // this executing assembly.
-            Credentials = new LoginParameters(this.uxUserNameFld.Text, this.uxPasswordFld.Text, LoginClientType.TakeTurns);
+            Credentials = new LoginParameters(this.uxUserNameFld.Text, this.uxPasswordFld.Text, LoginClientType.MIPClient);
             System.Reflection.AssemblyName an = System.Reflection.Assembly.GetExecutingAssembly().GetName();
             Credentials.ClientVersion = an.Version;
             // In manual mode this reads the NodeID of the freshly built spec, and a bad port

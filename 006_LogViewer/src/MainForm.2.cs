@@ -16,7 +16,7 @@ namespace LogViewer {
 		{
 			List<STU> list = this.GetSelectedStus();
 			List<STUSlim> list2 = (from c in list
-			select new STUSlim(c)).ToList<STUSlim>();
+			select STUSlim.FromSTU(c)).ToList<STUSlim>();
 			bool flag = list2 == null || list2.Count == 0;
 			if (!flag)
 			{
@@ -32,8 +32,8 @@ namespace LogViewer {
 				{
 					// The bulk form lists every STU summary from the state observer, with the
 					// current selection preselected.
-					new BulkCommandForm(new BindingList<STUSlim>((from c in this.session.StateObserver.StuSummaries
-					select new STUSlim(c)).ToList<STUSlim>()), "")
+					new BulkCommandForm(new BindingList<STUSlim>((from c in this.session.StateObserver.Summaries
+					select c.DBStu).ToList<STUSlim>()), "")
 					{
 						SelectedStus = list2
 					}.Show();
@@ -45,12 +45,12 @@ namespace LogViewer {
 		{
 			List<STU> list = this.GetSelectedStus();
 			List<STUSlim> list2 = (from c in list
-			select new STUSlim(c)).ToList<STUSlim>();
+			select STUSlim.FromSTU(c)).ToList<STUSlim>();
 			bool flag = list2 == null || list2.Count == 0;
 			if (!flag)
 			{
-				new BulkUpdateForm(new BindingList<STUSlim>((from c in this.session.StateObserver.StuSummaries
-				select new STUSlim(c)).ToList<STUSlim>()), "")
+				new BulkUpdateForm(new BindingList<STUSlim>((from c in this.session.StateObserver.Summaries
+				select c.DBStu).ToList<STUSlim>()), "")
 				{
 					SelectedStus = list2
 				}.Show();
@@ -100,7 +100,10 @@ namespace LogViewer {
 
 		private void OnSelectionCleared(object sender, EventArgs e)
 		{
-			((SelectableView)sender).Select();
+			// Focus passing on to the view's own grid is no loss; selecting the view again then would
+			// hand focus back and forth for ever under Mono.
+			if (!((SelectableView)sender).ContainsFocus)
+				((SelectableView)sender).Select();
 			// An empty summary list puts the buttons into their no-selection state.
 			this.UpdateButtonStates(new List<STUSummary>());
 		}
@@ -179,7 +182,7 @@ namespace LogViewer {
 
 		private void OnMonitoringStateTwoRequested(object sender, EventArgs e)
 		{
-			this.SetMonitoringState(EStuMonitoringState.Queued);
+			this.SetMonitoringState(EStuMonitoringState.Enrolled);
 		}
 
 		private void OnCloseRequested(object sender, EventArgs e)
@@ -189,7 +192,7 @@ namespace LogViewer {
 
 		private void OnMonitoringStateThreeRequested(object sender, EventArgs e)
 		{
-			this.SetMonitoringState(EStuMonitoringState.WaitingForMoreInfo);
+			this.SetMonitoringState(EStuMonitoringState.StandBy);
 		}
 
 		private void OnPromptSetMonitoringRequested(object sender, EventArgs e)
@@ -217,7 +220,7 @@ namespace LogViewer {
 				passwordPrompt.RememberOptionVisible = true;
 				for (int i = 0; i < list.Count; i++)
 				{
-					bool flag2 = list[i].ProductType == IPFastMessage.ProductType.PID;
+					bool flag2 = list[i].ProductType == IPFastMessage.ProductType.T4000;
 					if (flag2)
 					{
 						// The prompt opens once for each PID, so selecting several PIDs means
@@ -255,7 +258,7 @@ namespace LogViewer {
 				}
 				// The state change is sent once for the whole array, after every PID has been
 				// prompted.
-				bool flag6 = this.session.StateManager.SetSTUMonitoringState(EStuMonitoringState.CorrectionInProgress, list2);
+				bool flag6 = this.session.StateManager.SetSTUMonitoringState(EStuMonitoringState.Unenrolled, list2);
 			}
 		}
 
@@ -283,12 +286,12 @@ namespace LogViewer {
 		{
 			List<STU> list = this.GetSelectedStus();
 			List<STUSlim> list2 = (from c in list
-			select new STUSlim(c)).ToList<STUSlim>();
+			select STUSlim.FromSTU(c)).ToList<STUSlim>();
 			bool flag = list2 == null || list2.Count == 0;
 			if (!flag)
 			{
-				new FirmwareUpdateForm(new BindingList<STUSlim>((from c in this.session.StateObserver.StuSummaries
-				select new STUSlim(c)).ToList<STUSlim>()))
+				new FirmwareUpdateForm(new BindingList<STUSlim>((from c in this.session.StateObserver.Summaries
+				select c.DBStu).ToList<STUSlim>()))
 				{
 					SelectedStus = list2
 				}.Show();
@@ -318,7 +321,7 @@ namespace LogViewer {
 			bool flag = MessageBox.Show("Are you sure you want to unapprove ALL STUs in the Monitoring Server?", "Confirm Unapproving", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) == DialogResult.Yes;
 			if (flag)
 			{
-				int num = await this.session.StateManager.UnapprovedAllSTUsAsync();
+				int num = await System.Threading.Tasks.Task.Run(() => this.session.StateManager.UnapproveAllSTUs());
 			}
 		}
 
@@ -364,7 +367,7 @@ namespace LogViewer {
 
 		private void OnMonitoringStateTwoItemClicked(object sender, ItemClickEventArgs e)
 		{
-			this.SetMonitoringState(EStuMonitoringState.Queued);
+			this.SetMonitoringState(EStuMonitoringState.Enrolled);
 		}
 
 		private void OnSystemStatusItemClicked(object sender, ItemClickEventArgs e)
@@ -384,7 +387,7 @@ namespace LogViewer {
 
 		private void OnMonitoringStateThreeItemClicked(object sender, ItemClickEventArgs e)
 		{
-			this.SetMonitoringState(EStuMonitoringState.WaitingForMoreInfo);
+			this.SetMonitoringState(EStuMonitoringState.StandBy);
 		}
 
 		private void OnPromptSetMonitoringItemClicked(object sender, ItemClickEventArgs e)

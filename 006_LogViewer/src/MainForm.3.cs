@@ -66,7 +66,7 @@ namespace LogViewer
 
         private DockPanel CreateTabbedPanel(Control c)
         {
-            var d = new DockPanelDisposer();
+            var d = new DockPanelCloseHandler();
 
             // With no ParentPanel, the details panel is not yet in a tab container. DockAsTab
             // creates one, and later calls add to that same container.
@@ -97,6 +97,27 @@ namespace LogViewer
             d.dockPanel.Show();
 
             return d.dockPanel;
+        }
+
+        /// <summary>
+        /// Ties a form hosted in a dock panel to that panel: closing the panel closes and disposes
+        /// the form, and disposing the hosted control disposes the panel.
+        /// </summary>
+        private class DockPanelCloseHandler
+        {
+            public Form form;
+            public DockPanel dockPanel;
+
+            public void OnPanelClosing(object sender, DockPanelCancelEventArgs e)
+            {
+                form.Close();
+                form.Dispose();
+            }
+
+            public void OnPanelClosed(object sender, EventArgs e)
+            {
+                dockPanel.Dispose();
+            }
         }
 
         private void OnSyncClick(object sender, ItemClickEventArgs e)
@@ -329,8 +350,8 @@ namespace LogViewer
                 isAnyOffline |= !summary.PathState.IsOnline;
                 isAnyNotMonitored |= (summary.MonitoringState != EStuMonitoringState.Enrolled);
 
-                isAnyMonitoredOrAdminCancellingMONITORED |= summary.MonitoringState == EStuMonitoringState.AdminCancellingMonitoring;
-                isAnyAdminCancellingMONITORED |= summary.MonitoringState == EStuMonitoringState.AdminCancellingEnrolment;
+                isAnyMonitoredOrAdminCancellingMONITORED |= summary.MonitoringState == EStuMonitoringState.StandBy;
+                isAnyAdminCancellingMONITORED |= summary.MonitoringState == EStuMonitoringState.Unenrolled;
 
                 anySTUSelected = false;
             }

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 using IR.Logging;
 using FenreDex;
-using MIPClientHelper;
 using MIPCommon.Domain;
 
 namespace LogViewer

@@ -1008,10 +1008,10 @@ namespace LogViewer
             this.detailsView.ContextMenuStrip = this.gridContextMenu;
             this.detailsView.Dock = System.Windows.Forms.DockStyle.Fill;
             this.detailsView.IncludedStates = new MIPCommon.Domain.EStuMonitoringState[] {
-            MIPCommon.Domain.EStuMonitoringState.None,
-            MIPCommon.Domain.EStuMonitoringState.NotMonitored,
-            MIPCommon.Domain.EStuMonitoringState.MonitoringRequested,
-            MIPCommon.Domain.EStuMonitoringState.MonitoringStopped};
+            MIPCommon.Domain.EStuMonitoringState.NeverEnrolled,
+            MIPCommon.Domain.EStuMonitoringState.Unenrolled,
+            MIPCommon.Domain.EStuMonitoringState.Enrolling,
+            MIPCommon.Domain.EStuMonitoringState.StandBy};
             this.detailsView.Location = new System.Drawing.Point(0, 0);
             this.detailsView.Name = "stusGridControl1";
             this.detailsView.ShowFindPanel = true;
@@ -1231,7 +1231,7 @@ namespace LogViewer
             this.primaryGrid.ContextMenuStrip = this.gridContextMenu;
             this.primaryGrid.Dock = System.Windows.Forms.DockStyle.Fill;
             this.primaryGrid.IncludedStates = new MIPCommon.Domain.EStuMonitoringState[] {
-            MIPCommon.Domain.EStuMonitoringState.Monitored};
+            MIPCommon.Domain.EStuMonitoringState.Enrolled};
             this.primaryGrid.Location = new System.Drawing.Point(0, 0);
             this.primaryGrid.Name = "stusGridControl2";
             this.primaryGrid.ShowFindPanel = true;

@@ -123,29 +123,29 @@ namespace LogViewer
             ETransitionType transition = ETransitionType.None;
             if (this.rbOff.Checked)
             {
-                transition = ETransitionType.Off;
+                transition = ETransitionType.Restore;
             }
             else if (this.rbOn.Checked)
             {
-                transition = ETransitionType.On;
+                transition = ETransitionType.Alarm;
             }
             else if (this.rbOnOff.Checked)
             {
-                transition = ETransitionType.OnOff;
+                transition = ETransitionType.AlarmRestorePair;
             }
 
             MessageFormat format;
             if (this.rbADEMCO.Checked)
             {
-                format = MessageFormat.Ademco;
+                format = MessageFormat.ContactID;
             }
             else if (this.radioMinADEMCO.Checked)
             {
-                format = MessageFormat.MiniatureAdemco;
+                format = MessageFormat.IRFastText;
             }
             else
             {
-                format = MessageFormat.PointType;
+                format = MessageFormat.IRFast;
             }
 
             processorRoot.SendASMessage(message, this._txtCPoint.Value, format, transition);

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using IXLAVO.SkyCommand.DTO;
-using IXLAVO.SkyCommand.Client;
 using System.Threading;
 using SkyCommandClient;
 using IR.Logging;

@@ -218,6 +218,14 @@ namespace LogViewer
 
             if (e.KeyChar == '\r')
             {
+                // RichEdit has added the line break by now; Mono's text box adds it after KeyPress,
+                // so it is added here instead.
+                if (!textBox.Text.EndsWith("\n"))
+                {
+                    textBox.AppendText("\n");
+                    e.Handled = true;
+                }
+
                 // get last complete command
                 var command = textBox.Lines[textBox.Lines.Length - 2];
 

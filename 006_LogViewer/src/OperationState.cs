@@ -118,7 +118,7 @@ namespace LogViewer
                     while (ex.InnerException != null)
                         ex = ex.InnerException;
                     lblText.Text = string.Format("{0} Failed.\r\nError:{1}", this.Text, ex.Message);
-                    SetEventSate(ProgressEventState.Failed);
+                    SetEventSate(ProgressEventState.CompletedFail);
                 }
             }
         }
@@ -141,17 +141,17 @@ namespace LogViewer
             // Any state other than the enum's default counts as finished: the spinner stops and
             // hides, and the state icon shows in its place.
             WorkDone = state != default(ProgressEventState);
-            if (state == ProgressEventState.Success)
+            if (state == ProgressEventState.CompletedSuccess)
             {
                 imgState.Image = IconResources.ok1;
             }
-            else if (state == ProgressEventState.Warning)
+            else if (state == ProgressEventState.CompletedWarning)
             {
                 imgState.Image = IconResources.messagebox_warning;
                 lblText.ForeColor = Color.Orange;
                 btnAbort.Text = "Done";
             }
-            else if (state == ProgressEventState.Failed)
+            else if (state == ProgressEventState.CompletedFail)
             {
                 imgState.Image = IconResources.stop2;
                 lblText.ForeColor = Color.Red;
@@ -187,7 +187,7 @@ namespace LogViewer
 
             // The two enums are compared by numeric value, so their members must keep matching
             // values. On success the dialog closes with OK before the icon is set.
-            if ((int)e.OperationState == (int)ProgressEventState.Success)
+            if ((int)e.OperationState == (int)ProgressEventState.CompletedSuccess)
             {
                 DialogResult = DialogResult.OK;
                 Close();

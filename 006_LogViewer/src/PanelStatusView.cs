@@ -37,24 +37,24 @@ namespace LogViewer {
 
             // Display the current online status
             statusBar.State = arg.SerialCommsOnline
-                                                                                    ? Priority.Online
-                                                                                    : Priority.Offline;
+                                                                                    ? Priority.Normal
+                                                                                    : Priority.Urgent;
 
             // Display primary receiver link
-            lblReceiverLink.Text = EnumDescriptions.GetDescription( arg.SerialCommsMethod );
+            lblReceiverLink.Text = MIPCommon.EnumDescriptionExtensions.GetDescription( arg.SerialCommsMethod );
 
             // Display receiver type
-            if (arg.SerialCommsMethod == EPanelCommsMethod.Serial) {
+            if (arg.SerialCommsMethod == EPanelCommsMethod.ConceptHL) {
                 lblReceiverType.Text = StringTable.ReadString( 76101 );
             }
-            else if (arg.SerialCommsMethod == EPanelCommsMethod.Network) {
+            else if (arg.SerialCommsMethod == EPanelCommsMethod.CSV_IP) {
                 lblReceiverType.Text = StringTable.ReadString( 76222 );
             }
             else {
                 // Methods other than Serial and Network take their type text from the reported
                 // panel type.
                 ESecuritelPanelType panelType = EnrollmentCommsParameters.GetSectelPanelTypeFromPM((int)arg.PanelType );
-                lblReceiverType.Text = EnumDescriptions.GetDescription( panelType );
+                lblReceiverType.Text = MIPCommon.EnumDescriptionExtensions.GetDescription( panelType );
             }
         }
 

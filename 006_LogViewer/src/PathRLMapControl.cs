@@ -17,11 +17,11 @@ namespace LogViewer
         {
             InitializeComponent();
 
-            combobox_PathWidth.Items.Add(MIPCommon.STUMessages.IPFast.IPFastMessage.Path.EPath);
-            combobox_PathWidth.Items.Add(MIPCommon.STUMessages.IPFast.IPFastMessage.Path.CoaxFeild);
-            combobox_PathWidth.Items.Add(MIPCommon.STUMessages.IPFast.IPFastMessage.Path.EFeild);
-            combobox_PathWidth.Items.Add(MIPCommon.STUMessages.IPFast.IPFastMessage.Path.Ethernet);
-            combobox_PathWidth.Items.Add(MIPCommon.STUMessages.IPFast.IPFastMessage.Path.UMTSPath4);
+            combobox_PathWidth.Items.Add(MIPCommon.STUMessages.IPFast.IPFastMessage.Path.TenBaseT);
+            combobox_PathWidth.Items.Add(MIPCommon.STUMessages.IPFast.IPFastMessage.Path.GPRS);
+            combobox_PathWidth.Items.Add(MIPCommon.STUMessages.IPFast.IPFastMessage.Path.GPRS_2);
+            combobox_PathWidth.Items.Add(MIPCommon.STUMessages.IPFast.IPFastMessage.Path.SKY_TUNNEL);
+            combobox_PathWidth.Items.Add(MIPCommon.STUMessages.IPFast.IPFastMessage.Path.WIFI);
         }
 
         #region IMessageGrid Members

@@ -29,11 +29,11 @@ namespace LogViewer
             // still draws every path.
             pathStates = new PathStateMap()
             {
-                {IPFastPath.Sat,             new PathDynamicState(){Path = IPFastPath.Sat,            PathState = EPathState.Unavailable }},
-                {IPFastPath.Wimax,           new PathDynamicState(){Path = IPFastPath.Wimax,          PathState = EPathState.Unavailable }},
-                {IPFastPath.Microwave,       new PathDynamicState(){Path = IPFastPath.Microwave,      PathState = EPathState.Unavailable }},
-                {IPFastPath.Cellular,        new PathDynamicState(){Path = IPFastPath.Cellular,       PathState = EPathState.Unavailable }},
-                {IPFastPath.Ehf,             new PathDynamicState(){Path = IPFastPath.Ehf,            PathState = EPathState.Unavailable }}
+                {IPFastPath.SKY_TUNNEL,             new PathDynamicState(){Path = IPFastPath.SKY_TUNNEL,            PathState = EPathState.NotAvailible }},
+                {IPFastPath.WIFI,           new PathDynamicState(){Path = IPFastPath.WIFI,          PathState = EPathState.NotAvailible }},
+                {IPFastPath.GPRS_2,       new PathDynamicState(){Path = IPFastPath.GPRS_2,      PathState = EPathState.NotAvailible }},
+                {IPFastPath.GPRS,        new PathDynamicState(){Path = IPFastPath.GPRS,       PathState = EPathState.NotAvailible }},
+                {IPFastPath.TenBaseT,             new PathDynamicState(){Path = IPFastPath.TenBaseT,            PathState = EPathState.NotAvailible }}
             };
         }
 

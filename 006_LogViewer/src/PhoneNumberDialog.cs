@@ -44,7 +44,7 @@ namespace LogViewer
         {
             if (this.sendNumbersRadioButton.Checked)
             {
-                if (this.stu.ProductType == global::MIPCommon.Domain.EProductType.SIM8)
+                if (this.stu.ProductType == global::MIPCommon.STUMessages.IPFast.IPFastMessage.ProductType.SkyTunnelDevice)
                 {
                     // Checking this unchecks sendNumbersRadioButton, which raises
                     // Option_CheckedChanged again and refreshes the controls there, so returning
@@ -60,7 +60,7 @@ namespace LogViewer
 
         private void UpdateControls()
         {
-            if (this.stu.ProductType == global::MIPCommon.Domain.EProductType.SIM8)
+            if (this.stu.ProductType == global::MIPCommon.STUMessages.IPFast.IPFastMessage.ProductType.SkyTunnelDevice)
             {
                 // SIM8 units can only take the automatic option.
                 this.sendNumbersRadioButton.Enabled = this.sendNumbersRadioButton.Checked = false;

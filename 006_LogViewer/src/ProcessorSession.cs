@@ -13,6 +13,8 @@ using MIPCommon.Domain;
 using MIPCommon.RPCInterfaces.Processor;
 using MIPCommon.SharedTypes;
 using MIPCommon.SystemConfiguration;
+using RegistryPaths = IR.ServiceCommon.RegistryPaths;
+using RegistryStore = IR.ServiceCommon.RegistryStore;
 
 namespace LogViewer
 {

@@ -8,7 +8,6 @@ using MIPCommon.Domain;
 using MIPCommon.SystemConfiguration;
 using MIPCommon.UIUtility;
 using System.Security;
-using MIPCommon.DataManagement;
 using MIPCommon.RPCInterfaces;
 using MIPCommon.SharedTypes;
 using FenreDex;

@@ -87,16 +87,16 @@ namespace LogViewer
 			
 			switch (e.CommandStatus)
 			{
-				case EBulkCommandStatus.Started:
+				case EBulkCommandStatus.InProgress:
 					statusArea.ShowStatus("Executing allow remote access operation...", SystemColors.ControlText, true);
 					break;
 					
 				// Failure leaves the dialog open; only Completed closes it.
-				case EBulkCommandStatus.Failed:
+				case EBulkCommandStatus.Fail:
 					statusArea.ShowStatus("Could not setup allow remote access operation. This is probably due to a processing error with your device. Try again.", Color.Red, false);
                     break;
 					
-				case EBulkCommandStatus.Completed:
+				case EBulkCommandStatus.Success:
 					statusArea.ShowStatus("Allow remote access operation completed.", SystemColors.ControlText, false);
 					Close();
 					break;

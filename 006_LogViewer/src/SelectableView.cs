@@ -16,30 +16,18 @@ using FenreDex;
 using DevExpress.Data;
 using IXLAVO.SkyCommand.DTO;
 using MIPClient;
-using MIPClient.MonitoringTypeControls;
-using MIPCommon.Codebook;
 using MIPCommon.Domain;
 using MIPCommon.STUMessages.IPFast;
 using MIPCommon.SharedTypes;
 using System.Security.Cryptography;
-using static MIPClient.MonitoringTypeControls.STUModemInfoViewControl;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using System.IO;
-using MIPCommon.Localization;
-using MIPCommon.Domain.Config;
 using System.Dynamic;
-using MIPCommon.Domain.Reporter;
 using Newtonsoft.Json;
-using MIPCommon.RPCMessages;
-using MIPCommon.USSDMessages;
 using System.Net.Mail;
-using MIPCommon.STUMessages.IPFast.Messages;
 using IR.AutoUpdate;
-using IXLAVO.SkyCommand.Client;
-using MIPCommon.Utils;
-using MIPCommon.Domain.Config.Dbdriven;
 using IXLAVO.FlatFileLogging;
 
 namespace LogViewer
@@ -68,7 +56,7 @@ namespace LogViewer
         /// Raised with the current selection on every selection change and before a row context
         /// menu opens.
         /// </summary>
-        public event EventHandler<StuSummaryEventArgs> MultiselectChanged
+        public event EventHandler<StuSummaryEventArgs> PropertyValueChanged
         {
             add      { SelectedStuChanged += value; }
             remove   { SelectedStuChanged -= value; }
@@ -77,13 +65,13 @@ namespace LogViewer
         /// <summary>
         /// Raised on double-click with a one-element list holding the first selected row.
         /// </summary>
-        public event EventHandler<StuSummaryEventArgs> STUDataChanged
+        public event EventHandler<StuSummaryEventArgs> StuReset
         {
             add      { DoubleClickOnSTUSummaryContent += value; }
             remove   { DoubleClickOnSTUSummaryContent -= value; }
         }
 
-        public void Datasource(BindingList<STUSummary> aSummaryList)
+        public void SetDataSource(BindingList<STUSummary> aSummaryList)
         {
             // The list is kept so CustomRowFilter can index rows by list-source position. It must
             // be the same list that is bound here.
@@ -131,7 +119,7 @@ namespace LogViewer
         }
 
 
-        public MIPCommon.Domain.EStuMonitoringState[] StuStateToHide
+        public MIPCommon.Domain.EStuMonitoringState[] IncludedStates
         {
             set
             {
@@ -202,7 +190,58 @@ namespace LogViewer
             }
         }
 
-        public List<STUSlim> SelectedSTUList
+        /// <summary>
+        /// The state icon column (online and monitoring state).
+        /// </summary>
+        public bool AllowActiveState
+        {
+            get { return colSTU.Visible; }
+            set { colSTU.Visible = value; }
+        }
+
+        /// <summary>
+        /// The monitoring state column.
+        /// </summary>
+        public bool AllowMonitoring
+        {
+            get { return colMonitoringState.Visible; }
+            set { colMonitoringState.Visible = value; }
+        }
+
+        /// <summary>
+        /// The fault icon column (mains, battery, line, serial, firmware, config, streaming, Skytunnel).
+        /// </summary>
+        public bool ShowServerTrace
+        {
+            get { return colServerRefresh.Visible; }
+            set { colServerRefresh.Visible = value; }
+        }
+
+        public bool ShowFindPanel
+        {
+            get { return gridViewSTU.OptionsFind.AlwaysVisible; }
+            set { gridViewSTU.OptionsFind.AlwaysVisible = value; }
+        }
+
+        /// <summary>
+        /// The bound summaries in the included states, which are the rows the grid lists; empty
+        /// while no list is bound.
+        /// </summary>
+        public List<STUSummary> Summaries
+        {
+            get
+            {
+                if (mSummaryList == null) return new List<STUSummary>();
+                return mSummaryList.Where(s => mStuStateFilter.ContainsKey(s.MonitoringState)).ToList();
+            }
+        }
+
+        public void RefreshGrid()
+        {
+            gridControlSTU.RefreshDataSource();
+        }
+
+        public List<STUSlim> SelectedSTUs
         {
             get 
             {
@@ -218,7 +257,7 @@ namespace LogViewer
             }
         }
 
-        public List<STUSummary> SelectedSTUs
+        public List<STUSummary> SelectedSummaries
         {
             get { return GetSelectedSTUs(); }
         }       
@@ -246,14 +285,14 @@ namespace LogViewer
             long pos = mLayout.Seek(0, SeekOrigin.Begin);
         }
 
-        internal void LoadLayoutFromXml(string aPath)
+        internal void LoadLayoutFromFile(string aPath)
         {
             // Makes the grid finish initialization so the restored layout applies to its columns.
             gridControlSTU.ForceInitialize();
             gridControlSTU.MainView.RestoreLayoutFromXml(aPath);
         }
 
-        internal void SaveLayoutToXml(string aPath)
+        internal void SaveLayoutToFile(string aPath)
         {
             gridControlSTU.MainView.SaveLayoutToXml(aPath);
         }
@@ -345,16 +384,16 @@ namespace LogViewer
                 // For LITE units whose LAN path is in Error, PRIMARYLAN is flagged as online via
                 // skytunnel unless some other path is already in Error or online via skytunnel.
                 // The flag is set on the map before it is drawn, so the painted cell reflects it.
-                if (row.DBStu.ProductType == EProductType.LITE)
+                if (row.DBStu.ProductType == IPFastMessage.ProductType.T4000)
                 {
-                    if (map[IPFastMessage.Path.LAN].PathState == EPathState.Error)
+                    if (map[IPFastMessage.Path.TenBaseT].PathState == EPathState.PathWarning)
                     {
                         bool anyFailures = false;
 
-                        foreach (KeyValuePair<IPFastMessage.Path, PathDynamicState> kv in map)
+                        foreach (KeyValuePair<IPFastMessage.Path, MIPCommon.Domain.PathDynamicState> kv in map)
                         {
-                            if (kv.Key == IPFastMessage.Path.LAN) continue;
-                            if (kv.Value.PathState == EPathState.Error || kv.Value.OnlineViaSkytunnel)
+                            if (kv.Key == IPFastMessage.Path.TenBaseT) continue;
+                            if (kv.Value.PathState == EPathState.PathWarning || kv.Value.OnlineViaSkytunnel)
                             {
                                 anyFailures = true;
                                 break;
@@ -363,7 +402,7 @@ namespace LogViewer
 
                         if (!anyFailures)
                         {
-                            map[IPFastMessage.Path.PRIMARYLAN].OnlineViaSkytunnel = true;
+                            map[IPFastMessage.Path.TenBaseT].OnlineViaSkytunnel = true;
                         }
                     }
                 }
@@ -474,12 +513,12 @@ namespace LogViewer
 
                 // Four paths are listed in a fixed order, and LAN is added only when its state is
                 // not Error.
-                b.AppendLine(currentmodem.PathState[IPFastMessage.Path.PRIMARYLAN].GetRenderingText(currentmodem.PathState));
-                b.AppendLine(currentmodem.PathState[IPFastMessage.Path.TIP].GetRenderingText(currentmodem.PathState));
-                b.AppendLine(currentmodem.PathState[IPFastMessage.Path.BACKUP].GetRenderingText(currentmodem.PathState));
-                b.AppendLine(currentmodem.PathState[IPFastMessage.Path.POWER].GetRenderingText(currentmodem.PathState));
+                b.AppendLine(currentmodem.PathState[IPFastMessage.Path.TenBaseT].GetRenderingText(currentmodem.PathState));
+                b.AppendLine(currentmodem.PathState[IPFastMessage.Path.GPRS].GetRenderingText(currentmodem.PathState));
+                b.AppendLine(currentmodem.PathState[IPFastMessage.Path.GPRS_2].GetRenderingText(currentmodem.PathState));
+                b.AppendLine(currentmodem.PathState[IPFastMessage.Path.WIFI].GetRenderingText(currentmodem.PathState));
 
-                if (currentmodem.PathState[IPFastMessage.Path.LAN].PathState != EPathState.Error) b.AppendLine(currentmodem.PathState[IPFastMessage.Path.LAN].ToString());
+                if (currentmodem.PathState[IPFastMessage.Path.TenBaseT].PathState != EPathState.PathWarning) b.AppendLine(currentmodem.PathState[IPFastMessage.Path.TenBaseT].ToString());
 
                 e.Info = new DevExpress.Utils.ToolTipControlInfo(gridHitInfo.HitTest.ToString() + gridHitInfo.RowHandle.ToString(), b.ToString());
             }

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using System.Linq;
+using MIPCommon;
 
 namespace LogViewer {
 	public partial class SimSettingsControl : UserControl, IMessageGrid 

@@ -93,7 +93,7 @@ namespace LogViewer
         /// The alarm panel is a single entity with index 1. A Panel update replaces it as a whole
         /// instead of updating a slot in a list.
         /// </summary>
-        private EntityStateInfo _AlarmSation = new EntityStateInfo(ActionDTO.InvokedEntityTypes.Panel, 1, "", IXLAVO.SkyCommand.DTO.EntityStates.Idle);
+        private EntityStateInfo _AlarmSation = new EntityStateInfo(ActionDTO.InvokedEntityTypes.PanelArea, 1, "", IXLAVO.SkyCommand.DTO.EntityStates.Unknown);
         private BindingList<EntityStateInfo> _StateInfoLeds = new BindingList<EntityStateInfo>();
         private BindingList<EntityStateInfo> _StateInfoOutputPoints = new BindingList<EntityStateInfo>();
         private BindingList<EntityStateInfo> _StateInfoInputPoints = new BindingList<EntityStateInfo>();
@@ -163,7 +163,7 @@ namespace LogViewer
                         AcceptedEULA = request.AcceptedEULA
                     }
                 );
-                if (result.Result != IXLAVO.SkyCommand.DTO.LoginResults.Authenticated)
+                if (result.Result != IXLAVO.SkyCommand.DTO.LoginResults.Valid)
                 {
                     ShowError(result.Message);
                 }
@@ -231,10 +231,10 @@ namespace LogViewer
             // product, so an update for any index in that range finds a slot.
             for (int i = 0; i < 255; i++)
             {
-                EntityStateInfo state_output = new EntityStateInfo(ActionDTO.InvokedEntityTypes.Output, (i + 1), "", IXLAVO.SkyCommand.DTO.EntityStates.Idle);
+                EntityStateInfo state_output = new EntityStateInfo(ActionDTO.InvokedEntityTypes.Output, (i + 1), "", IXLAVO.SkyCommand.DTO.EntityStates.Unknown);
                 _StateInfoOutputPoints.Add(state_output);
 
-                EntityStateInfo state_input = new EntityStateInfo(ActionDTO.InvokedEntityTypes.Input, (i + 1), "", IXLAVO.SkyCommand.DTO.EntityStates.Idle);
+                EntityStateInfo state_input = new EntityStateInfo(ActionDTO.InvokedEntityTypes.Input, (i + 1), "", IXLAVO.SkyCommand.DTO.EntityStates.Unknown);
                 _StateInfoInputPoints.Add(state_input);
             }
             // State slots depend on the product, and each case fixes the IndexNo values that can
@@ -242,27 +242,27 @@ namespace LogViewer
             // get no state slots, so their state updates find nothing to update.
             switch (_STU.ProductType)
             {
-                case MIPCommon.STUMessages.IPFast.IPFastMessage.ProductType.MIP1ZONE:
+                case MIPCommon.STUMessages.IPFast.IPFastMessage.ProductType.Premier:
                     // Input States
                     for (int i = 5; i <= 12; i++)
                     {
-                        EntityStateInfo state = new EntityStateInfo(ActionDTO.InvokedEntityTypes.State, i, string.Format("STATE {0}", i), IXLAVO.SkyCommand.DTO.EntityStates.Idle);
+                        EntityStateInfo state = new EntityStateInfo(ActionDTO.InvokedEntityTypes.PT, i, string.Format("STATE {0}", i), IXLAVO.SkyCommand.DTO.EntityStates.Unknown);
                         _StateInfoStates.Add(state);
                     }
                     break;
-                case MIPCommon.STUMessages.IPFast.IPFastMessage.ProductType.STU255:
-                    _StateInfoStates.Add(new EntityStateInfo(ActionDTO.InvokedEntityTypes.State, 2, "CPU TAMPER", IXLAVO.SkyCommand.DTO.EntityStates.Idle));
+                case MIPCommon.STUMessages.IPFast.IPFastMessage.ProductType.Serial:
+                    _StateInfoStates.Add(new EntityStateInfo(ActionDTO.InvokedEntityTypes.PT, 2, "CPU TAMPER", IXLAVO.SkyCommand.DTO.EntityStates.Unknown));
                     break;
-                case MIPCommon.STUMessages.IPFast.IPFastMessage.ProductType.XTU16:
-                case MIPCommon.STUMessages.IPFast.IPFastMessage.ProductType.XTU128:
-                    _StateInfoStates.Add(new EntityStateInfo(ActionDTO.InvokedEntityTypes.State, 1, "MODULE TAMPER", IXLAVO.SkyCommand.DTO.EntityStates.Idle));
-                    _StateInfoStates.Add(new EntityStateInfo(ActionDTO.InvokedEntityTypes.State, 2, "CPU TAMPER", IXLAVO.SkyCommand.DTO.EntityStates.Idle));
+                case MIPCommon.STUMessages.IPFast.IPFastMessage.ProductType.OmniLink:
+                case MIPCommon.STUMessages.IPFast.IPFastMessage.ProductType.ELink:
+                    _StateInfoStates.Add(new EntityStateInfo(ActionDTO.InvokedEntityTypes.PT, 1, "MODULE TAMPER", IXLAVO.SkyCommand.DTO.EntityStates.Unknown));
+                    _StateInfoStates.Add(new EntityStateInfo(ActionDTO.InvokedEntityTypes.PT, 2, "CPU TAMPER", IXLAVO.SkyCommand.DTO.EntityStates.Unknown));
                     break;
-                case MIPCommon.STUMessages.IPFast.IPFastMessage.ProductType.PPU510:
-                    _StateInfoStates.Add(new EntityStateInfo(ActionDTO.InvokedEntityTypes.State, 1, "CPU TAMPER", IXLAVO.SkyCommand.DTO.EntityStates.Idle));
+                case MIPCommon.STUMessages.IPFast.IPFastMessage.ProductType.GLink:
+                    _StateInfoStates.Add(new EntityStateInfo(ActionDTO.InvokedEntityTypes.PT, 1, "CPU TAMPER", IXLAVO.SkyCommand.DTO.EntityStates.Unknown));
                     break;
-                case MIPCommon.STUMessages.IPFast.IPFastMessage.ProductType.PPU505:
-                    _StateInfoStates.Add(new EntityStateInfo(ActionDTO.InvokedEntityTypes.State, 1, "CPU TAMPER", IXLAVO.SkyCommand.DTO.EntityStates.Idle));
+                case MIPCommon.STUMessages.IPFast.IPFastMessage.ProductType.T4000:
+                    _StateInfoStates.Add(new EntityStateInfo(ActionDTO.InvokedEntityTypes.PT, 1, "CPU TAMPER", IXLAVO.SkyCommand.DTO.EntityStates.Unknown));
                     break;
             }
 
@@ -274,7 +274,7 @@ namespace LogViewer
                 int iMaxLeds = ProductTypeInfo.GetZoneCount(_STU.ProductType);
                 for (int i = 0; i < iMaxLeds; i++)
                 {
-                    _StateInfoZones.Add(new EntityStateInfo(ActionDTO.InvokedEntityTypes.Zone, i + 1, "", IXLAVO.SkyCommand.DTO.EntityStates.Idle));
+                    _StateInfoZones.Add(new EntityStateInfo(ActionDTO.InvokedEntityTypes.AlarmPanelThingThatJasonWantsToKeep, i + 1, "", IXLAVO.SkyCommand.DTO.EntityStates.Unknown));
                 }
             }
         }
@@ -323,7 +323,7 @@ namespace LogViewer
         {
             // Only State actions are accepted, and they are always sent with the on payload. The
             // exception is thrown synchronously, before the previous callback is cancelled.
-            if (action.InvokedEntityType != ActionDTO.InvokedEntityTypes.State)
+            if (action.InvokedEntityType != ActionDTO.InvokedEntityTypes.PT)
             {
                 throw new System.ArgumentException("Can only toggle states");
             }
@@ -389,13 +389,13 @@ namespace LogViewer
                     case ActionDTO.InvokedEntityTypes.Output:
                         list = _StateInfoOutputPoints;
                         break;
-                    case ActionDTO.InvokedEntityTypes.State:
+                    case ActionDTO.InvokedEntityTypes.PT:
                         list = _StateInfoStates;
                         break;
-                    case ActionDTO.InvokedEntityTypes.Zone:
+                    case ActionDTO.InvokedEntityTypes.AlarmPanelThingThatJasonWantsToKeep:
                         list = _StateInfoZones;
                         break;
-                    case ActionDTO.InvokedEntityTypes.Panel:
+                    case ActionDTO.InvokedEntityTypes.PanelArea:
                         _AlarmSation = state;
                         OnEntityState_EventHandler(state);
                         break;

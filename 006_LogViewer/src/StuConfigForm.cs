@@ -112,7 +112,7 @@ namespace LogViewer
                 // Alarm-panel units only get plans that are single-SIM, or that offer GPRS1
                 // without GPRS2. The Union keeps the unit's current plan in the list even if it
                 // fails that filter, so the bound selection still has a matching entry.
-                plans = plans.Where(p => p.IsSingleSim || (p.PollingProfile.IsPathAvailible(IPFastMessage.Path.GPRS1) && !p.PollingProfile.IsPathAvailible(IPFastMessage.Path.GPRS2))).Union(new[] { _STU.Plan }).ToList();
+                plans = plans.Where(p => p.IsSingleSim || (p.PollingProfile.IsPathAvailible(IPFastMessage.Path.GPRS) && !p.PollingProfile.IsPathAvailible(IPFastMessage.Path.GPRS_2))).Union(new[] { _STU.Plan }).ToList();
             }
             _AllPlans = new BindingList<Plan>(plans);
 
@@ -174,7 +174,7 @@ namespace LogViewer
             if (!groupBox1.Enabled)
             {
                 //Make time invalid if not available so a new sim order can be sent.
-                _STU.PathTestSchedule = FenreDex.NextRunTime.Now();
+                _STU.PathTestSchedule = IR.Util.ScheduleHelper.NoSchedule();
             }
 
             if(_STU.Plan.IsSingleSim)
@@ -191,7 +191,7 @@ namespace LogViewer
             groupBox6.Enabled = ProductTypeInfo.HasPSTNDialler(_STUVersionInfo.ProductType);
             // The alarm panel tab is kept for a CS unit with no version info. Otherwise it is
             // removed unless the unit has alarm panel mode.
-            if (!_STUVersionInfo.IsNullVersion || _STUVersionInfo.ProductType != IPFastMessage.ProductType.CS)
+            if (!_STUVersionInfo.IsNullVersion || _STUVersionInfo.ProductType != IPFastMessage.ProductType.T4000)
             {
                 if (!_STUVersionInfo.HasAlarmPanelMode)
                 {

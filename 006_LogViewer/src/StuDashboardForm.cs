@@ -11,6 +11,7 @@ using DevExpress.XtraCharts;
 using Newtonsoft.Json;
 using MIPCommon.STUMessages.IPFast;
 using Microsoft.Win32;
+using IR.ServiceCommon;
 using IXLAVO.FlatFileLogging;
 
 namespace LogViewer

@@ -37,7 +37,7 @@ namespace LogViewer {
 
             var dataContext = processorRoot.GetRemoteDataContext();
             try {
-                var stus = dataContext.GetItems<MIPCommon.Domain.STU>(Restrictions.In(Projections.ID(), stuIds), new NHibernate.Criterion.Order[]{ }).ToList();
+                var stus = dataContext.GetItems<MIPCommon.Domain.STU>(Restrictions.In(Projections.Id(), stuIds), new NHibernate.Criterion.Order[]{ }).ToList();
 
                 // Copies into StuRecord so its JsonIgnore rules and name fallbacks apply to the
                 // output.
@@ -47,7 +47,7 @@ namespace LogViewer {
                     if ( options.IgnoreMonitoringState ) {
                         // Only the exported copies are changed. The fetched STU objects are left
                         // as they are.
-                        record.MonitoringState = EStuMonitoringState.INITIALIZING;
+                        record.MonitoringState = EStuMonitoringState.NeverEnrolled;
                     }
                 }
 

@@ -37,7 +37,7 @@ namespace LogViewer
 					try
 					{
 						string stuJson = await reader.ReadToEndAsync();
-						List<StuRecord> list = JsonConvert.DeserializeObject<List<StuRecord>>(stuJson, JsonSettings.Default);
+						List<StuRecord> list = JsonConvert.DeserializeObject<List<StuRecord>>(stuJson, JsonSettings.SerializerSettings);
 						// ToList forces the lazy MapRecords to run to the end, so every plan,
 						// passthrough, bureau and duplicate check passes before the first device
 						// is created on the server.
@@ -101,7 +101,7 @@ namespace LogViewer
 			((BaseUIDomainObject)exportS).ID = Guid.Empty;
 			if (_monitoringOptions.IgnoreMonitoringState)
 			{
-				exportS.MonitoringState = EStuMonitoringState.TestMode;
+				exportS.MonitoringState = EStuMonitoringState.NeverEnrolled;
 			}
 		}
 
@@ -124,7 +124,7 @@ namespace LogViewer
 			// Clashes are only looked for among devices in the observer's current summaries.
 			// Serial numbers are checked first, so if both kinds clash, only the serial numbers
 			// are reported.
-			BindingList<STUSummary> summaryList = ProcessorSession.Instance.StateObserver.StuSummaries;
+			BindingList<STUSummary> summaryList = ProcessorSession.Instance.StateObserver.Summaries;
 			var existingStus = summaryList.Select(x => x.DBStu).ToList();
 
 			var snList = serialNumberImportList.Select(x => x.SerialNumber).ToList();

@@ -33,12 +33,12 @@ namespace LogViewer
         {
             // All this just to get a combo box of all the available reporting formats
             // There must be a better way of doing this.....
-            _bindingList.Add(EPanelReportingFormat.TanComTymPanel);
-            _bindingList.Add(EPanelReportingFormat.CID);
-            _bindingList.Add(EPanelReportingFormat.DiallerCaptureXData);
-            _bindingList.Add(EPanelReportingFormat.IRFastUnassignable);
-            _bindingList.Add(EPanelReportingFormat.DiallerCaptureXDataII);
-            _bindingList.Add(EPanelReportingFormat.IRFastUnassignableII);
+            _bindingList.Add(EPanelReportingFormat.ContactID);
+            _bindingList.Add(EPanelReportingFormat.ContactIDText);
+            _bindingList.Add(EPanelReportingFormat.IRFast);
+            _bindingList.Add(EPanelReportingFormat.IRFastText);
+            _bindingList.Add(EPanelReportingFormat.IRFast_Integriti);
+            _bindingList.Add(EPanelReportingFormat.IRFastText_Integriti);
             // The six formats above come first in that order. This loop then appends every other
             // enum value once, skipping those already added.
             foreach (object enumType in Enum.GetValues(typeof(EPanelReportingFormat)))
@@ -57,12 +57,12 @@ namespace LogViewer
             // && binds tighter than ||, so this branch covers new devices and devices in any state
             // other than Snapshot or SnapshotPending. Only existing snapshot devices fall through
             // to the version-limited list below.
-            if (stu.ID.Equals(Guid.Empty) || stu.MonitoringState != EStuMonitoringState.Snapshot &&
-                stu.MonitoringState != EStuMonitoringState.SnapshotPending)
+            if (stu.ID.Equals(Guid.Empty) || stu.MonitoringState != EStuMonitoringState.Enrolled &&
+                stu.MonitoringState != EStuMonitoringState.Enrolling)
             {
                 // Existing SXGen2 devices are not offered NotDefined; new devices always get the
                 // full enum.
-                if (!stu.ID.Equals(Guid.Empty) && stu.DeviceModel == EnrollmentConnectParameters.StuModels.SXGen2)
+                if (!stu.ID.Equals(Guid.Empty) && stu.DeviceModel == EnrollmentConnectParameters.StuModels.T4000)
                 {
                     IEnumerable<EPanelCommsMethod> values = Enum.GetValues(typeof(EPanelCommsMethod))
                         .Cast<EPanelCommsMethod>();
@@ -120,12 +120,12 @@ namespace LogViewer
             // The assignment sets Enabled first, then Checked is ANDed with it. Choosing Dtmf
             // disables and unchecks the tamper box; any other method re-enables it but never
             // re-checks it.
-            _checkBoxTamper.Checked &= _checkBoxTamper.Enabled = selectedMethod != EPanelCommsMethod.Dtmf;
+            _checkBoxTamper.Checked &= _checkBoxTamper.Enabled = selectedMethod != EPanelCommsMethod.ADEMCO685;
             refreshReportingFormats();
             STU device = (STU)_bindingSourceSTU.Current;
-            if (selectedMethod == EPanelCommsMethod.IRFastSXGen2)
+            if (selectedMethod == EPanelCommsMethod.Sectel)
             {
-                if (device.ProductType == ESTUProductType.SX300)
+                if (device.ProductType == MIPCommon.STUMessages.IPFast.IPFastMessage.ProductType.T4000)
                 {
                     // InputIndex 42 to 44 inclusive, so three inputs are disabled.
                     foreach (STUInput input in device.Inputs.Where(input => input.InputIndex >= 42 && input.InputIndex <= 44).ToList())
@@ -148,67 +148,67 @@ namespace LogViewer
                 // CID is offered when the firmware has CID text, except for IRFastSXGen2 on an
                 // SXGen2 model.
                 if (_version.HasCIDText)
-                    if (selectedItem != EPanelCommsMethod.IRFastSXGen2 ||
-                        selectedItem == EPanelCommsMethod.IRFastSXGen2 &&
-                        stu.DeviceModel != EnrollmentConnectParameters.StuModels.SXGen2)
+                    if (selectedItem != EPanelCommsMethod.Sectel ||
+                        selectedItem == EPanelCommsMethod.Sectel &&
+                        stu.DeviceModel != EnrollmentConnectParameters.StuModels.T4000)
                     {
-                        addOnlyOnce(EPanelReportingFormat.CID);
+                        addOnlyOnce(EPanelReportingFormat.ContactIDText);
                     }
                     else
                     {
-                        removeIfPresent(EPanelReportingFormat.CID);
+                        removeIfPresent(EPanelReportingFormat.ContactIDText);
                     }
                 else
-                    removeIfPresent(EPanelReportingFormat.CID);
+                    removeIfPresent(EPanelReportingFormat.ContactIDText);
 
                 // AnyVoice always qualifies; DiallerCapture qualifies only when the product type
                 // supports dialler capture IRFast.
-                if (selectedItem == EPanelCommsMethod.AnyVoice ||
-                    selectedItem == EPanelCommsMethod.DiallerCapture &&
+                if (selectedItem == EPanelCommsMethod.DiallerCapAdemcoFast ||
+                    selectedItem == EPanelCommsMethod.DiallerCap &&
                     ProductTypeInfo.HasDiallerCaptureIRFast(stu.ProductType))
                 {
-                    addOnlyOnce(EPanelReportingFormat.DiallerCaptureXData);
+                    addOnlyOnce(EPanelReportingFormat.IRFast);
                     // A new device has an empty ID and is treated as supporting IRFast text.
                     if (stu.ID == Guid.Empty || _version.HasIRFastText)
-                        addOnlyOnce(EPanelReportingFormat.IRFastUnassignable);
+                        addOnlyOnce(EPanelReportingFormat.IRFastText);
                     else
-                        removeIfPresent(EPanelReportingFormat.IRFastUnassignable);
+                        removeIfPresent(EPanelReportingFormat.IRFastText);
                 }
-                else if (selectedItem == EPanelCommsMethod.IRFastModbus ||
-                         selectedItem == EPanelCommsMethod.IRFastModbusPSTN)
+                else if (selectedItem == EPanelCommsMethod.TecomSerial ||
+                         selectedItem == EPanelCommsMethod.ParadoxSerial)
                 {
-                    removeIfPresent(EPanelReportingFormat.DiallerCaptureXData);
-                    removeIfPresent(EPanelReportingFormat.IRFastUnassignable);
-                    removeIfPresent(EPanelReportingFormat.DiallerCaptureXDataII);
-                    removeIfPresent(EPanelReportingFormat.IRFastUnassignableII);
+                    removeIfPresent(EPanelReportingFormat.IRFast);
+                    removeIfPresent(EPanelReportingFormat.IRFastText);
+                    removeIfPresent(EPanelReportingFormat.IRFast_Integriti);
+                    removeIfPresent(EPanelReportingFormat.IRFastText_Integriti);
                 }
                 else
                 {
-                    removeIfPresent(EPanelReportingFormat.DiallerCaptureXData);
-                    removeIfPresent(EPanelReportingFormat.IRFastUnassignable);
+                    removeIfPresent(EPanelReportingFormat.IRFast);
+                    removeIfPresent(EPanelReportingFormat.IRFastText);
                 }
 
                 // The II variants follow their base formats, so this must run after the base
                 // formats are added or removed above. For example, AnyVoice on a new device ends
                 // with DiallerCaptureXData, IRFastUnassignable and both II variants listed.
                 if (stu.ID == Guid.Empty || _version.HasIntegritiIRFast)
-                    if (_bindingList.Contains(EPanelReportingFormat.DiallerCaptureXData))
-                        addOnlyOnce(EPanelReportingFormat.DiallerCaptureXDataII);
+                    if (_bindingList.Contains(EPanelReportingFormat.IRFast))
+                        addOnlyOnce(EPanelReportingFormat.IRFast_Integriti);
                     else
-                        removeIfPresent(EPanelReportingFormat.DiallerCaptureXDataII);
+                        removeIfPresent(EPanelReportingFormat.IRFast_Integriti);
                 else
-                    removeIfPresent(EPanelReportingFormat.DiallerCaptureXDataII);
+                    removeIfPresent(EPanelReportingFormat.IRFast_Integriti);
 
                 if (stu.ID == Guid.Empty || _version.HasIntegritiIRFast)
-                    if (_bindingList.Contains(EPanelReportingFormat.IRFastUnassignable))
-                        addOnlyOnce(EPanelReportingFormat.IRFastUnassignableII);
+                    if (_bindingList.Contains(EPanelReportingFormat.IRFastText))
+                        addOnlyOnce(EPanelReportingFormat.IRFastText_Integriti);
                     else
-                        removeIfPresent(EPanelReportingFormat.IRFastUnassignableII);
+                        removeIfPresent(EPanelReportingFormat.IRFastText_Integriti);
                 else
-                    removeIfPresent(EPanelReportingFormat.IRFastUnassignableII);
+                    removeIfPresent(EPanelReportingFormat.IRFastText_Integriti);
 
-                if (selectedItem == EPanelCommsMethod.DiallerCapture ||
-                    selectedItem == EPanelCommsMethod.IRFastSXGen2 || selectedItem == EPanelCommsMethod.IRFastSXGen2Tamper)
+                if (selectedItem == EPanelCommsMethod.DiallerCap ||
+                    selectedItem == EPanelCommsMethod.Sectel || selectedItem == EPanelCommsMethod.LegacyHL)
                     _comboBoxSerialIndex.Enabled = false;
                 else
                     _comboBoxSerialIndex.Enabled = true;

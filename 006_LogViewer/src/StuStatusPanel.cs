@@ -41,28 +41,28 @@ namespace LogViewer {
                 // convenience
                 var versionInfo = new MIPCommon.STUMessages.IPFast.Decoders.STUVersionInfo(stu);
                 // conditions
-                if (stu.ProductType == MIPCommon.Defines.UnivStuProductFamilyType.WI_FI) {
-                    if (stu.Plan.PollingProfile.GetPathProfile(MIPCommon.STUMessages.IPFast.IPFastMessage.Path.IP).PathAvailible ||
-                        stu.Plan.PollingProfile.GetPathProfile(MIPCommon.STUMessages.IPFast.IPFastMessage.Path.IP_2).PathAvailible ||
-                        stu.Plan.PollingProfile.GetPathProfile(MIPCommon.STUMessages.IPFast.IPFastMessage.Path.Ethernet_Wireless_PSTN).PathAvailible) {
+                if (stu.ProductType == MIPCommon.STUMessages.IPFast.IPFastMessage.ProductType.Premier) {
+                    if (stu.Plan.PollingProfile.GetPathProfile(MIPCommon.STUMessages.IPFast.IPFastMessage.Path.GPRS).PathAvailible ||
+                        stu.Plan.PollingProfile.GetPathProfile(MIPCommon.STUMessages.IPFast.IPFastMessage.Path.GPRS_2).PathAvailible ||
+                        stu.Plan.PollingProfile.GetPathProfile(MIPCommon.STUMessages.IPFast.IPFastMessage.Path.TenBaseT).PathAvailible) {
                         // A WI_FI unit with none of these paths falls through to the polling-rate
                         // and SIM checks.
                         ShowError("At least one non PSTN path requested, device is PSTN only");
                         return;
                     }
-                } else if (stu.ProductType == MIPCommon.Defines.UnivStuProductFamilyType.ETHERNET) {
+                } else if (stu.ProductType == MIPCommon.STUMessages.IPFast.IPFastMessage.ProductType.SkyTunnelDevice) {
                     // Ethernet units return here, so the polling-rate and SIM card checks below
                     // never apply to them.
                     ShowOk("Configurations look OK");
                     return;
                 } else {
                     // handle forced PSTN
-                    if (stu.Plan.PollingProfile.GetPathProfile(MIPCommon.STUMessages.IPFast.IPFastMessage.Path.IP_PSTN).PathAvailible) {
+                    if (stu.Plan.PollingProfile.GetPathProfile(MIPCommon.STUMessages.IPFast.IPFastMessage.Path.PSTN_Direct).PathAvailible) {
                         // Errors only when IP_PSTN is the sole path requested among IP_PSTN, IP,
                         // IP_2 and Ethernet_Wireless_PSTN.
-                        if (!stu.Plan.PollingProfile.GetPathProfile(MIPCommon.STUMessages.IPFast.IPFastMessage.Path.IP).PathAvailible
-                            && !stu.Plan.PollingProfile.GetPathProfile(MIPCommon.STUMessages.IPFast.IPFastMessage.Path.IP_2).PathAvailible
-                            && !stu.Plan.PollingProfile.GetPathProfile(MIPCommon.STUMessages.IPFast.IPFastMessage.Path.Ethernet_Wireless_PSTN).PathAvailible) {
+                        if (!stu.Plan.PollingProfile.GetPathProfile(MIPCommon.STUMessages.IPFast.IPFastMessage.Path.GPRS).PathAvailible
+                            && !stu.Plan.PollingProfile.GetPathProfile(MIPCommon.STUMessages.IPFast.IPFastMessage.Path.GPRS_2).PathAvailible
+                            && !stu.Plan.PollingProfile.GetPathProfile(MIPCommon.STUMessages.IPFast.IPFastMessage.Path.TenBaseT).PathAvailible) {
                             ShowError("A forced PSTN path is required, but requested IP path will not work for PSTN only device");
                             return;
                         }
@@ -77,16 +77,16 @@ namespace LogViewer {
                     }
                 // conditions - check cards
                 if (stu.NumSimCards == 0) {
-                    if (stu.Plan.PollingProfile.GetPathProfile(MIPCommon.STUMessages.IPFast.IPFastMessage.Path.IP).PathAvailible) {
+                    if (stu.Plan.PollingProfile.GetPathProfile(MIPCommon.STUMessages.IPFast.IPFastMessage.Path.GPRS).PathAvailible) {
                         ShowError("Your plan requests an IP only polling path, but this STU does not have any Sim cards so you will have no IP connectivity");
                         return;
                     }
                 }
                 if (stu.NumSimCards < 2) {
-                    if (stu.Plan.PollingProfile.GetPathProfile(MIPCommon.STUMessages.IPFast.IPFastMessage.Path.IP_2).PathAvailible) {
+                    if (stu.Plan.PollingProfile.GetPathProfile(MIPCommon.STUMessages.IPFast.IPFastMessage.Path.GPRS_2).PathAvailible) {
                         var message = "Your plan contains an IP_2 path, but this STU only has one card";
                         // The verdict is a warning whether or not IP_2 is required.
-                        if (stu.Plan.PollingProfile.GetPathProfile(MIPCommon.STUMessages.IPFast.IPFastMessage.Path.IP_2).PathRequired) {
+                        if (stu.Plan.PollingProfile.GetPathProfile(MIPCommon.STUMessages.IPFast.IPFastMessage.Path.GPRS_2).PathRequired) {
                             ShowWarning(message);
                         } else {
                             ShowWarning(message);

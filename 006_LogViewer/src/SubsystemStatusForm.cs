@@ -11,12 +11,9 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
 
 using MIPCommon.SharedTypes;
-using MIPCommon.SharedTypes.Base;
 using MIPCommon.RPCInterfaces.Processor;
 using MIPCommon.Comms.ASAgent;
-using MIPCommon.SharedTypes.Domain.DTOITAM;
 using MIPCommon.Domain;
-using MIPCommon.Comms.Subsystem;
 
 namespace LogViewer {
     // Status Summary main window
@@ -52,7 +49,7 @@ namespace LogViewer {
                 // Non-admins never get the two admin-only add-in rows, so the ADS right-click menu
                 // is reachable only by admins.
                 if (!ProcessorSession.Instance.SessionUser.IsAdmin) {
-                    newData = newData.Where( c=>c.SubsystemType!=ESubsystemType.AgentBasedServicesAddin && c.SubsystemType!=ESubsystemType.AlertDistributionServerAddin).ToList();
+                    newData = newData.Where( c=>c.SubsystemType!=ESubsystemType.ASAgent && c.SubsystemType!=ESubsystemType.ASDispatcher).ToList();
                 }
                 this.systemStatusSummaryBindingSource.DataSource = newData;
                 this.systemStatusSummaryBindingSource.ResetBindings(false);
@@ -80,27 +77,27 @@ namespace LogViewer {
         /// </summary>
         private int getImageIndexByConnType(ESubsystemType connType) {
             switch (connType) {
-                case ESubsystemType.ClientProcess:
+                case ESubsystemType.ClientConnection:
                     return this.treeSubsystemsimageList.Images.IndexOfKey("computer.png");
-                case ESubsystemType.TradingProcess:
+                case ESubsystemType.DatabaseConnection:
                     return this.treeSubsystemsimageList.Images.IndexOfKey("database.png");
-                case ESubsystemType.DataProcessor:
+                case ESubsystemType.ReplicationServer:
                     return this.treeSubsystemsimageList.Images.IndexOfKey("database.png");
-                case ESubsystemType.AMPSubscribeServer:
+                case ESubsystemType.ReceiverConnectionHost:
                     return this.treeSubsystemsimageList.Images.IndexOfKey("Server-online.png");
-                case ESubsystemType.AMPClient:
+                case ESubsystemType.ReceiverConnection:
                     return this.treeSubsystemsimageList.Images.IndexOfKey("Server-online.png");
-                case ESubsystemType.IBTWSClient:
+                case ESubsystemType.SkyTunnelConnection:
                     return this.treeSubsystemsimageList.Images.IndexOfKey("Server-online.png");
-                case ESubsystemType.IBMobileAPIClient:
+                case ESubsystemType.SMSConnector:
                     return this.treeSubsystemsimageList.Images.IndexOfKey("Mobile-online.png");
-                case ESubsystemType.MTDailySummaryAddin:
+                case ESubsystemType.Logging:
                     return this.treeSubsystemsimageList.Images.IndexOfKey("Addin-online.png");
-                case ESubsystemType.OperationalSummaryAddin:
+                case ESubsystemType.MessageHandler:
                     return this.treeSubsystemsimageList.Images.IndexOfKey("Addin-online.png");
                 case ESubsystemType.ASAgent:
                     return this.treeSubsystemsimageList.Images.IndexOfKey("Addin-online.png");
-                case ESubsystemType.ADSClient:
+                case ESubsystemType.ASDispatcher:
                     return this.treeSubsystemsimageList.Images.IndexOfKey("Addin-online.png");
                 default:
                     return -1;
@@ -119,19 +116,19 @@ namespace LogViewer {
             Image img = null;
             // The cast expects CellValue to be a boxed ESubsystemStatus.
             switch ((ESubsystemStatus)e.CellValue) {
-                case ESubsystemStatus.Inactive:
+                case ESubsystemStatus.None:
                     img = IconResources.fileclose;
                     break;
-                case ESubsystemStatus.Subscribing:
+                case ESubsystemStatus.Ok:
                     img = IconResources.ok;
                     break;
-                case ESubsystemStatus.SubscribeFail:
+                case ESubsystemStatus.Warning:
                     img = IconResources.messagebox_warning1;
                     break;
-                case ESubsystemStatus.Unsubscribing:
+                case ESubsystemStatus.Error:
                     img = IconResources.cancel;
                     break;
-                case ESubsystemStatus.UnsubscribeFail:
+                case ESubsystemStatus.Timeout:
                     img = IconResources.messagebox_warning1;
                     break;
                 case ESubsystemStatus.Idle:
@@ -177,7 +174,7 @@ namespace LogViewer {
                 case ESubsystemType.ASAgent:
                     this.TreeSubsystems_RightClick_ASA( dataRow );
                     break;
-                case ESubsystemType.AlertDistributionServerAddin:
+                case ESubsystemType.ASDispatcher:
                     this.TreeSubsystems_RightClick_ADS(dataRow);
                     break;
             }
@@ -196,11 +193,11 @@ namespace LogViewer {
             if( dataRow.UserState == null || !( dataRow.UserState is EASAgentAuthState ) ) return;
             EASAgentAuthState state = (EASAgentAuthState)dataRow.UserState;
             switch( state ) {
-                case EASAgentAuthState.Closed:
+                case EASAgentAuthState.Authenticated:
                     this.tsmStartAS.Enabled = false;
                     this.tsmReConfigureAS.Enabled = true;
                     break;
-                case EASAgentAuthState.CloseFailed:
+                case EASAgentAuthState.NotAuthenticated:
                     this.tsmStartAS.Enabled = true;
                     this.tsmReConfigureAS.Enabled = false;
                     break;

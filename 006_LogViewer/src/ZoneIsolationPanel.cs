@@ -64,7 +64,7 @@ namespace LogViewer
         {
             switch(e.Entity.EntityType)
             {
-                case IXLAVO.SkyCommand.DTO.ActionDTO.InvokedEntityTypes.AlarmPanelZone:
+                case IXLAVO.SkyCommand.DTO.ActionDTO.InvokedEntityTypes.AlarmPanelThingThatJasonWantsToKeep:
                     // Updates for zones not in the list, such as disabled ones, are ignored.
                     MIPClient.RemoteControl.STUZoneState cz = zoneStates.Find( zone => zone.ZoneNumber == e.Entity.IndexNo );
                     if ( cz != null ) 
@@ -77,9 +77,9 @@ namespace LogViewer
                     }
                     
                     break;
-                case IXLAVO.SkyCommand.DTO.ActionDTO.InvokedEntityTypes.AlarmPanelPartition:
+                case IXLAVO.SkyCommand.DTO.ActionDTO.InvokedEntityTypes.PanelArea:
                     // Every partition state other than Arming is shown in green.
-                    if (e.Entity.State == IXLAVO.SkyCommand.DTO.EntityStates.Arming)
+                    if (e.Entity.State == IXLAVO.SkyCommand.DTO.EntityStates.Armed)
                     {
                         partitionStatusLabel.ShowStatus(StringTable.ReadString(51451), Color.Red, false);
                     }

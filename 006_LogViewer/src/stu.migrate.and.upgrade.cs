@@ -4,10 +4,8 @@ using System.Collections.Generic;
 using System.Linq;
 using MIPCommon.SharedTypes;
 using MIPCommon.Domain;
-using MIPCommon.UIUtility;
 using System.Reflection;
 using System.Drawing.Text;
-using CSCommon.Path_Management;
 using System.Drawing;
 
 
@@ -286,11 +284,11 @@ namespace LogViewer
             }
             switch (f)
             {
-                case EStuMonitoringState.PendingEnroll:
+                case EStuMonitoringState.NeverEnrolled:
                 case EStuMonitoringState.Enrolling:
                     i2 = IconResources.bookmarks_list_add1;
                     break;
-                case EStuMonitoringState.Standby:
+                case EStuMonitoringState.StandBy:
                     i2 = IconResources.control_pause_blue;
                     break;
                 case EStuMonitoringState.Unenrolled:

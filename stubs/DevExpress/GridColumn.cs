@@ -2,6 +2,7 @@
 // entries and the per-column options. Written from 006's callers; the GridView turns the visible columns into
 // System.Windows.Forms DataGridView columns.
 using System.Collections.ObjectModel;
+using System.Linq;
 using DevExpress.Data;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Repository;
@@ -79,17 +80,9 @@ namespace DevExpress.XtraGrid.Columns
 
         public void AddRange(GridColumn[] columns) { foreach (GridColumn column in columns) Add(column); }
 
-        public GridColumn ColumnByFieldName(string fieldName)
-        {
-            foreach (GridColumn column in this) if (column.FieldName == fieldName) return column;
-            return null;
-        }
+        public GridColumn ColumnByFieldName(string fieldName) { return this.FirstOrDefault(column => column.FieldName == fieldName); }
 
-        public GridColumn ColumnByName(string name)
-        {
-            foreach (GridColumn column in this) if (column.Name == name) return column;
-            return null;
-        }
+        public GridColumn ColumnByName(string name) { return this.FirstOrDefault(column => column.Name == name); }
 
         protected override void InsertItem(int index, GridColumn item)
         {
@@ -109,11 +102,7 @@ namespace DevExpress.XtraGrid.Columns
     /// <summary>One sort level: rows are ordered by this column's values (or display text), first level first.</summary>
     public class GridColumnSortInfo
     {
-        public GridColumnSortInfo(GridColumn column, ColumnSortOrder sortOrder)
-        {
-            Column = column;
-            SortOrder = sortOrder;
-        }
+        public GridColumnSortInfo(GridColumn column, ColumnSortOrder sortOrder) { Column = column; SortOrder = sortOrder; }
 
         public GridColumn Column { get; }
         public ColumnSortOrder SortOrder { get; }

@@ -45,10 +45,7 @@ namespace DevExpress.XtraGrid
     {
         public GridGroupSummaryItem(Data.SummaryItemType summaryType, string fieldName, GridColumn showInGroupColumnFooter, string displayFormat)
         {
-            SummaryType = summaryType;
-            FieldName = fieldName;
-            ShowInGroupColumnFooter = showInGroupColumnFooter;
-            DisplayFormat = displayFormat;
+            SummaryType = summaryType; FieldName = fieldName; ShowInGroupColumnFooter = showInGroupColumnFooter; DisplayFormat = displayFormat;
         }
 
         public GridColumn ShowInGroupColumnFooter { get; set; }

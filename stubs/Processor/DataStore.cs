@@ -13,6 +13,12 @@ namespace Processor
         private readonly Dictionary<Type, Dictionary<object, object>> m_items = new Dictionary<Type, Dictionary<object, object>>();
         private int m_nextIntID = 1;
 
+        /// <summary>Raised after an item is saved, outside the store's lock.</summary>
+        public event Action<object> Saved;
+
+        /// <summary>Raised after the item of this type and ID is removed, outside the store's lock.</summary>
+        public event Action<Type, object> Deleted;
+
         /// <summary>Stores the item under its ID, giving it one when it has none; returns the ID.</summary>
         public object Save(object item)
         {
@@ -27,15 +33,22 @@ namespace Processor
                 idProperty.SetValue(item, id, null);
                 Items(item.GetType())[id] = item;
             }
+            var saved = Saved;
+            if (saved != null)
+                saved(item);
             return id;
         }
 
         public void Delete(Type type, object id)
         {
+            bool removed;
             lock (m_items)
             {
-                Items(type).Remove(id);
+                removed = Items(type).Remove(id);
             }
+            var deleted = Deleted;
+            if (removed && deleted != null)
+                deleted(type, id);
         }
 
         public object Get(Type type, object id)

@@ -2,7 +2,9 @@
 // first commit). It publishes the project's RPC interfaces over IR.RPC on 127.0.0.1, keeps what it is given
 // in memory and answers each call from that state. Its licensing always answers unlicensed.
 using System;
+using System.Collections.Generic;
 using System.Configuration;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Threading;
@@ -10,6 +12,7 @@ using IR.AutoUpdate;
 using IR.RPC;
 using MIPCommon.Domain;
 using MIPCommon.RPCInterfaces.Processor;
+using Newtonsoft.Json;
 
 namespace Processor
 {
@@ -17,7 +20,8 @@ namespace Processor
     {
         /// <summary>
         /// Processor.exe [--port N] [--users name:password;...] [--client-folder DIR]
-        /// [--client-version V]; each option left out is read from Processor.exe.config.
+        /// [--client-version V] [--stus FILE]; each option left out is read from Processor.exe.config.
+        /// FILE holds a JSON list of the STUs the store starts with.
         /// </summary>
         static void Main(string[] args)
         {
@@ -28,6 +32,10 @@ namespace Processor
                 string[] parts = pair.Split(new[] { ':' }, 2);
                 store.Save(new DBUser(parts[0], parts.Length > 1 ? parts[1] : ""));
             }
+            string stus = Option(args, "Stus");
+            if (stus != null)
+                foreach (STU stu in JsonConvert.DeserializeObject<List<STU>>(File.ReadAllText(stus)))
+                    store.Save(stu);
 
             var host = new ServerHost();
             var update = new ClientUpdate(Option(args, "ClientFolder"), Option(args, "ClientVersion"));

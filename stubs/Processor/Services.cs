@@ -5,14 +5,19 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Runtime.Remoting;
 using System.Security;
 using System.Security.Cryptography;
+using System.Threading;
 using IR.AutoUpdate;
 using IR.Util;
+using IXLAVO.FlatFileLogging;
 using MIPCommon.ASMessages;
 using MIPCommon.Domain;
 using MIPCommon.RPCInterfaces.Processor;
 using MIPCommon.SharedTypes;
+using MIPCommon.STUMessages.IPFast;
+using MIPCommon.STUMessages.T4000;
 using Newtonsoft.Json;
 using NHibernate.Criterion;
 
@@ -21,10 +26,13 @@ namespace Processor
     public class ProcessorLogin : MarshalByRefObject, IProcessorLogin
     {
         private readonly DataStore m_store;
+        private readonly StuStateManager m_stateManager;
+        private readonly Dictionary<Guid, ProcessorRoot> m_sessions = new Dictionary<Guid, ProcessorRoot>();
 
         public ProcessorLogin(DataStore store)
         {
             m_store = store;
+            m_stateManager = new StuStateManager(store);
         }
 
         /// <summary>A user of the store whose password hash matches; anyone else is refused.</summary>
@@ -34,7 +42,10 @@ namespace Processor
                 .FirstOrDefault(u => string.Equals(u.UserName, loginParams.Username, StringComparison.OrdinalIgnoreCase));
             if (user == null || user.IsDisabled || !user.CheckPasswordHash(loginParams.Password))
                 throw new SecurityException("Unknown user name or wrong password.");
-            return new ProcessorRoot(m_store, user);
+            var root = new ProcessorRoot(m_store, user, m_stateManager, m_sessions);
+            lock (m_sessions)
+                m_sessions[root.Connection.SessionID] = root;
+            return root;
         }
     }
 
@@ -45,15 +56,21 @@ namespace Processor
         private readonly ProcessorStatus m_status = new ProcessorStatus();
         private readonly List<ServerGeneratedMessage> m_sentMessages = new List<ServerGeneratedMessage>();
 
-        public ProcessorRoot(DataStore store, DBUser user)
+        public ProcessorRoot(DataStore store, DBUser user, IStuStateManager stateManager, Dictionary<Guid, ProcessorRoot> sessions)
         {
             m_store = store;
             SessionUser = user;
+            var now = DateTimeOffset.Now;
+            Connection = new ConnectionInfo { IsConnected = true, SessionID = Guid.NewGuid(), User = user,
+                ConnectionDiagnostics = new ConnectionDiagnosticsInfo { TimeStarted = now, TimeLastReceived = now } };
             ProcessorServices = new ProcessorServices(s_processorID, "Processor stand-in", typeof(ProcessorRoot).Assembly.GetName().Version,
-                null, null, new Licensing(), null, null, null, null, null);
+                stateManager, null, new Licensing(), null, null, null, null, new ClientSessionManager(sessions, Connection));
         }
 
         public DBUser SessionUser { get; private set; }
+
+        /// <summary>This session as the client session manager lists it.</summary>
+        public ConnectionInfo Connection { get; private set; }
 
         public ProcessorServices ProcessorServices { get; private set; }
 
@@ -87,6 +104,223 @@ namespace Processor
         }
     }
 
+    /// <summary>
+    /// A service that reaches the client inside ProcessorServices. Its reference names its RPC interface
+    /// as the server type: under Mono, a client that can't load this assembly otherwise gets a proxy
+    /// inside the by-value ProcessorServices that crashes the client when it is called.
+    /// </summary>
+    public abstract class ServiceObject : MarshalByRefObject
+    {
+        public override ObjRef CreateObjRef(Type requestedType)
+        {
+            ObjRef objRef = base.CreateObjRef(requestedType);
+            objRef.TypeInfo.TypeName = GetType().GetInterfaces().First(i => i.Namespace == typeof(IRPCLicensing).Namespace).AssemblyQualifiedName;
+            return objRef;
+        }
+    }
+
+    /// <summary>The logged-in sessions, as ProcessorLogin made them; the one it was made for is its own.</summary>
+    public class ClientSessionManager : ServiceObject, IClientSessionManager
+    {
+        private readonly Dictionary<Guid, ProcessorRoot> m_sessions;
+        private readonly ConnectionInfo m_own;
+
+        public ClientSessionManager(Dictionary<Guid, ProcessorRoot> sessions, ConnectionInfo own)
+        {
+            m_sessions = sessions;
+            m_own = own;
+        }
+
+        public ConnectionInfo GetConnectionInfo()
+        {
+            return m_own;
+        }
+
+        public List<ConnectionInfo> GetConnectionInfoList()
+        {
+            lock (m_sessions)
+                return m_sessions.Values.Select(root => root.Connection).ToList();
+        }
+
+        /// <summary>Forgets the session and cuts its root off, so its client's later calls fail.</summary>
+        public void CloseClient(Guid id)
+        {
+            ProcessorRoot root;
+            lock (m_sessions)
+            {
+                if (!m_sessions.TryGetValue(id, out root))
+                    return;
+                m_sessions.Remove(id);
+            }
+            root.Connection.IsConnected = false;
+            RemotingServices.Disconnect(root);
+        }
+    }
+
+    /// <summary>
+    /// The STUs' state as the store holds them: each client gets an observer of its own. The device
+    /// operations are not served yet.
+    /// </summary>
+    public partial class StuStateManager : ServiceObject, IStuStateManager
+    {
+        private readonly DataStore m_store;
+
+        public StuStateManager(DataStore store)
+        {
+            m_store = store;
+        }
+
+        public IStuStateObserver GetStateObserver()
+        {
+            return new StuStateObserver(m_store);
+        }
+
+        public EnrollmentDefaults GetEnrollmentDefaults() => throw new NotSupportedException();
+        public STU CreateNewDevice(EnrollmentConnectParameters enrollmentParameters) => throw new NotSupportedException();
+        public Guid CreateNewDevice_ID(EnrollmentConnectParameters enrollmentParameters) => throw new NotSupportedException();
+        public STU UpgradeExistingDevice(EnrollmentConnectParameters enrollmentParameters) => throw new NotSupportedException();
+        public IStuEnrollment CreateSTUEnrollment(Guid dbStuID, string skyCommandUserName) => throw new NotSupportedException();
+        public bool RemoveStateHandler(params Guid[] dbStuIDs) => throw new NotSupportedException();
+        public bool SetSTUMonitoringState(EStuMonitoringState monitoringState, params Guid[] dbStuIDs) => throw new NotSupportedException();
+        public IAsyncSTUOperation CreateSTUWrite(ICollection<Guid> dbStuIDs) => throw new NotSupportedException();
+        public ISTUProgrammingWriter CreateSTUProgrammingWriter(Guid dbStuID) => throw new NotSupportedException();
+        public ISTURemoteControl CreateSTURemoteControl(Guid guid) => throw new NotSupportedException();
+        public ISTUDiagnostics CreateSTUDiagnostic(Guid stuID) => throw new NotSupportedException();
+        public IStuModemPassThrough CreateSTUModemPassThrough(Guid stuID) => throw new NotSupportedException();
+        public IFirmwareUpdate CreateFirmwareUpdate(string username = "") => throw new NotSupportedException();
+        public void UploadDeviceInfoToSkyCommand(Guid stuID) => throw new NotSupportedException();
+        public IBulkCommand CreateBulkCommand() => throw new NotSupportedException();
+        public void SendHardReset(Guid stuID, IEnumerable<string> smsDestinations) => throw new NotSupportedException();
+        public void SendHardReset(Guid stuID, IPFastMessage.Path path) => throw new NotSupportedException();
+        public void SendHardReset(Guid stuID, TimeSpan interval) => throw new NotSupportedException();
+        public void SendStartReview(Guid stuid, IPFastMessage.Path cmdPath, params ReviewTask[] magicListEnums) => throw new NotSupportedException();
+        public void ResetStuMonthlyUpDownStatistics(ICollection<Guid> dbStuIDs) => throw new NotSupportedException();
+        public int UnapproveAllSTUs() => throw new NotSupportedException();
+        public bool AllowRemoteAccess(Guid stuID, int time) => throw new NotSupportedException();
+        public IEnumerable<LogRecord> GetSTUDashboardLogs(DashboardFilter filter) => throw new NotSupportedException();
+        public void PostSkyPlanNotification(string serial, Plan plan, UpdownDataPackages dataPack) => throw new NotSupportedException();
+        public bool SetSTUMonitoringStateFromSkyCommand(string serial, EStuMonitoringState monitoringState) => throw new NotSupportedException();
+        public ISTUPing CreateSTUPing(Guid stuID) => throw new NotSupportedException();
+    }
+
+    /// <summary>
+    /// One client's view of the STUs in the store. RequestAllSummaries sends the full set; each STU
+    /// saved or deleted after it is queued as a single update or a delete, and the queue goes out as
+    /// one batch each time the client says it is ready for more. One batch is on its way at a time.
+    /// </summary>
+    public class StuStateObserver : MarshalByRefObject, IStuStateObserver
+    {
+        private readonly DataStore m_store;
+        private readonly List<STUSummaryChange> m_pending = new List<STUSummaryChange>();
+        private bool m_ready;
+        private bool m_sending;
+
+        public event EventHandler<STUSummaryChangedEventArgs> STUSummaryChanged;
+
+        public StuStateObserver(DataStore store)
+        {
+            m_store = store;
+            store.Saved += OnSaved;
+            store.Deleted += OnDeleted;
+        }
+
+        /// <summary>The full set replaces whatever was still queued, and goes out even before the client is ready.</summary>
+        public void RequestAllSummaries()
+        {
+            lock (m_pending)
+            {
+                m_pending.Clear();
+                m_pending.AddRange(m_store.Query(typeof(STU), null, null).Select(stu => new STUSummaryChange(EChangeType.ReplaceFullSet, Summary((STU)stu))));
+                m_ready = true;
+            }
+            Send();
+        }
+
+        public void ReadyToReceiveMoreSTUSummaryChangedEvents()
+        {
+            lock (m_pending)
+                m_ready = true;
+            Send();
+        }
+
+        /// <summary>
+        /// The STU's record and its state as the store holds them: monitoring and online state, current
+        /// SIM, and each path of its plan idle (no paths without a plan).
+        /// </summary>
+        private static STUSummary Summary(STU stu)
+        {
+            var state = new STUDynamicState(stu.Plan != null ? stu : new STU { ID = stu.ID, MonitoringState = stu.MonitoringState, Plan = new Plan() });
+            state.PathStates.OnlineState = stu.OnlineState;
+            state.CurrentSIM = stu.CurrentSimCard;
+            return new STUSummary(stu.ID, STUSlim.FromSTU(stu), state);
+        }
+
+        private void OnSaved(object item)
+        {
+            if (item is STU)
+                Queue(new STUSummaryChange(EChangeType.SingleUpdateOrAdd, Summary((STU)item)));
+        }
+
+        private void OnDeleted(Type type, object id)
+        {
+            if (type == typeof(STU))
+                Queue(new STUSummaryChange(EChangeType.Delete, new STUSummary((Guid)id, null, null)));
+        }
+
+        private void Queue(STUSummaryChange change)
+        {
+            lock (m_pending)
+                m_pending.Add(change);
+            Send();
+        }
+
+        /// <summary>Sends what is queued, on a worker thread, when the client is ready and no batch is on its way.</summary>
+        private void Send()
+        {
+            List<STUSummaryChange> batch;
+            lock (m_pending)
+            {
+                if (!m_ready || m_sending || m_pending.Count == 0)
+                    return;
+                batch = new List<STUSummaryChange>(m_pending);
+                m_pending.Clear();
+                m_ready = false;
+                m_sending = true;
+            }
+            ThreadPool.QueueUserWorkItem(delegate
+            {
+                Raise(new STUSummaryChangedEventArgs(batch));
+                lock (m_pending)
+                    m_sending = false;
+                Send();
+            });
+        }
+
+        /// <summary>A client that can't be reached is dropped; with none left, the observer leaves the store.</summary>
+        private void Raise(STUSummaryChangedEventArgs args)
+        {
+            var handler = STUSummaryChanged;
+            if (handler == null)
+                return;
+            foreach (EventHandler<STUSummaryChangedEventArgs> each in handler.GetInvocationList())
+            {
+                try
+                {
+                    each(this, args);
+                }
+                catch (Exception)
+                {
+                    STUSummaryChanged -= each;
+                    if (STUSummaryChanged == null)
+                    {
+                        m_store.Saved -= OnSaved;
+                        m_store.Deleted -= OnDeleted;
+                    }
+                }
+            }
+        }
+    }
+
     public class ProcessorStatus : MarshalByRefObject, IProcessorStatus
     {
         public event EventHandler<ProcessorStatusChangedEventArgs> StatusChanged;
@@ -113,7 +347,7 @@ namespace Processor
     }
 
     /// <summary>The stand-in holds no licence and takes no key.</summary>
-    public class Licensing : MarshalByRefObject, IRPCLicensing
+    public class Licensing : ServiceObject, IRPCLicensing
     {
         public bool EnterLicenseKey(string strLicenseKey)
         {

@@ -29,5 +29,7 @@ namespace MIPCommon.Domain
         CSV_IP,
         [Description("Ademco 685")]
         ADEMCO685,
+        [Description("Not Defined")]
+        NotDefined,
     }
 }

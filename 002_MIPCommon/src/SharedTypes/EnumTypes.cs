@@ -37,7 +37,11 @@ namespace MIPCommon.SharedTypes
     {
         Add = 0,
         Remove = 1,
-        Update = 2
+        Update = 2,
+        // The names the client and the Processor use for the same changes.
+        ReplaceFullSet = Add,
+        Delete = Remove,
+        SingleUpdateOrAdd = Update,
     }
 
     /// <summary>

@@ -74,6 +74,12 @@ namespace IR.ServiceCommon
         {
             ProductKey = @"Software\" + product;
         }
+
+        /// <summary>The running client's own key, named after its assembly.</summary>
+        public static string ClientSettingsKey
+        {
+            get { return @"Software\IR\" + (Assembly.GetEntryAssembly() ?? Assembly.GetExecutingAssembly()).GetName().Name; }
+        }
     }
 
     public static class RegistryHelper
@@ -83,6 +89,42 @@ namespace IR.ServiceCommon
             using (RegistryKey key = root.CreateSubKey(subKey))
             {
                 key.SetValue(valueName, value);
+            }
+        }
+    }
+
+    public static class RegistryStore
+    {
+        /// <summary>Writes the value, making the key as needed; false when the registry refuses it.</summary>
+        public static bool WriteValue(RegistryKey root, string subKey, string valueName, object value)
+        {
+            try
+            {
+                RegistryHelper.SetValue(root, subKey, valueName, value);
+                return true;
+            }
+            catch (Exception e) when (e is UnauthorizedAccessException || e is System.Security.SecurityException || e is System.IO.IOException)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>False when the key or the value is missing.</summary>
+        public static bool TryReadValue(RegistryKey root, string subKey, string valueName, out object value)
+        {
+            value = RegistryReader.ReadValue(root, subKey, valueName, null);
+            return value != null;
+        }
+    }
+
+    public static class RegistryReader
+    {
+        /// <summary>The value, or defaultValue when the key or the value is missing.</summary>
+        public static object ReadValue(RegistryKey root, string subKey, string valueName, object defaultValue)
+        {
+            using (RegistryKey key = root.OpenSubKey(subKey))
+            {
+                return key == null ? defaultValue : key.GetValue(valueName, defaultValue);
             }
         }
     }

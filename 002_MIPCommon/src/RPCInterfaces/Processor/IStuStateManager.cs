@@ -47,16 +47,19 @@ namespace MIPCommon.RPCInterfaces.Processor
 
 
         /// <summary>
-        /// There are two overloads: one sends to SMS destinations, the other over an IPFast path.
+        /// One overload sends to SMS destinations, one over an IPFast path, and one schedules the reset at an interval.
         /// </summary>
         void SendHardReset(Guid stuID, IEnumerable<string> smsDestinations);
         void SendHardReset(Guid stuID, IPFastMessage.Path path);
+        void SendHardReset(Guid stuID, TimeSpan interval);
 
         /// <summary>
         /// magicListEnums is params, so review tasks can be passed inline.
         /// </summary>
         void SendStartReview(Guid stuid, IPFastMessage.Path cmdPath, params ReviewTask[] magicListEnums);
         void ResetStuMonthlyUpDownStatistics(ICollection<Guid> dbStuIDs);
+        /// <summary>Takes every STU on the server off approval; returns how many were changed.</summary>
+        int UnapproveAllSTUs();
         bool AllowRemoteAccess(Guid stuID, int time);
         IStuStateObserver GetStateObserver();
 
