@@ -19,7 +19,7 @@ namespace Processor
     static class Program
     {
         /// <summary>
-        /// Processor.exe [--port N] [--users name:password;...] [--client-folder DIR]
+        /// Processor.exe [--port N] [--users name:password[:admin];...] [--client-folder DIR]
         /// [--client-version V] [--stus FILE]; each option left out is read from Processor.exe.config.
         /// FILE holds a JSON list of the STUs the store starts with.
         /// </summary>
@@ -29,8 +29,8 @@ namespace Processor
             var store = new DataStore();
             foreach (string pair in (Option(args, "Users") ?? "").Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
             {
-                string[] parts = pair.Split(new[] { ':' }, 2);
-                store.Save(new DBUser(parts[0], parts.Length > 1 ? parts[1] : ""));
+                string[] parts = pair.Split(new[] { ':' }, 3);
+                store.Save(new DBUser(parts[0], parts.Length > 1 ? parts[1] : "") { IsAdmin = parts.Length > 2 && parts[2] == "admin" });
             }
             string stus = Option(args, "Stus");
             if (stus != null)
