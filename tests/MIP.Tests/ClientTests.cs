@@ -43,6 +43,23 @@ namespace MIP.Tests
         }
 
         [Fact]
+        public void SwitchingUserEndsTheSessionAndLogsInAgain()
+        {
+            if (!m_client.Session.IsConnected)
+                Assert.True(m_client.Session.Login("tester", "secret"));
+            bool ended = false;
+            EventHandler onEnded = (sender, e) => ended = true;
+            m_client.Session.SessionEnded += onEnded;
+            m_client.Session.Disconnect();
+            m_client.Session.SessionEnded -= onEnded;
+
+            Assert.True(ended);
+            Assert.False(m_client.Session.IsConnected);
+            Assert.True(m_client.Session.Login("tester", "secret"));
+            Assert.True(m_client.Session.IsConnected);
+        }
+
+        [Fact]
         public void GridShowsOnlyItsIncludedStates()
         {
             Func<string, EStuMonitoringState, STUSummary> summary = (stuName, state) =>

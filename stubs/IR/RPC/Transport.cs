@@ -313,12 +313,16 @@ namespace IR.RPC
             return (T)Host.CreateClient(typeof(T).FullName, factoryArgs);
         }
 
-        /// <summary>Ends the connection without raising Disconnected.</summary>
+        /// <summary>Ends the connection; one that was open raises Disconnected, as a lost one does.</summary>
         public void Close()
         {
+            bool wasConnected = m_connected;
             m_connected = false;
             if (m_pingTimer != null)
                 m_pingTimer.Dispose();
+            var handler = Disconnected;
+            if (wasConnected && handler != null)
+                handler(this, new ConnectionClosedEventArgs());
         }
 
         private RPCHost Host
@@ -339,12 +343,8 @@ namespace IR.RPC
             }
             catch (Exception)
             {
-                if (!m_connected)
-                    return;
-                Close();
-                var handler = Disconnected;
-                if (handler != null)
-                    handler(this, new ConnectionClosedEventArgs());
+                if (m_connected)
+                    Close();
             }
         }
     }
