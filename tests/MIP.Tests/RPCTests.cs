@@ -95,5 +95,18 @@ namespace MIP.Tests
                 Assert.False(connection.IsConnected);
             }
         }
+
+        [Fact]
+        public void PublishedObjectsOutliveTheLeaseCheckWhileIdle()
+        {
+            using (var processor = new ProcessorStandIn())
+            {
+                // Mono checks leases every ten seconds.
+                Thread.Sleep(11000);
+                var connection = new ClientRPCConnection();
+                connection.Connect(processor.EndPoint);
+                Assert.True(connection.IsConnected);
+            }
+        }
     }
 }

@@ -95,8 +95,9 @@ namespace IR.RPC
 
         static Channels()
         {
-            // Published objects live until they are released, not for a lease.
-            LifetimeServices.LeaseTime = TimeSpan.Zero;
+            // Published objects live until they are released, not for a lease. A zero lease means that
+            // on .NET, but Mono expires it at once, so the lease is one that doesn't run out.
+            LifetimeServices.LeaseTime = TimeSpan.FromDays(36500);
         }
 
         internal static void Register(string name, IPAddress address, int port)
@@ -148,7 +149,7 @@ namespace IR.RPC
     }
 
     /// <summary>
-    /// Hands a handler that can't be called back remotely on as an EventRelay, and reports a lost
+    /// Hands every handler on as an EventRelay (the server can't load the client's types), and reports a lost
     /// server as NoRPCConnectionException.
     /// </summary>
     internal class RelaySink : IMessageSink, IClientChannelSink
@@ -165,7 +166,7 @@ namespace IR.RPC
         public IMessage SyncProcessMessage(IMessage msg)
         {
             var call = msg as IMethodCallMessage;
-            if (call != null && call.Args.Any(a => a is Delegate && !(((Delegate)a).Target is MarshalByRefObject)))
+            if (call != null && call.Args.Any(a => a is Delegate))
             {
                 var wrapper = new MethodCallMessageWrapper(call);
                 object[] args = call.Args;
