@@ -143,10 +143,9 @@ namespace LogViewer
             Init();
             m_DataCntxt = ProcessorSession.Instance.ProcessorRoot.GetRemoteDataContext();
 
-            // Global settings come from the first row with a non-null
-            // AlarmKeypadUpdateRateMinutes. SkipSkycommandOnStuEnrollment decides whether the
-            // model fields show.
-            _sysConfigGlobal = m_DataCntxt.GetFirstItem<SystemConfigGlobal>(Restrictions.IsNotNull("AlarmKeypadUpdateRateMinutes"));
+            // Global settings come from the first row. SkipSkycommandOnStuEnrollment decides
+            // whether the model fields show.
+            _sysConfigGlobal = m_DataCntxt.GetFirstItem<SystemConfigGlobal>(null);
             lblStuModel.Visible = _sysConfigGlobal.SkipSkycommandOnStuEnrollment;
             lblDeviceModel.Visible = _sysConfigGlobal.SkipSkycommandOnStuEnrollment;
             cmbDeviceModel.Visible = _sysConfigGlobal.SkipSkycommandOnStuEnrollment;

@@ -24,6 +24,10 @@ namespace LogViewer
             {
                 path[i].Validate();
             }
+            // Mono's Validate does nothing: the focused control's bindings (and its parents') are written here.
+            for (Control c = focused; c != null && c != control; c = c.Parent)
+                foreach (Binding binding in c.DataBindings)
+                    binding.WriteValue();
 
             if (focused != control)
             {

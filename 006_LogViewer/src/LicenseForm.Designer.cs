@@ -108,7 +108,7 @@ namespace LogViewer{
 			// 
 			this.lblBoardName.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.lblBoardName.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.systemLicenseInfoBindingSource, "BoardName", true));
+            this.lblBoardName.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.systemLicenseInfoBindingSource, "LicenseStatus", true));
 			this.lblBoardName.Location = new System.Drawing.Point(152, 49);
 			this.lblBoardName.Name = "lblBoardName";
 			this.lblBoardName.Size = new System.Drawing.Size(148, 13);
@@ -147,7 +147,7 @@ namespace LogViewer{
 			// 
 			this.txtBoardCode.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.txtBoardCode.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.systemLicenseInfoBindingSource, "ProcessorCode", true));
+            this.txtBoardCode.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.systemLicenseInfoBindingSource, "HardwareSerialNo", true));
 			this.txtBoardCode.Location = new System.Drawing.Point(155, 17);
 			this.txtBoardCode.Name = "txtBoardCode";
 			this.txtBoardCode.ReadOnly = true;
@@ -211,7 +211,7 @@ namespace LogViewer{
 			// 
 			// licensedProductsBindingSource
 			// 
-			this.licensedProductsBindingSource.DataMember = "LicensedProducts";
+			this.licensedProductsBindingSource.DataMember = "LicenseKeys";
 			this.licensedProductsBindingSource.DataSource = this.systemLicenseInfoBindingSource;
 			// 
 			// systemLicenseInfoBindingSource
@@ -220,7 +220,7 @@ namespace LogViewer{
 			// 
 			// productNameColumn
 			// 
-			this.productNameColumn.DataPropertyName = "ProductName";
+			this.productNameColumn.DataPropertyName = "LicenseKey";
 			this.productNameColumn.HeaderText = "Product Name";
 			this.productNameColumn.Name = "productNameColumn";
 			this.productNameColumn.ReadOnly = true;
@@ -229,7 +229,7 @@ namespace LogViewer{
 			// productDescriptionColumn
 			// 
 			this.productDescriptionColumn.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
-			this.productDescriptionColumn.DataPropertyName = "ProductDescription";
+			this.productDescriptionColumn.DataPropertyName = "LicenseDescription";
 			this.productDescriptionColumn.HeaderText = "Product Description";
 			this.productDescriptionColumn.Name = "productDescriptionColumn";
 			this.productDescriptionColumn.ReadOnly = true;

@@ -32,7 +32,9 @@ namespace LogViewer
             {
                 licenseInfo = value;
                 this.systemLicenseInfoBindingSource.DataSource = licenseInfo;
-                // The products grid binds through this source by its LicensedProducts member, so
+                // Mono drops the child's DataMember when the parent's DataSource changes.
+                this.licensedProductsBindingSource.DataMember = "LicenseKeys";
+                // The products grid binds through this source by its LicenseKeys member, so
                 // resetting here refreshes the grid as well as the labels.
                 this.systemLicenseInfoBindingSource.ResetBindings(false);
             }

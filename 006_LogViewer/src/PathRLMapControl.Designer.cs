@@ -77,7 +77,7 @@ namespace LogViewer
             // 
             // configurationocBindingSource
             // 
-            configurationocBindingSource.DataMember = "PathMap";
+            configurationocBindingSource.DataMember = "PathRLMapEntriesDetail";
             configurationocBindingSource.DataSource = configurationBindingSource;
             // 
             // configurationBindingSource
@@ -100,7 +100,7 @@ namespace LogViewer
             // columnDeviceID
             // 
             columnDeviceID.Caption = "Device ID";
-            columnDeviceID.FieldName = "DeviceID";
+            columnDeviceID.FieldName = "RxTaskID";
             columnDeviceID.Name = "columnDeviceID";
             columnDeviceID.Visible = true;
             columnDeviceID.VisibleIndex = 0;
@@ -127,7 +127,7 @@ namespace LogViewer
             // columnPathRemoteLogon
             // 
             columnPathRemoteLogon.Caption = "Remote Logon Path";
-            columnPathRemoteLogon.FieldName = "PathRemoteLogon";
+            columnPathRemoteLogon.FieldName = "RLOffset";
             columnPathRemoteLogon.Name = "columnPathRemoteLogon";
             columnPathRemoteLogon.Visible = true;
             columnPathRemoteLogon.VisibleIndex = 2;

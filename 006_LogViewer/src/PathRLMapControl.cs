@@ -47,9 +47,11 @@ namespace LogViewer
             var rpc = ProcessorSession.Instance.PathRLMapAdmin;
             _configuration = rpc.GetRLPathMapConfiguration();
             // Rebinding to the newly fetched object discards unsaved edits; the grid follows
-            // through the child binding source on PathMap.
+            // through the child binding source on PathRLMapEntriesDetail.
             configurationBindingSource.DataSource = _configuration;
             configurationBindingSource.ResetBindings(false);
+            // Mono drops the child's DataMember when the parent's DataSource changes.
+            configurationocBindingSource.DataMember = "PathRLMapEntriesDetail";
             // The grid is editable only while mapping is enabled; the checkbox handler keeps this
             // in step.
             grid_BandwidthPathMap.Enabled = _configuration.EnablePathRLMap;

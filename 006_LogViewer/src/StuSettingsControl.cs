@@ -110,7 +110,7 @@ namespace LogViewer {
             this.dataPacks = dataPacks;
 
             this.planComboBox.DataSource = plans;
-            this.planComboBox.DisplayMember = "Name";
+            this.planComboBox.DisplayMember = "PlanName";
             this.dataPackComboBox.DataSource = dataPacks;
             this.dataPackComboBox.DisplayMember = "Name";
 
@@ -933,7 +933,7 @@ namespace LogViewer {
             this.planComboBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
             this.planComboBox.DataBindings.Add(new System.Windows.Forms.Binding("SelectedItem", this.stuBindingSource, "Plan", true));
-            this.planComboBox.DisplayMember = "Name";
+            this.planComboBox.DisplayMember = "PlanName";
             this.planComboBox.FormattingEnabled = true;
             this.planComboBox.Location = new System.Drawing.Point(120, 14);
             this.planComboBox.Name = "planComboBox";

@@ -75,7 +75,18 @@ namespace DevExpress.XtraBars
             ToolStripItem view = NewView(menu);
             view.Tag = link;
             view.ImageScaling = menu ? ToolStripItemImageScaling.SizeToFit : ToolStripItemImageScaling.None;
-            view.Click += (s, e) => ItemClick?.Invoke(this, new ItemClickEventArgs(this, link));
+            view.Click += (s, e) =>
+            {
+                // A bar item never takes the focus: the control that had it keeps it (Mono may have moved it away).
+                ToolStripItem top = view;
+                while (top.OwnerItem != null) top = top.OwnerItem;
+                Control active = top.Owner?.FindForm();
+                while (active is ContainerControl && ((ContainerControl)active).ActiveControl != null)
+                    active = ((ContainerControl)active).ActiveControl;
+                if (active != null && !active.Focused)
+                    active.Focus();
+                ItemClick?.Invoke(this, new ItemClickEventArgs(this, link));
+            };
             views.Add(view);
             Update(view);
             return view;

@@ -490,7 +490,13 @@ namespace DevExpress.XtraGrid.Views.Grid
             foreach (DataGridViewColumn hostColumn in Host.Columns) ((GridColumn)hostColumn.Tag).visibleIndex = hostColumn.DisplayIndex;
         }
 
-        internal void HostSelectionChanged() { if (!updating) SelectionChanged?.Invoke(this, new SelectionChangedEventArgs()); }
+        /// <summary>A row the user focuses becomes the current item of a BindingSource the grid shows.</summary>
+        internal void HostSelectionChanged()
+        {
+            if (updating) return;
+            if (GridControl.DataSource is BindingSource source && GetFocusedDataSourceRowIndex() >= 0) source.Position = GetFocusedDataSourceRowIndex();
+            SelectionChanged?.Invoke(this, new SelectionChangedEventArgs());
+        }
 
         internal void HostKeyDown(KeyEventArgs e) { KeyDown?.Invoke(this, e); }
 

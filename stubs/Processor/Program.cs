@@ -27,6 +27,7 @@ namespace Processor
         {
             int port = int.Parse(Option(args, "Port"));
             var store = new DataStore();
+            store.Save(new SystemConfigGlobal()); // the system configuration's one row, as the server's database holds it
             foreach (string pair in (Option(args, "Users") ?? "").Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 string[] parts = pair.Split(new[] { ':' }, 3);
@@ -34,7 +35,7 @@ namespace Processor
             }
             string stus = Option(args, "Stus");
             if (stus != null)
-                foreach (STU stu in JsonConvert.DeserializeObject<List<STU>>(File.ReadAllText(stus)))
+                foreach (STU stu in JsonConvert.DeserializeObject<List<STU>>(File.ReadAllText(stus), new JsonSerializerSettings { ObjectCreationHandling = ObjectCreationHandling.Replace }))
                     store.Save(stu);
 
             var host = new ServerHost();
@@ -42,7 +43,7 @@ namespace Processor
             host.RegisterDefaultHandler<IProcessorLogin>(new ProcessorLogin(store));
             host.RegisterDefaultHandler<IClientAutoUpdateV3>(update);
             host.RegisterDefaultHandler<IClientAutoUpdate>(update);
-            host.StartListen(new IPEndPoint(IPAddress.Loopback, port));
+            host.StartListen(Listener.EndPoint = new IPEndPoint(IPAddress.Loopback, port));
             Console.WriteLine("Processor stand-in listening on 127.0.0.1:{0}", port);
             Thread.Sleep(Timeout.Infinite);
         }

@@ -33,6 +33,7 @@ namespace Processor
         {
             m_store = store;
             m_stateManager = new StuStateManager(store);
+            ProcessorLog.Follow(store);
         }
 
         /// <summary>A user of the store whose password hash matches; anyone else is refused.</summary>
@@ -43,6 +44,7 @@ namespace Processor
             if (user == null || user.IsDisabled || !user.CheckPasswordHash(loginParams.Password))
                 throw new SecurityException("Unknown user name or wrong password.");
             var root = new ProcessorRoot(m_store, user, m_stateManager, m_sessions);
+            ProcessorLog.Write(ELogLevel.UserActivity, "User " + user.UserName + " logged in.");
             lock (m_sessions)
                 m_sessions[root.Connection.SessionID] = root;
             return root;
@@ -53,18 +55,20 @@ namespace Processor
     {
         private static readonly Guid s_processorID = Guid.NewGuid();
         private readonly DataStore m_store;
-        private readonly ProcessorStatus m_status = new ProcessorStatus();
+        private readonly ProcessorStatus m_status;
         private readonly List<ServerGeneratedMessage> m_sentMessages = new List<ServerGeneratedMessage>();
 
         public ProcessorRoot(DataStore store, DBUser user, IStuStateManager stateManager, Dictionary<Guid, ProcessorRoot> sessions)
         {
             m_store = store;
+            m_status = new ProcessorStatus(sessions);
             SessionUser = user;
             var now = DateTimeOffset.Now;
             Connection = new ConnectionInfo { IsConnected = true, SessionID = Guid.NewGuid(), User = user,
                 ConnectionDiagnostics = new ConnectionDiagnosticsInfo { TimeStarted = now, TimeLastReceived = now } };
             ProcessorServices = new ProcessorServices(s_processorID, "Processor stand-in", typeof(ProcessorRoot).Assembly.GetName().Version,
-                stateManager, null, new Licensing(), null, null, null, null, new ClientSessionManager(sessions, Connection));
+                stateManager, new MessageLog(), new Licensing(), new ASAgentAdmin(store), new PathRLMapAdmin(store),
+                new AuthenticationAdmin(store, user, s_processorID, "Processor stand-in"), new SkyWebServices(), new ClientSessionManager(sessions, Connection));
         }
 
         public DBUser SessionUser { get; private set; }
@@ -91,11 +95,14 @@ namespace Processor
         {
             lock (m_sentMessages)
                 m_sentMessages.Add(message);
+            ProcessorLog.Write(ELogLevel.Command, string.Format("Server message {0} sent for panel {1} as {2}, {3}.",
+                message.MessageType, nMappedPanelID, format, transitionType));
         }
 
         /// <summary>The store lives in memory only: there is no database to snapshot.</summary>
         public void TakeDatabaseSnapshot(bool shutdown)
         {
+            ProcessorLog.Write(ELogLevel.UserActivity, "Database snapshot asked for: the store lives in memory only, there is none to take.");
         }
 
         /// <summary>No SkyTunnel instances are known to the stand-in.</summary>
@@ -175,30 +182,8 @@ namespace Processor
             return new StuStateObserver(m_store);
         }
 
-        public EnrollmentDefaults GetEnrollmentDefaults() => throw new NotSupportedException();
-        public STU CreateNewDevice(EnrollmentConnectParameters enrollmentParameters) => throw new NotSupportedException();
         public Guid CreateNewDevice_ID(EnrollmentConnectParameters enrollmentParameters) => throw new NotSupportedException();
-        public STU UpgradeExistingDevice(EnrollmentConnectParameters enrollmentParameters) => throw new NotSupportedException();
-        public IStuEnrollment CreateSTUEnrollment(Guid dbStuID, string skyCommandUserName) => throw new NotSupportedException();
-        public bool RemoveStateHandler(params Guid[] dbStuIDs) => throw new NotSupportedException();
-        public bool SetSTUMonitoringState(EStuMonitoringState monitoringState, params Guid[] dbStuIDs) => throw new NotSupportedException();
-        public IAsyncSTUOperation CreateSTUWrite(ICollection<Guid> dbStuIDs) => throw new NotSupportedException();
-        public ISTUProgrammingWriter CreateSTUProgrammingWriter(Guid dbStuID) => throw new NotSupportedException();
-        public ISTURemoteControl CreateSTURemoteControl(Guid guid) => throw new NotSupportedException();
-        public ISTUDiagnostics CreateSTUDiagnostic(Guid stuID) => throw new NotSupportedException();
-        public IStuModemPassThrough CreateSTUModemPassThrough(Guid stuID) => throw new NotSupportedException();
-        public IFirmwareUpdate CreateFirmwareUpdate(string username = "") => throw new NotSupportedException();
-        public void UploadDeviceInfoToSkyCommand(Guid stuID) => throw new NotSupportedException();
-        public IBulkCommand CreateBulkCommand() => throw new NotSupportedException();
-        public void SendHardReset(Guid stuID, IEnumerable<string> smsDestinations) => throw new NotSupportedException();
-        public void SendHardReset(Guid stuID, IPFastMessage.Path path) => throw new NotSupportedException();
-        public void SendHardReset(Guid stuID, TimeSpan interval) => throw new NotSupportedException();
         public void SendStartReview(Guid stuid, IPFastMessage.Path cmdPath, params ReviewTask[] magicListEnums) => throw new NotSupportedException();
-        public void ResetStuMonthlyUpDownStatistics(ICollection<Guid> dbStuIDs) => throw new NotSupportedException();
-        public int UnapproveAllSTUs() => throw new NotSupportedException();
-        public bool AllowRemoteAccess(Guid stuID, int time) => throw new NotSupportedException();
-        public IEnumerable<LogRecord> GetSTUDashboardLogs(DashboardFilter filter) => throw new NotSupportedException();
-        public void PostSkyPlanNotification(string serial, Plan plan, UpdownDataPackages dataPack) => throw new NotSupportedException();
         public bool SetSTUMonitoringStateFromSkyCommand(string serial, EStuMonitoringState monitoringState) => throw new NotSupportedException();
         public ISTUPing CreateSTUPing(Guid stuID) => throw new NotSupportedException();
     }
@@ -323,15 +308,27 @@ namespace Processor
 
     public class ProcessorStatus : MarshalByRefObject, IProcessorStatus
     {
+        private readonly Dictionary<Guid, ProcessorRoot> m_sessions;
+
         public event EventHandler<ProcessorStatusChangedEventArgs> StatusChanged;
 
-        /// <summary>Raises StatusChanged; the stand-in has no subsystems to report.</summary>
+        public ProcessorStatus(Dictionary<Guid, ProcessorRoot> sessions)
+        {
+            m_sessions = sessions;
+        }
+
+        /// <summary>Raises StatusChanged with the stand-in's own subsystems: its listener with a row per session, and its store.</summary>
         public void RequestStatusChanged()
         {
             var handler = StatusChanged;
             if (handler == null)
                 return;
-            var args = new ProcessorStatusChangedEventArgs(new List<SystemStatusSummary>());
+            var summaries = new List<SystemStatusSummary> { Summary(ESubsystemType.ClientConnectionManager, "Listener", null, "Listening on " + Listener.EndPoint) };
+            lock (m_sessions)
+                summaries.AddRange(m_sessions.Values.Select(root => Summary(ESubsystemType.ClientConnection, "Client:" + root.Connection.SessionID, "Listener",
+                    root.SessionUser.UserName + " since " + root.Connection.ConnectionDiagnostics.TimeStarted)));
+            summaries.Add(Summary(ESubsystemType.DatabaseConnection, "Store", null, "In-memory store"));
+            var args = new ProcessorStatusChangedEventArgs(summaries);
             foreach (EventHandler<ProcessorStatusChangedEventArgs> each in handler.GetInvocationList())
             {
                 try
@@ -343,6 +340,12 @@ namespace Processor
                     StatusChanged -= each;
                 }
             }
+        }
+
+        private static SystemStatusSummary Summary(ESubsystemType type, string key, string parentKey, string description)
+        {
+            return new SystemStatusSummary { SubsystemType = type, NodeKey = key, ParentKey = parentKey, SystemDescription = description,
+                SubsystemStatus = ESubsystemStatus.Ok, SubsystemStatusText = "Ok" };
         }
     }
 
@@ -458,14 +461,20 @@ namespace Processor
             return m_store.Query(typeof(T), null, m_orders).Cast<T>().ToList();
         }
 
+        /// <summary>The item as stored, with its ID: RemoteBindingList takes the answer as the saved item.</summary>
         public object SaveItem(T item)
         {
-            return m_store.Save(item);
+            ProcessorLog.Write(ELogLevel.SystemProgrammingAlteration, string.Format("{0} {1} saved.", typeof(T).Name, m_store.Save(item)));
+            return item;
         }
 
+        /// <summary>An ID the store doesn't hold (an item never saved) deletes nothing.</summary>
         public void DeleteItem(object oID)
         {
+            if (m_store.Get(typeof(T), oID) == null)
+                return;
             m_store.Delete(typeof(T), oID);
+            ProcessorLog.Write(ELogLevel.SystemProgrammingAlteration, string.Format("{0} {1} deleted.", typeof(T).Name, oID));
         }
 
         public T GetItem(object oID)

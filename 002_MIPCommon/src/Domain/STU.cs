@@ -1097,9 +1097,8 @@ namespace MIPCommon.Domain
             }
             else
             {
-                // RL is parsed as hexadecimal, while FormatClientCode writes RL back in decimal.
-                // Example: input "100042" parses to RL 16 and CC 42, but formats back as "160042".
-                // A round trip only preserves the text when RL is below 10.
+                // RL is parsed as two hexadecimal digits, the form FormatClientCode writes. Example:
+                // input "100042" parses to RL 16 and CC 42, and formats back as "100042".
                 RL = Convert.ToInt32(theMatch.Groups["RL"].Value, 16);
                 // If UC matched with a trailing x or X, or matched empty, Convert.ToInt32 throws a
                 // FormatException rather than returning false.
@@ -1161,9 +1160,9 @@ namespace MIPCommon.Domain
       
         public static string FormatClientCode(int RL, int CC)
         {
-            // RL is written with no padding and CC is padded to four digits. Example: RL 1, CC 42
-            // gives "10042".
-            return string.Format("{0}{1:D4}", RL, CC);
+            // RL is written as two hexadecimal digits, as ParseRLClientCode reads it, and CC is
+            // padded to four digits. Example: RL 1, CC 42 gives "010042".
+            return string.Format("{0:X2}{1:D4}", RL, CC);
         }
 
         /// <summary>

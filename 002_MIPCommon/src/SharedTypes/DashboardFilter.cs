@@ -5,6 +5,7 @@ namespace MIPCommon.SharedTypes
     /// Time window for dashboard queries; From, To and Hours are stored as given, and nothing here
     /// checks that From precedes To or relates Hours to them.
     /// </summary>
+    [Serializable]
     public class DashboardFilter
     {
         public DashboardFilter()

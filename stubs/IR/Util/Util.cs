@@ -5,6 +5,7 @@ using System.Text;
 
 namespace IR.Util
 {
+    [Serializable]
     public class SerialSettings
     {
         public SerialSettings()

@@ -35,10 +35,7 @@ namespace MIPCommon.RPCInterfaces.Processor {
         public List<LogRecord> LogMessages {get; private set;}
     }
     
-    /// <summary>
-    /// Not marked Serializable, unlike most args here, so it cannot cross a binary-serialized
-    /// boundary as it stands.
-    /// </summary>
+    [Serializable]
     public class LogMessageIndexLoadedEventArgs : EventArgs {
         /// <summary>
         /// A true cappedAtMax means nRecords is the cap, not the full number of records found.
@@ -55,6 +52,7 @@ namespace MIPCommon.RPCInterfaces.Processor {
     /// StartingIndex is the index of the first entry in LogMessages within the whole log, so entry
     /// i of the page is record StartingIndex + i.
     /// </summary>
+    [Serializable]
     public class LogDataPageLoadedEventArgs : EventArgs {
         public LogDataPageLoadedEventArgs(int startIdx, List<LogRecord> msgs) {
             StartingIndex = startIdx;
@@ -128,9 +126,7 @@ namespace MIPCommon.RPCInterfaces.Processor {
         }
     }
 
-    /// <summary>
-    /// Not Serializable, so it travels only by serializers that need no attribute.
-    /// </summary>
+    [Serializable]
     public class LoginRequest {
         public LoginRequest() { }
 
@@ -249,6 +245,7 @@ namespace MIPCommon.RPCInterfaces.Processor {
         }
     }
 
+    [Serializable]
     public class TestReportResponse {
         public TestReportResponse() {
 

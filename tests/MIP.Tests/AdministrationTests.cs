@@ -1,0 +1,132 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Security;
+using IR.RPC;
+using MIPCommon.Binding;
+using MIPCommon.Domain;
+using MIPCommon.RPCInterfaces.Processor;
+using MIPCommon.SharedTypes;
+using MIPCommon.STUMessages.IPFast;
+using Xunit;
+
+namespace MIP.Tests
+{
+    [Collection("Client")]
+    public class AdministrationTests
+    {
+        private readonly ClientFixture m_client;
+
+        public AdministrationTests(ClientFixture client)
+        {
+            m_client = client;
+        }
+
+        private IProcessorRPCRoot Root
+        {
+            get
+            {
+                if (!m_client.Session.IsConnected)
+                    m_client.Session.Login("tester", "secret");
+                return m_client.Session.ProcessorRoot;
+            }
+        }
+
+        private IProcessorRPCRoot LogIn(string password)
+        {
+            var connection = new ClientRPCConnection();
+            connection.Connect(m_client.Processor.EndPoint);
+            return connection.GetDefaultHandler<IProcessorLogin>().Authenticate(new LoginParameters("tester", password, LoginClientType.MIPClient));
+        }
+
+        [Fact]
+        public void SectionListAddsChangesAndDeletesAnItem()
+        {
+            int before = Root.GetRemoteCollection<Plan>().GetItems().Count;
+            var plans = new RemoteBindingList<Plan>(Root.GetRemoteCollection<Plan>());
+
+            Plan plan = (Plan)plans.AddNew();
+            plan.PlanName = "Basic";
+            plan.AcceptChanges();
+            plan.PlanName = "Premium";
+            plan.AcceptChanges();
+            Assert.Equal("Premium", Root.GetRemoteCollection<Plan>().GetItem(plan.ID).PlanName);
+
+            plans.Remove(plan);
+            plans.Remove((Plan)plans.AddNew());
+            Assert.Null(Root.GetRemoteCollection<Plan>().GetItem(plan.ID));
+            Assert.Equal(before, Root.GetRemoteCollection<Plan>().GetItems().Count);
+        }
+
+        [Fact]
+        public void SavedPathMapComesBack()
+        {
+            IDataContext context = Root.GetRemoteDataContext();
+            bool hadGlobal = context.GetFirstItem(typeof(SystemConfigGlobal), null) != null;
+            IPathRLMapAdmin admin = m_client.Session.PathRLMapAdmin;
+            PathRLMapConfiguration original = admin.GetRLPathMapConfiguration();
+
+            admin.SetRLPathMapConfiguration(new PathRLMapConfiguration
+            {
+                PathRLMapEntries = new List<PathRLMap> { new PathRLMap { RxTaskID = 2, Path = IPFastMessage.Path.GPRS, RLOffset = 40 } },
+                EnablePathRLMap = true,
+            });
+            PathRLMapConfiguration back = admin.GetRLPathMapConfiguration();
+
+            admin.SetRLPathMapConfiguration(original);
+            if (!hadGlobal)
+                context.DeleteItem(context.GetFirstItem(typeof(SystemConfigGlobal), null));
+            Assert.True(back.EnablePathRLMap);
+            PathRLMap entry = back.PathRLMapEntries.Single();
+            Assert.Equal(new object[] { 2, IPFastMessage.Path.GPRS, 40 }, new object[] { entry.RxTaskID, entry.Path, entry.RLOffset });
+        }
+
+        [Fact]
+        public void ChangedPasswordIsTheOnlyOneThatLogsIn()
+        {
+            IAuthenticationAdmin admin = Root.ProcessorServices.AuthenticationAdmin;
+            Assert.Throws<SecurityException>(() => admin.ChangePassword(LoginParameters.ComputePasswordHash("tester", "wrong"), LoginParameters.ComputePasswordHash("tester", "fresh")));
+
+            admin.ChangePassword(LoginParameters.ComputePasswordHash("tester", "secret"), LoginParameters.ComputePasswordHash("tester", "fresh"));
+            try
+            {
+                Assert.Throws<SecurityException>(() => LogIn("secret"));
+                Assert.Equal("tester", LogIn("fresh").SessionUser.UserName);
+            }
+            finally
+            {
+                admin.ChangePassword(LoginParameters.ComputePasswordHash("tester", "fresh"), LoginParameters.ComputePasswordHash("tester", "secret"));
+            }
+        }
+
+        [Fact]
+        public void LicenceRefusesAKey()
+        {
+            IRPCLicensing licensing = Root.ProcessorServices.LicenseManager;
+
+            Assert.False(licensing.EnterLicenseKey("ABCD1234EFGH5678"));
+            Assert.Equal("Unlicensed", licensing.LicenseInfo.LicenseStatus);
+        }
+
+        [Fact]
+        public void AdministratorHoldsEverySectionRightAndOtherUsersOnlyTheirOwn()
+        {
+            var admin = new DBUser { IsAdmin = true };
+            var planner = new DBUser { AdminPlans = true };
+
+            Assert.True(new[] { admin.AdminGeneral, admin.AdminUsers, admin.AdminBureaus, admin.AdminMessages, admin.AdminPlans,
+                admin.AdminNetworkProfile, admin.AdminRLMapping, admin.CanUseSystemDiagnostics }.All(right => right));
+            Assert.Equal(new[] { true, false, false }, new[] { planner.AdminPlans, planner.AdminUsers, planner.AdminGeneral });
+        }
+
+        [Fact]
+        public void StoredPasswordMatchesTheLoginsHashOfTheNewPasswordOnly()
+        {
+            var user = new DBUser("Tester", "secret");
+            user.SetPassword("fresh");
+
+            Assert.True(user.CheckPasswordHash(new LoginParameters("TESTER", "fresh", LoginClientType.MIPClient).Password));
+            Assert.False(user.CheckPasswordHash(new LoginParameters("tester", "secret", LoginClientType.MIPClient).Password));
+            Assert.True(user.CheckPassword("fresh"));
+        }
+    }
+}
