@@ -145,7 +145,7 @@ namespace Processor
                 CurrentNetworkOperator = stu.CurrentSimCard == ESimCard.Secondary ? stu.GSMNetwork2 : stu.GSMNetwork,
                 EthernetIP = stu.EthernetConfig != null ? stu.EthernetConfig.IPAddress : null,
             };
-            Later(() => BulkCommand.Raise(ref Status, this, status));
+            Later(() => Steps.Raise(ref Status, this, status));
         }
     }
 
@@ -169,13 +169,13 @@ namespace Processor
 
         public void SendData(byte[] data)
         {
-            Later(() => BulkCommand.Raise(ref ModemDataReceived, this, new ModemDataReceivedEventArgs { Data = data }));
+            Later(() => Steps.Raise(ref ModemDataReceived, this, new ModemDataReceivedEventArgs { Data = data }));
         }
 
         public void Stop()
         {
             Log("Modem passthrough stopped");
-            Later(() => BulkCommand.Raise(ref ConnectionClosed, this, EventArgs.Empty));
+            Later(() => Steps.Raise(ref ConnectionClosed, this, EventArgs.Empty));
         }
     }
 
@@ -293,8 +293,8 @@ namespace Processor
             Log(command);
             bool known = Stu != null;
             if (known && states.Count > 0)
-                Later(() => BulkCommand.Raise(ref EntityStateChange, this, new EntityStateInfoEventArgs(states)));
-            Later(() => BulkCommand.Raise(ref CommandStatus, this, new BasicAsyncResultEventArgs(true, known, command + (known ? ": done" : ": unknown STU"))));
+                Later(() => Steps.Raise(ref EntityStateChange, this, new EntityStateInfoEventArgs(states)));
+            Later(() => Steps.Raise(ref CommandStatus, this, new BasicAsyncResultEventArgs(true, known, command + (known ? ": done" : ": unknown STU"))));
         }
     }
 }

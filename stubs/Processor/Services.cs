@@ -166,7 +166,7 @@ namespace Processor
 
     /// <summary>
     /// The STUs' state as the store holds them: each client gets an observer of its own. The device
-    /// operations are not served yet.
+    /// operations are in the other parts of this class.
     /// </summary>
     public partial class StuStateManager : ServiceObject, IStuStateManager
     {

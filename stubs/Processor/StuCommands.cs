@@ -170,9 +170,6 @@ namespace Processor
         {
             Steps.Raise(ref CommandStatus, this, new BulkCommandStatusArgs(stuID, response, status));
         }
-
-        /// <summary>Steps.Raise, under the name DeviceSessions.cs calls.</summary>
-        internal static void Raise<T>(ref EventHandler<T> handlers, object sender, T args) where T : EventArgs => Steps.Raise(ref handlers, sender, args);
     }
 
     /// <summary>
