@@ -284,24 +284,13 @@ namespace Processor
         /// <summary>A client that can't be reached is dropped; with none left, the observer leaves the store.</summary>
         private void Raise(STUSummaryChangedEventArgs args)
         {
-            var handler = STUSummaryChanged;
-            if (handler == null)
+            if (STUSummaryChanged == null)
                 return;
-            foreach (EventHandler<STUSummaryChangedEventArgs> each in handler.GetInvocationList())
+            Steps.Raise(ref STUSummaryChanged, this, args);
+            if (STUSummaryChanged == null)
             {
-                try
-                {
-                    each(this, args);
-                }
-                catch (Exception)
-                {
-                    STUSummaryChanged -= each;
-                    if (STUSummaryChanged == null)
-                    {
-                        m_store.Saved -= OnSaved;
-                        m_store.Deleted -= OnDeleted;
-                    }
-                }
+                m_store.Saved -= OnSaved;
+                m_store.Deleted -= OnDeleted;
             }
         }
     }
@@ -320,8 +309,7 @@ namespace Processor
         /// <summary>Raises StatusChanged with the stand-in's own subsystems: its listener with a row per session, and its store.</summary>
         public void RequestStatusChanged()
         {
-            var handler = StatusChanged;
-            if (handler == null)
+            if (StatusChanged == null)
                 return;
             var summaries = new List<SystemStatusSummary> { Summary(ESubsystemType.ClientConnectionManager, "Listener", null, "Listening on " + Listener.EndPoint) };
             lock (m_sessions)
@@ -329,17 +317,7 @@ namespace Processor
                     root.SessionUser.UserName + " since " + root.Connection.ConnectionDiagnostics.TimeStarted)));
             summaries.Add(Summary(ESubsystemType.DatabaseConnection, "Store", null, "In-memory store"));
             var args = new ProcessorStatusChangedEventArgs(summaries);
-            foreach (EventHandler<ProcessorStatusChangedEventArgs> each in handler.GetInvocationList())
-            {
-                try
-                {
-                    each(this, args);
-                }
-                catch (Exception)
-                {
-                    StatusChanged -= each;
-                }
-            }
+            Steps.Raise(ref StatusChanged, this, args);
         }
 
         private static SystemStatusSummary Summary(ESubsystemType type, string key, string parentKey, string description)

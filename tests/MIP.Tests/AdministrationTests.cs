@@ -25,8 +25,7 @@ namespace MIP.Tests
         {
             get
             {
-                if (!m_client.Session.IsConnected)
-                    m_client.Session.Login("tester", "secret");
+                m_client.LogIn();
                 return m_client.Session.ProcessorRoot;
             }
         }

@@ -1,6 +1,8 @@
 using System;
 using System.ComponentModel;
 using System.IO;
+using System.Threading;
+using System.Windows.Forms;
 using LogViewer;
 using MIPCommon.SystemConfiguration;
 using Xunit;
@@ -42,6 +44,23 @@ namespace MIP.Tests
         public ProcessorStandIn Processor { get; private set; }
 
         public ProcessorSession Session { get { return ProcessorSession.Instance; } }
+
+        /// <summary>Logs the session in as tester where it isn't (a test may have switched user).</summary>
+        public void LogIn()
+        {
+            if (!Session.IsConnected)
+                Session.Login("tester", "secret");
+        }
+
+        /// <summary>Waits up to 20 s for the condition, handling window messages meanwhile: a form's awaits go on through them.</summary>
+        public static void WaitFor(Func<bool> condition)
+        {
+            for (int i = 0; i < 200 && !condition(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(100);
+            }
+        }
 
         public void Dispose()
         {

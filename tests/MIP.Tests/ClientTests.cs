@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Linq;
-using System.Threading;
 using LogViewer;
 using MIPCommon.Domain;
 using MIPCommon.SharedTypes;
@@ -23,10 +22,10 @@ namespace MIP.Tests
         [Fact]
         public void ClientLogsInAndFollowsTheStandInsStus()
         {
-            Assert.True(m_client.Session.IsConnected || m_client.Session.Login("tester", "secret"));
+            m_client.LogIn();
+            Assert.True(m_client.Session.IsConnected);
             var cache = m_client.Session.StateObserver;
-            for (int i = 0; i < 100 && cache.Summaries.Count < 2; i++)
-                Thread.Sleep(100);
+            ClientFixture.WaitFor(() => cache.Summaries.Count >= 2);
             Assert.Contains("Shop front", cache.Summaries.Select(s => s.STUName));
             Assert.Equal("tester", m_client.Session.SessionUser.UserName);
 
@@ -34,8 +33,7 @@ namespace MIP.Tests
             var warehouse = (STU)context.GetFirstItem(typeof(STU), Restrictions.Eq("STUName", "Warehouse"));
             warehouse.STUName = "Depot";
             context.SaveItem(warehouse);
-            for (int i = 0; i < 100 && cache.GetSummary(warehouse.ID).STUName != "Depot"; i++)
-                Thread.Sleep(100);
+            ClientFixture.WaitFor(() => cache.GetSummary(warehouse.ID).STUName == "Depot");
             Assert.Equal("Depot", cache.GetSummary(warehouse.ID).STUName);
 
             warehouse.STUName = "Warehouse";
@@ -45,8 +43,7 @@ namespace MIP.Tests
         [Fact]
         public void SwitchingUserEndsTheSessionAndLogsInAgain()
         {
-            if (!m_client.Session.IsConnected)
-                Assert.True(m_client.Session.Login("tester", "secret"));
+            m_client.LogIn();
             bool ended = false;
             EventHandler onEnded = (sender, e) => ended = true;
             m_client.Session.SessionEnded += onEnded;

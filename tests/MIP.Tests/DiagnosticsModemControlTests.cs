@@ -51,8 +51,7 @@ namespace MIP.Tests
         public DiagnosticsModemControlTests(ClientFixture client)
         {
             m_client = client;
-            if (!m_client.Session.IsConnected)
-                m_client.Session.Login("tester", "secret");
+            m_client.LogIn();
             m_context = m_client.Session.ProcessorRoot.GetRemoteDataContext();
             var stu = new STU { STUName = "Bench " + Guid.NewGuid().ToString("N"), ProductType = IPFastMessage.ProductType.Premier, STUVersion = "2.70",
                 NumSimCards = 2, CurrentSimCard = ESimCard.Primary, PSTNPresent = true, OnlineState = ESTUOnlineState.Online, Plan = new Plan() };

@@ -20,11 +20,6 @@ namespace MIP.Tests
             m_client = client;
         }
 
-        private static void WaitFor(Func<bool> condition)
-        {
-            for (int i = 0; i < 200 && !condition(); i++)
-                Thread.Sleep(100);
-        }
 
         /// <summary>A plan of this test's own, as an enrolment needs one.</summary>
         private Plan SavePlan(IDataContext context)
@@ -37,8 +32,7 @@ namespace MIP.Tests
         [Fact]
         public void EnrolmentCreatesADeviceThatTheStateObserverReports()
         {
-            if (!m_client.Session.IsConnected)
-                m_client.Session.Login("tester", "secret");
+            m_client.LogIn();
             var context = m_client.Session.ProcessorRoot.GetRemoteDataContext();
             var manager = m_client.Session.StateManager;
             Plan plan = SavePlan(context);
@@ -49,11 +43,11 @@ namespace MIP.Tests
             EnrollStatusEventArgs written = null;
             enrollment.WriteProgrammingStatus += (sender, e) => { if (e.Complete) written = e; };
             enrollment.BeginWriteConfig();
-            WaitFor(() => written != null);
+            ClientFixture.WaitFor(() => written != null);
             enrollment.FinishEnrollment();
 
             STUSummary summary = null;
-            WaitFor(() => (summary = m_client.Session.StateObserver.GetSummary(stu.ID)) != null && summary.DBStu.MonitoringState == EStuMonitoringState.Enrolled);
+            ClientFixture.WaitFor(() => (summary = m_client.Session.StateObserver.GetSummary(stu.ID)) != null && summary.DBStu.MonitoringState == EStuMonitoringState.Enrolled);
             Assert.True(written.Success);
             Assert.Equal("Kiosk", summary.STUName);
             Assert.Equal("T4K00001", summary.DBStu.SerialNumber);
@@ -68,8 +62,7 @@ namespace MIP.Tests
         [Fact]
         public void ConfigurationSavedAndWrittenComesBackChanged()
         {
-            if (!m_client.Session.IsConnected)
-                m_client.Session.Login("tester", "secret");
+            m_client.LogIn();
             var context = m_client.Session.ProcessorRoot.GetRemoteDataContext();
             Plan plan = SavePlan(context);
             var stu = new STU { ID = Guid.NewGuid(), STUName = "Kiosk to configure", SerialNumber = "T4K00002", Plan = plan, MonitoringState = EStuMonitoringState.Enrolled };
@@ -85,7 +78,7 @@ namespace MIP.Tests
             AsyncSTUOperationEventArgs last = null;
             write.Progress += (sender, e) => last = e;
             write.Start();
-            WaitFor(() => last != null && last.Complete);
+            ClientFixture.WaitFor(() => last != null && last.Complete);
             dialog.Dispose();
 
             STU reopened = context.GetItemByID<STU>(stu.ID);

@@ -18,8 +18,7 @@ namespace MIP.Tests
         public MessageLogTests(ClientFixture client)
         {
             m_client = client;
-            if (!m_client.Session.IsConnected)
-                m_client.Session.Login("tester", "secret");
+            m_client.LogIn();
         }
 
         [Fact]

@@ -28,20 +28,10 @@ namespace MIP.Tests
         public StuCommandsTests(ClientFixture client)
         {
             m_client = client;
-            if (!m_client.Session.IsConnected)
-                m_client.Session.Login("tester", "secret");
+            m_client.LogIn();
             m_context = m_client.Session.ProcessorRoot.GetRemoteDataContext();
         }
 
-        /// <summary>Waits, handling the window messages meanwhile: a form's awaits go on through them.</summary>
-        private static void WaitFor(Func<bool> condition)
-        {
-            for (int i = 0; i < 200 && !condition(); i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(100);
-            }
-        }
 
         private static T Field<T>(object owner, string name)
         {
@@ -65,7 +55,7 @@ namespace MIP.Tests
                 MonitoringState = EStuMonitoringState.Enrolled, ProductType = IPFastMessage.ProductType.T4000 }).ToArray();
             foreach (STU stu in stus)
                 stu.ID = (Guid)m_context.SaveItem(stu);
-            WaitFor(() => stus.All(s => m_client.Session.StateObserver.GetSummary(s.ID) != null));
+            ClientFixture.WaitFor(() => stus.All(s => m_client.Session.StateObserver.GetSummary(s.ID) != null));
             return stus;
         }
 
@@ -83,16 +73,16 @@ namespace MIP.Tests
             Guid[] ids = SaveStus(7201, 2).Select(s => s.ID).ToArray();
 
             Assert.True(manager.SetSTUMonitoringState(EStuMonitoringState.StandBy, ids));
-            WaitFor(() => ids.All(id => cache.GetSummary(id).MonitoringState == EStuMonitoringState.StandBy));
+            ClientFixture.WaitFor(() => ids.All(id => cache.GetSummary(id).MonitoringState == EStuMonitoringState.StandBy));
             Assert.All(ids, id => Assert.Equal(EStuMonitoringState.StandBy, cache.GetSummary(id).MonitoringState));
 
             // A PID whose password prompt failed leaves an empty ID among those queued: the rest are queued all the same.
             Assert.False(manager.SetSTUMonitoringState(EStuMonitoringState.Unenrolled, Guid.Empty, ids[1]));
-            WaitFor(() => cache.GetSummary(ids[1]).MonitoringState == EStuMonitoringState.Unenrolled);
+            ClientFixture.WaitFor(() => cache.GetSummary(ids[1]).MonitoringState == EStuMonitoringState.Unenrolled);
             Assert.Equal(EStuMonitoringState.Unenrolled, cache.GetSummary(ids[1]).MonitoringState);
 
             Assert.True(manager.RemoveStateHandler(ids));
-            WaitFor(() => ids.All(id => cache.GetSummary(id) == null));
+            ClientFixture.WaitFor(() => ids.All(id => cache.GetSummary(id) == null));
             Assert.All(ids, id => Assert.Null(cache.GetSummary(id)));
         }
 
@@ -105,7 +95,7 @@ namespace MIP.Tests
             {
                 var items = Field<BindingList<StuViewModel>>(form, "_items");
                 Call(form, "OnSTUUpdate", form, EventArgs.Empty);
-                WaitFor(() => items.All(i => i.CommandStatus == EBulkCommandStatus.Success));
+                ClientFixture.WaitFor(() => items.All(i => i.CommandStatus == EBulkCommandStatus.Success));
 
                 Assert.All(items, i => Assert.Equal(EBulkCommandStatus.Success, i.CommandStatus));
                 Assert.All(items, i => Assert.False(i.Selected));
@@ -124,13 +114,13 @@ namespace MIP.Tests
                 var command = Field<IBulkCommand>(form, "m_bulkCommand");
                 var items = Field<BindingList<StuBulkItem>>(form, "m_items");
                 command.Start("ping", IPFastMessage.Path.AllPaths);
-                WaitFor(() => items.All(i => i.CommandStatus == EBulkCommandStatus.Success));
+                ClientFixture.WaitFor(() => items.All(i => i.CommandStatus == EBulkCommandStatus.Success));
                 Assert.All(items, i => Assert.Equal(EBulkCommandStatus.Success, i.CommandStatus));
                 Assert.All(items, i => Assert.Contains("ping", i.CommandResponse));
 
                 command.Start("reboot", IPFastMessage.Path.AllPaths);
                 command.Abort();
-                WaitFor(() => items.All(i => i.CommandStatus == EBulkCommandStatus.Fail));
+                ClientFixture.WaitFor(() => items.All(i => i.CommandStatus == EBulkCommandStatus.Fail));
                 Assert.All(items, i => Assert.Equal(EBulkCommandStatus.Fail, i.CommandStatus));
             }
             Delete(stus);
@@ -148,7 +138,7 @@ namespace MIP.Tests
                 var items = Field<BindingList<StuBulkItem>>(form, "m_items");
                 Field<TextBox>(form, "m_file").Text = file;
                 Call(form, "OnSendClick", form, EventArgs.Empty);
-                WaitFor(() => items.All(i => i.CommandResponse.StartsWith("Sent")));
+                ClientFixture.WaitFor(() => items.All(i => i.CommandResponse.StartsWith("Sent")));
 
                 // The MD5 hash of the bytes 1, 2, 3.
                 Assert.All(items, i => Assert.Contains("5289DF737DF57326FCDD22597AFB1FAC", i.CommandResponse));
