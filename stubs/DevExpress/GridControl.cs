@@ -58,6 +58,8 @@ namespace DevExpress.XtraGrid
             Host.ColumnDisplayIndexChanged += (s, e) => View?.ColumnMoved();
             Host.SelectionChanged += (s, e) => View?.HostSelectionChanged();
             Host.KeyDown += (s, e) => View?.HostKeyDown(e);
+            // A click with either button focuses the grid, and a right click the row under the mouse, before any menu.
+            Host.MouseDown += (s, e) => { Host.Focus(); if (e.Button == MouseButtons.Right) View?.FocusRowAt(ToGrid(e.Location)); };
             Host.MouseUp += (s, e) => { if (e.Button == MouseButtons.Right) View?.ShowMenu(ToGrid(e.Location)); };
             Host.MouseMove += (s, e) => toolTipController?.MouseMoved(this, ToGrid(e.Location));
             Host.MouseLeave += (s, e) => toolTipController?.Hide(this);

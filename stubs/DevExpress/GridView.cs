@@ -31,6 +31,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         List<int> rows = new List<int>();                 // the list index of each row handle
         List<object> rowObjects = new List<object>();     // the row object of each row handle, as last shown
         bool updating;
+        bool addingItem;                                  // while a value typed into the new-item row adds its item
         ContextMenuStrip popup;                           // the column list or a cell's choices
 
         public GridView() { Columns = new GridColumnCollection(this); }
@@ -229,6 +230,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             Host.AllowUserToOrderColumns = OptionsCustomization.AllowColumnMoving;
             Host.AllowUserToResizeRows = OptionsCustomization.AllowRowSizing;
             Host.RowHeadersVisible = OptionsView.ShowIndicator;
+            // The new-item row is the DataGridView's own, always at the bottom.
+            Host.AllowUserToAddRows = OptionsView.NewItemRowPosition != NewItemRowPosition.None && Host.ColumnCount > 0;
             Host.BorderStyle = BorderStyle == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
             Host.CellBorderStyle = OptionsView.ShowHorzLines
                 ? (OptionsView.ShowVertLines ? DataGridViewCellBorderStyle.Single : DataGridViewCellBorderStyle.SingleHorizontal)
@@ -257,8 +260,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             IList list = GridControl.List;
             List<int> fresh = BuildRows(list);
             List<object> objects = fresh.ConvertAll(i => list[i]);
+            // The DataGridView adds the rows of a new item typed into it itself.
+            if (addingItem) { rows = fresh; rowObjects = objects; return; }
             int count = Host.ColumnCount > 0 ? objects.Count : 0;
-            if (count == Host.RowCount && Same(objects, rowObjects)) { Host.Invalidate(); return; }
+            int newItemRow = Host.AllowUserToAddRows ? 1 : 0;
+            if (count + newItemRow == Host.RowCount && Same(objects, rowObjects)) { Host.Invalidate(); return; }
             HashSet<object> selected = new HashSet<object>();
             foreach (int rowHandle in GetSelectedRows()) if (rowHandle < rowObjects.Count) selected.Add(rowObjects[rowHandle]);
             int focusedHandle = FocusedRowHandle;
@@ -269,13 +275,13 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 rows = fresh;
                 rowObjects = objects;
-                Host.RowCount = count;
+                Host.RowCount = count + newItemRow;
                 int focusedNow = focused == null ? -1 : objects.IndexOf(focused);
                 if (focusedNow >= 0 && focusedNow < count) Host.CurrentCell = Host.Rows[focusedNow].Cells[0];
                 Host.ClearSelection();
                 for (int rowHandle = 0; rowHandle < count; rowHandle++)
                     if (selected.Contains(objects[rowHandle])) { Host.Rows[rowHandle].Selected = true; nowSelected++; }
-                if (nowSelected == 0 && !Host.MultiSelect && Host.CurrentCellAddress.Y >= 0) { Host.Rows[Host.CurrentCellAddress.Y].Selected = true; nowSelected++; }
+                if (nowSelected == 0 && !Host.MultiSelect && Host.CurrentCellAddress.Y >= 0 && Host.CurrentCellAddress.Y < count) { Host.Rows[Host.CurrentCellAddress.Y].Selected = true; nowSelected++; }
                 Host.Invalidate();
             }
             finally { updating = false; }
@@ -392,7 +398,19 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal void CellValuePushed(DataGridViewCellValueEventArgs e)
         {
             GridColumn column = ColumnAt(e.ColumnIndex);
-            if (column != null && e.RowIndex < rowObjects.Count) PushValue(e.RowIndex, column, e.Value);
+            if (column == null) return;
+            if (e.RowIndex < rowObjects.Count) { PushValue(e.RowIndex, column, e.Value); return; }
+            // A value typed into the new-item row first adds a new item to the list.
+            if (!Host.AllowUserToAddRows || !(GridControl.List is IBindingList list)) return;
+            addingItem = true;
+            try
+            {
+                object item = list.AddNew();
+                RefreshRows();
+                int rowHandle = rowObjects.IndexOf(item);
+                if (rowHandle >= 0) PushValue(rowHandle, column, e.Value);
+            }
+            finally { addingItem = false; }
         }
 
         internal void CellFormatting(DataGridViewCellFormattingEventArgs e)
@@ -496,6 +514,16 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (updating) return;
             if (GridControl.DataSource is BindingSource source && GetFocusedDataSourceRowIndex() >= 0) source.Position = GetFocusedDataSourceRowIndex();
             SelectionChanged?.Invoke(this, new SelectionChangedEventArgs());
+        }
+
+        /// <summary>A row at the point (GridControl coordinates) that is not selected becomes the focused and only selected row.</summary>
+        internal void FocusRowAt(Point point)
+        {
+            int rowHandle = CalcHitInfo(point).RowHandle;
+            if (rowHandle < 0 || rowHandle >= rowObjects.Count || Host.Rows[rowHandle].Selected) return;
+            Host.ClearSelection();
+            FocusedRowHandle = rowHandle;
+            SelectRow(rowHandle);
         }
 
         internal void HostKeyDown(KeyEventArgs e) { KeyDown?.Invoke(this, e); }

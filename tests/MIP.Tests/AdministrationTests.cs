@@ -1,12 +1,13 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Security;
+using System.Windows.Forms;
 using IR.RPC;
+using LogViewer;
 using MIPCommon.Binding;
 using MIPCommon.Domain;
 using MIPCommon.RPCInterfaces.Processor;
 using MIPCommon.SharedTypes;
-using MIPCommon.STUMessages.IPFast;
 using Xunit;
 
 namespace MIP.Tests
@@ -63,20 +64,45 @@ namespace MIP.Tests
             bool hadGlobal = context.GetFirstItem(typeof(SystemConfigGlobal), null) != null;
             IPathRLMapAdmin admin = m_client.Session.PathRLMapAdmin;
             PathRLMapConfiguration original = admin.GetRLPathMapConfiguration();
+            admin.SetRLPathMapConfiguration(new PathRLMapConfiguration { PathRLMapEntries = new List<PathRLMap>(), EnablePathRLMap = true });
 
-            admin.SetRLPathMapConfiguration(new PathRLMapConfiguration
+            // Two items typed into the grid's new-item row, then saved as the control's save button does.
+            PathRLMapConfiguration back;
+            using (var form = new Form())
             {
-                PathRLMapEntries = new List<PathRLMap> { new PathRLMap { RxTaskID = 2, Path = IPFastMessage.Path.GPRS, RLOffset = 40 } },
-                EnablePathRLMap = true,
-            });
-            PathRLMapConfiguration back = admin.GetRLPathMapConfiguration();
+                var control = new PathRLMapControl { Dock = DockStyle.Fill };
+                form.Controls.Add(control);
+                form.Show();
+                control.Reload();
+                DataGridView grid = Descendants(control).OfType<DataGridView>().Single();
+                foreach (string[] typed in new[] { new[] { "2", "40" }, new[] { "3", "41" } })
+                {
+                    int row = grid.NewRowIndex;
+                    TypeIntoCell(grid, row, 0, typed[0]);
+                    TypeIntoCell(grid, row, 2, typed[1]);
+                }
+                control.AcceptChanges2();
+                back = admin.GetRLPathMapConfiguration();
+            }
 
             admin.SetRLPathMapConfiguration(original);
             if (!hadGlobal)
                 context.DeleteItem(context.GetFirstItem(typeof(SystemConfigGlobal), null));
             Assert.True(back.EnablePathRLMap);
-            PathRLMap entry = back.PathRLMapEntries.Single();
-            Assert.Equal(new object[] { 2, IPFastMessage.Path.GPRS, 40 }, new object[] { entry.RxTaskID, entry.Path, entry.RLOffset });
+            Assert.Equal(new[] { "2 TenBaseT 40", "3 TenBaseT 41" }, back.PathRLMapEntries.Select(entry => entry.RxTaskID + " " + entry.Path + " " + entry.RLOffset).OrderBy(text => text));
+        }
+
+        private static IEnumerable<Control> Descendants(Control control)
+        {
+            return control.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(Descendants(child)));
+        }
+
+        private static void TypeIntoCell(DataGridView grid, int row, int column, string text)
+        {
+            grid.CurrentCell = grid.Rows[row].Cells[column];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = text;
+            grid.EndEdit();
         }
 
         [Fact]
