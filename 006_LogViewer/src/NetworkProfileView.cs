@@ -123,7 +123,7 @@ namespace LogViewer
             // nameDataGridViewTextBoxColumn
             //
             nameDataGridViewTextBoxColumn.Caption = "Name";
-            nameDataGridViewTextBoxColumn.FieldName = "Name";
+            nameDataGridViewTextBoxColumn.FieldName = "ProfileName";
             nameDataGridViewTextBoxColumn.Name = "nameDataGridViewTextBoxColumn";
             nameDataGridViewTextBoxColumn.OptionsColumn.AllowEdit = false;
             nameDataGridViewTextBoxColumn.OptionsColumn.AllowFocus = false;
@@ -156,7 +156,7 @@ namespace LogViewer
             // commentsDataGridViewTextBoxColumn
             //
             commentsDataGridViewTextBoxColumn.Caption = "Comments";
-            commentsDataGridViewTextBoxColumn.FieldName = "Comments";
+            commentsDataGridViewTextBoxColumn.FieldName = "Comment";
             commentsDataGridViewTextBoxColumn.Name = "commentsDataGridViewTextBoxColumn";
             commentsDataGridViewTextBoxColumn.OptionsColumn.AllowEdit = false;
             commentsDataGridViewTextBoxColumn.OptionsColumn.AllowFocus = false;

@@ -116,6 +116,8 @@ namespace LogViewer
                 m_list.DataBindingSource.AddNew();
                 m_list.DataBindingSource.EndEdit();
                 m_list.DataBindingSource.Position = m_list.DataBindingSource.Count - 1;
+                // Adding to an empty list changes the position without CurrentChanged under Mono.
+                ShowCurrent();
             }
             catch (Exception ex)
             {

@@ -79,9 +79,12 @@ namespace DevExpress.XtraGrid
             set
             {
                 if (List is IBindingList old) old.ListChanged -= OnListChanged;
+                if (dataSource is BindingSource oldSource) oldSource.PositionChanged -= OnPositionChanged;
                 dataSource = value;
                 List = value == null ? null : ListBindingHelper.GetList(value) as IList;
                 if (List is IBindingList list) list.ListChanged += OnListChanged;
+                // The focused row follows a BindingSource's current item, as the row the user focuses sets it.
+                if (value is BindingSource source) source.PositionChanged += OnPositionChanged;
                 View?.Populate();
             }
         }
@@ -127,6 +130,8 @@ namespace DevExpress.XtraGrid
         public void EndInit() { Initializing = false; View?.Populate(); }
 
         void OnListChanged(object sender, ListChangedEventArgs e) { View?.RefreshRows(); }
+
+        void OnPositionChanged(object sender, EventArgs e) { View?.FocusDataSourceRow(((BindingSource)sender).Position); }
 
         protected override void Dispose(bool disposing)
         {

@@ -520,7 +520,18 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal void FocusRowAt(Point point)
         {
             int rowHandle = CalcHitInfo(point).RowHandle;
-            if (rowHandle < 0 || rowHandle >= rowObjects.Count || Host.Rows[rowHandle].Selected) return;
+            if (rowHandle >= 0 && rowHandle < rowObjects.Count && !Host.Rows[rowHandle].Selected) FocusRow(rowHandle);
+        }
+
+        /// <summary>The row of a list index, where it isn't focused, becomes the focused and only selected row.</summary>
+        internal void FocusDataSourceRow(int dataSourceIndex)
+        {
+            int rowHandle = GetRowHandle(dataSourceIndex);
+            if (Ready && rowHandle >= 0 && rowHandle != FocusedRowHandle) FocusRow(rowHandle);
+        }
+
+        void FocusRow(int rowHandle)
+        {
             Host.ClearSelection();
             FocusedRowHandle = rowHandle;
             SelectRow(rowHandle);

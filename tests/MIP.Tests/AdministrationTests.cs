@@ -41,20 +41,26 @@ namespace MIP.Tests
         [Fact]
         public void SectionListAddsChangesAndDeletesAnItem()
         {
-            int before = Root.GetRemoteCollection<Plan>().GetItems().Count;
-            var plans = new RemoteBindingList<Plan>(Root.GetRemoteCollection<Plan>());
+            var profiles = new RemoteBindingList<NetworkProfile>(Root.GetRemoteCollection<NetworkProfile>());
+            Assert.Empty(profiles);
+            var editor = new NetworkProfileEditor();
+            var host = new SectionHost();
+            host.SetDataSource(typeof(NetworkProfile), profiles, new NetworkProfileView(), editor);
 
-            Plan plan = (Plan)plans.AddNew();
-            plan.PlanName = "Basic";
-            plan.AcceptChanges();
-            plan.PlanName = "Premium";
-            plan.AcceptChanges();
-            Assert.Equal("Premium", Root.GetRemoteCollection<Plan>().GetItem(plan.ID).PlanName);
+            // The host's Add on the empty list shows the new item in the editor.
+            host.Controls.OfType<ToolStrip>().Single().Items.Cast<ToolStripItem>().Single(item => item.Text == "Add").PerformClick();
+            Assert.True(editor.Enabled);
+            NetworkProfile profile = profiles.Single();
+            profile.ProfileName = "Basic";
+            profile.AcceptChanges();
+            profile.ProfileName = "Premium";
+            profile.AcceptChanges();
+            Assert.Equal("Premium", Root.GetRemoteCollection<NetworkProfile>().GetItem(profile.ID).ProfileName);
 
-            plans.Remove(plan);
-            plans.Remove((Plan)plans.AddNew());
-            Assert.Null(Root.GetRemoteCollection<Plan>().GetItem(plan.ID));
-            Assert.Equal(before, Root.GetRemoteCollection<Plan>().GetItems().Count);
+            profiles.Remove(profile);
+            profiles.Remove((NetworkProfile)profiles.AddNew());
+            Assert.Null(Root.GetRemoteCollection<NetworkProfile>().GetItem(profile.ID));
+            Assert.Empty(Root.GetRemoteCollection<NetworkProfile>().GetItems());
         }
 
         [Fact]
