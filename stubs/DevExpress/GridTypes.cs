@@ -147,7 +147,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public enum NewItemRowPosition { None, Top, Bottom }
 
-    /// <summary>Group panel, auto-filter row and new-item row are kept as settings; this grid has none of them.</summary>
+    /// <summary>Group panel and auto-filter row are kept as settings (this grid has neither); a new-item row is shown at the bottom.</summary>
     public class GridOptionsView
     {
         public bool ShowGroupPanel { get; set; } = true;
