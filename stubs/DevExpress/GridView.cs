@@ -405,8 +405,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             addingItem = true;
             try
             {
+                // AddNew raises ListChanged, which has refreshed the rows by the time it returns.
                 object item = list.AddNew();
-                RefreshRows();
                 int rowHandle = rowObjects.IndexOf(item);
                 if (rowHandle >= 0) PushValue(rowHandle, column, e.Value);
             }
