@@ -517,7 +517,7 @@ namespace MIPCommon.ASMessages
                 m_where = match.Groups["zone"].Value;
                 m_what = match.Groups["area"].Value;
             }
-            else if ((match = areaText.Match(extraText)).Success || (match = areaArmText.Match(extraText)).Success)
+            else if ((match = areaText.Match(this.ExtraText)).Success || (match = areaArmText.Match(this.ExtraText)).Success)
             {
                 m_what = match.Groups["area"].Value;
                 m_who = match.Groups["user"].Value;
