@@ -106,8 +106,11 @@ namespace MIPCommon.Binding
 				if (!BindingHelpers.PrivateMemberwiseEquals(this, m_editOperationMemento))
 				{
 					// Only a real difference marks the object as changed. The snapshot from before
-					// the edit becomes the state that RejectChanges restores.
-					m_changeTrackMemento = m_editOperationMemento;
+					// the first changing edit since the last accept is the state that RejectChanges restores.
+					if (m_changeTrackMemento == null)
+					{
+						m_changeTrackMemento = m_editOperationMemento;
+					}
 				}
 			}
 
