@@ -169,8 +169,8 @@ namespace MIPCommon.Binding
                 }
 
                 // Unlike the BindingHelpers version, elements are compared with their own Equals,
-                // and a null element on the left throws.
-                if (!itLeft.Current.Equals(itRight.Current))
+                // and null elements are compared safely.
+                if (!object.Equals(itLeft.Current, itRight.Current))
                 {
                     return false;
                 }
