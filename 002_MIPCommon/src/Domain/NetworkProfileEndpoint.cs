@@ -120,11 +120,11 @@ namespace MIPCommon.Domain
 				
 				// Ties resolve in order Ethernet, then primary SIM, then backup SIM. With Eth=3,
 				// G1=0 and G2=2, G1 is treated as 1 and wins, giving PrimarySIM.
-				if (this.EthPriority == nMinPriority)
+				if (Math.Max(this.EthPriority, (byte)1) == nMinPriority)
 					return EStuConnectionOptions.Ethernet;
-				if (this.G1Priority == nMinPriority)
+				if (Math.Max(this.G1Priority, (byte)1) == nMinPriority)
 					return EStuConnectionOptions.PrimarySIM;
-				if (this.G2Priority == nMinPriority)
+				if (Math.Max(this.G2Priority, (byte)1) == nMinPriority)
 					return EStuConnectionOptions.BackupSIM;
 
 				// Not reached in practice, because the minimum always equals one of the three
