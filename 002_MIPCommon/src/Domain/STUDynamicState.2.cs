@@ -66,7 +66,7 @@ namespace MIPCommon.Domain
             // When the path is online via the tunnel, its age and state are taken from the
             // SKY_TUNNEL entry instead of its own.
             DateTime lastPolled = OnlineViaSkytunnel ? skyPolled : LastPolledTimeUTC;
-            EPathState state = (OnlineViaSkytunnel ? map[IPFastMessage.Path.SKY_TUNNEL].PathState : PathState);
+            EPathState state = (OnlineViaSkytunnel ? (skyTunnelState?.PathState ?? PathState) : PathState);
 
             string upTime = "[" + timeSpanToString(DateTime.UtcNow - lastPolled) + " ago]";
 
