@@ -59,17 +59,18 @@ namespace MIPCommon.Domain
         public virtual string GetRenderingText(PathStateMap map)
         {
             PathDynamicState state = map[Path];
-            PathDynamicState tunnel = map[IPFastMessage.Path.SKY_TUNNEL];
+            PathDynamicState tunnel;
+            map.TryGetValue(IPFastMessage.Path.SKY_TUNNEL, out tunnel);
 
             DateTime tunnelUpdateTime = tunnel == null ? DateTime.MinValue : tunnel.LastPolledTimeUTC;
 
             string sSkyTunnel = OnlineViaSkytunnel ? "<--STU/SkyT" : "";
 
             DateTime updateTime = OnlineViaSkytunnel ? tunnelUpdateTime : LastPolledTimeUTC;
-            // SortedDictionary's indexer throws when a key is absent, so the map must hold entries
-            // for both this path and SKY_TUNNEL. While tunnelled, the tunnel's state and poll time
-            // are shown instead of this path's own.
-            EPathState renderState = OnlineViaSkytunnel ? map[IPFastMessage.Path.SKY_TUNNEL].PathState : PathState;
+            // SortedDictionary's indexer throws when a key is absent, so the map must hold an entry
+            // for this path. While tunnelled, the tunnel's state and poll time are shown instead of
+            // this path's own.
+            EPathState renderState = (OnlineViaSkytunnel && tunnel != null) ? tunnel.PathState : PathState;
             
             string tsText = " [" + TimeToText(DateTime.UtcNow - updateTime) + " ]";
 
