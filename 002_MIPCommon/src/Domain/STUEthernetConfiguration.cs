@@ -101,9 +101,8 @@ namespace MIPCommon.Domain
 				}
 				else
 				{
-					// Only the first two arguments are used by the format string, so the second
-					// value shown is SubnetMask under the label "Gateway".
-					return String.Format(@"IP: {0}, Gateway: {1}", this.IPAddress, this.SubnetMask, this.Gateway, this.DNS);
+					// Each argument is shown under its own label.
+					return String.Format(@"IP: {0}, Subnet: {1}, Gateway: {2}, DNS: {3}", this.IPAddress, this.SubnetMask, this.Gateway, this.DNS);
 				}
 			}
 			
