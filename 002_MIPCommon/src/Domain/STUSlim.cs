@@ -159,9 +159,13 @@ namespace MIPCommon.Domain
             {
                 var rl = 0;
                 var ccode = 0;
-                // The parse result is ignored. Whatever rl and ccode come back are stored even
-                // when the text did not parse.
+                // RL and client code are stored only when the text parsed; otherwise the current
+                // values are kept.
                 var isFormattedCorrectly = STU.ParseRLClientCode(value, out rl, out ccode);
+                if (!isFormattedCorrectly)
+                {
+                    return;
+                }
                 m_RL = rl;
                 // The client code is always stored zero-padded to six digits. For example, 42
                 // becomes "000042".
