@@ -96,7 +96,10 @@ namespace MIPCommon.RPCImplementations
                 {
                     m_bCompleted = true;
                     m_bSuccess = e.Success;
-                    OnCompleted();
+                    if (e.Success)
+                        OnCompleted();
+                    else
+                        OnAborted();
                 }
 
                 DoTransferStatus(e);
@@ -122,8 +125,8 @@ namespace MIPCommon.RPCImplementations
                 int nKBytesPerSec = (int)((double)m_nBytesTx / tsElapsed.TotalMilliseconds * 1000);
                 StreamedTransferStatusArgs status = new StreamedTransferStatusArgs(nKBytesPerSec, e.TotalSize, m_nBytesTx, e.Complete, e.Success);
                 // When the block is a bare completion signal, TotalSize comes from that signal and
-                // may be zero, which would make this division throw.
-                Console.WriteLine(string.Format("kbytes/sec = {0} ({1}% Complete)", nKBytesPerSec, 100 * m_nBytesTx / e.TotalSize));
+                // may be zero, in which case the percentage is reported as zero.
+                Console.WriteLine(string.Format("kbytes/sec = {0} ({1}% Complete)", nKBytesPerSec, e.TotalSize > 0 ? 100 * m_nBytesTx / e.TotalSize : 0));
 
                 OnTransferStatus(status);
             }
@@ -340,6 +343,8 @@ namespace MIPCommon.RPCImplementations
 
             if (m_bAbort)
                 SendTransferCompleted(false);
+            else if (m_strmFile.Length == 0)
+                SendTransferCompleted(true);
 
             Console.WriteLine("TxFile: closing: ");
             // The file is closed when the worker exits, so this sender can be started only once.
@@ -368,8 +373,7 @@ namespace MIPCommon.RPCImplementations
             byte[] rgbyData = new byte[nBlockSize];
             Array.Copy(data, nStart, rgbyData, 0, nBlockSize);
 
-            // An empty buffer sends no blocks and no completion event, so the receiver waits until
-            // its timeout.
+            // An empty buffer sends no blocks; the worker then sends the completion event alone.
             bool bComplete = nStart + nBlockSize >= data.Length;
             SendDataBlockEvent(new BlockTransferEventArgs(
                 rgbyData,
@@ -381,6 +385,7 @@ namespace MIPCommon.RPCImplementations
 
         protected override void StreamWriteThreadProc()
         {
+            bool bSentBlock = false;
             try
             {
                 while (!m_bAbort && (m_nPos < m_rgBufData.Length))
@@ -388,6 +393,7 @@ namespace MIPCommon.RPCImplementations
                     int nBlockSize = Math.Min(DATA_BLOCK_SIZE, m_rgBufData.Length - m_nPos);
                     SendDataBlock(m_rgBufData, m_nPos, nBlockSize);
                     m_nPos += nBlockSize;
+                    bSentBlock = true;
                 }
             }
             catch (Exception)
@@ -397,6 +403,8 @@ namespace MIPCommon.RPCImplementations
 
             if (m_bAbort)
                 SendTransferCompleted(false);
+            else if (!bSentBlock)
+                SendTransferCompleted(true);
 
         }
     }
