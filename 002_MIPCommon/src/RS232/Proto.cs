@@ -284,10 +284,10 @@ namespace MIPCommon.RS232
                     }
                     switch (m_command)
                     {
-                        // An escape followed by 0 yields a data byte of value 0 and ends the
-                        // sequence.
+                        // An escape followed by 0 yields the escape value as a data byte and ends
+                        // the sequence.
                         case 0:
-                            OnDataByte(b);
+                            OnDataByte(EscapeChar);
                             Reset();
                             break;
                         case 1:
