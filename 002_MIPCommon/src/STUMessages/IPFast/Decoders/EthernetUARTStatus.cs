@@ -65,7 +65,7 @@ namespace MIPCommon.STUMessages.IPFast.Decoders
         {
             get
             {
-                return (m_UARTFlagWord & SERVER_SETUP_DONE) != 0;
+                return (m_UARTFlagWord & IP_ADDRESS_VERIFICATION_PASSED) != 0;
             }
         }
 
@@ -97,7 +97,7 @@ namespace MIPCommon.STUMessages.IPFast.Decoders
         {
             get
             {
-                return (m_UARTFlagWord & NORMAL_OPERATION) != 0;
+                return (m_UARTFlagWord & SERVER_SETUP_DONE) != 0;
             }
         }
 
@@ -113,7 +113,7 @@ namespace MIPCommon.STUMessages.IPFast.Decoders
         {
             get
             {
-                return (m_UARTFlagWord & SERVER_RETRANSMITTED_LAST_PACKET) != 0;
+                return (m_UARTFlagWord & MIPLINK_ALIVE_PING_RECEIVED) != 0;
             }
         }
 
@@ -121,7 +121,7 @@ namespace MIPCommon.STUMessages.IPFast.Decoders
         {
             get
             {
-                return (m_UARTFlagWord & 1) != 0;
+                return (m_UARTFlagWord & SEND_TX_COLLISION) != 0;
             }
         }
         public bool PreviousOverwritten
@@ -136,7 +136,7 @@ namespace MIPCommon.STUMessages.IPFast.Decoders
         {
             get
             {
-                return (m_UARTFlagWord & 4) != 0;
+                return (m_UARTFlagWord & RX_FIFO_OVERFLOW) != 0;
             }
         }
 
