@@ -16,7 +16,7 @@ namespace MIPCommon.STUMessages.IPFast.Decoders
 		/// <summary>
 		/// One bit per flag digit; a flag that is not listed stays false.
 		/// </summary>
-		private			BitArray	m_Flags		= new BitArray(8);
+		private			BitArray	m_Flags		= new BitArray(10);
 
 		/// <summary>
 		/// Both groups accept empty text, so "AL:" gives an empty flag list.
@@ -103,7 +103,7 @@ namespace MIPCommon.STUMessages.IPFast.Decoders
 			// attribute name and ':'.
 			for( int ix = 0; ix < m_Flags.Length; ix++ )
 				if( m_Flags[ix] )
-					sb.Append(Convert.ToString(ix+1));
+					sb.Append(Convert.ToString(ix));
 			return string.Format( "{0}:{1}", m_AttributeName, sb.ToString());
 		}
 		#endregion
