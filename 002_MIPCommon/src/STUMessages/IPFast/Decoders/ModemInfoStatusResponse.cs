@@ -16,11 +16,11 @@ namespace MIPCommon.STUMessages.IPFast.Decoders
 		/// PM values may be signed, e.g. "PM:2" or "PM: -1".
 		/// </summary>
 		private static	Regex		s_RxModemType 
-			= new Regex( @"PM\s*:\s*(?<MM_MODEL>[\d\-]+)", RegexOptions.ExplicitCapture );
+			= new Regex( @"PM\s*:\s*(?<MM_MODEL>[\d\-]+)(?:.*?\bSC\s*:\s*(?<SC>\d+))?", RegexOptions.ExplicitCapture );
         private static Regex instantAnnounceModemInfoRegex = 
                     new Regex(@"\s*AC:(?<Model>\S{0,4})(?:\S*),\D[\S]*[V]{0,1}\s*(?<Version>[^\s,]*)\s*"
-                                +@"(?:([\S]{2}((:)?)\s*(?<Serial>\S*)\s*){0,1}TZ:(?<Timezone>[^\s]*))?(?<Remainder>.*$)
-                                |NO\sPM\d*\s[-]\d",
+                                +@"(?:([\S]{2}((:)?)\s*(?<Serial>\S*)\s*){0,1}TZ:(?<Timezone>[^\s]*))?(?<Remainder>.*$)"
+                                +@"|NO\sPM\d*\s[-]\d",
                                              RegexOptions.ExplicitCapture);
 		private string	m_Type;
 		/// <summary>
@@ -58,7 +58,7 @@ namespace MIPCommon.STUMessages.IPFast.Decoders
             Match instMatch = instantAnnounceModemInfoRegex.Match(strDSValue);
 			if( instMatch.Success )
 			{
-				m_Type				= instMatch.Groups["MM_MODEL"].Value;
+				m_Type				= instMatch.Groups["Model"].Value;
 				Group g				= instMatch.Groups["SC"];
 				if( g.Success )
 				{
