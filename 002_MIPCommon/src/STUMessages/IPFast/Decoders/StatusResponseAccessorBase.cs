@@ -16,7 +16,7 @@ namespace MIPCommon.STUMessages.IPFast.Decoders
 		/// Expects the announce section with whitespace before "AC:", e.g. " AC:1886i V:1.11,Sr123
 		/// ".
 		/// </summary>
-		private static Regex				s_RegexParseAnnounce	= new Regex(@"[\s]AC:(?<Model>[\S]+)[\s]V[:]?(?<Version>\S*),[\S]{0,2}Sr\D{0,1}(?<Serial>[\S]+)[\s,]", RegexOptions.ExplicitCapture);
+		private static Regex				s_RegexParseAnnounce	= new Regex(@"[\s]AC:(?<Model>[\S]+)[\s]V[:]?(?<Version>\S*),[\S]{0,2}Sr\D{0,1}(?<Serial>[\S]+)[\s,](?<Remainder>[\s\S]*)", RegexOptions.ExplicitCapture);
 		/// <summary>
 		/// Names are 1 to 4 characters other than ':'; each value runs lazily up to the next
 		/// "name:" or the end of text.
