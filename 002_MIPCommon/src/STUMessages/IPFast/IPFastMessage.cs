@@ -727,13 +727,13 @@ namespace MIPCommon.STUMessages.IPFast
 
                             m_SubPacketList.Add(subMsg);
 
-                            // The first alarm error is kept; every other alarm, including
-                            // error-free ones, turns the code into Multiple.
+                            // The first alarm error is kept; any later alarm error turns
+                            // the code into Multiple.
                             if ((subMsg.ErrorCode != DBErrorCodes.ErrCode.NoError) && (errCode == DBErrorCodes.ErrCode.NoError))
                             {
                                 errCode = subMsg.ErrorCode;
                             }
-                            else
+                            else if (subMsg.ErrorCode != DBErrorCodes.ErrCode.NoError)
                             {
                                 errCode = DBErrorCodes.ErrCode.Multiple;
                             }
