@@ -34,8 +34,8 @@ namespace MIPCommon.STUMessages.IPFast
         static TimestampHandler()
         {
             EpochDateTime = new DateTime(1980, 1, 1);
-            // Whole seconds of NTP offset are removed here and added back in ServerTimeStamp, so
-            // later offset changes shift the time.
+            // Whole seconds of NTP offset are removed here; ServerTimeStamp reads the current clock
+            // and adds the current offset, so later offset changes shift the time.
             long TotalNtpOffsetTicks = NtpClient.DefaultOffsetInMilliSeconds / 1000L * 10000000L;
             ServerOffsetTicks = (DateTime.UtcNow - EpochDateTime).Ticks - TotalNtpOffsetTicks;
             // Divides ticks down to seconds since the epoch, e.g. 10,000,000 ticks equal one
@@ -49,7 +49,7 @@ namespace MIPCommon.STUMessages.IPFast
         public static uint ServerTimeStamp
         {
             // The cast to uint truncates, so the timestamp wraps about 136 years after the epoch.
-            get { return (uint)(ServerOffsetTicks + NtpClient.DefaultOffsetInMilliSeconds / 1000L); }
+            get { return (uint)((DateTime.UtcNow - EpochDateTime).Ticks / 10000000L + NtpClient.DefaultOffsetInMilliSeconds / 1000L); }
         }
 
         /// <summary>
