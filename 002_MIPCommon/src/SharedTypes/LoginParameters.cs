@@ -41,7 +41,10 @@ namespace MIPCommon.SharedTypes
         {
             byte[] bPassword = Encoding.Unicode.GetBytes(strPassword);
             byte[] bUserName = Encoding.Unicode.GetBytes(strUserName.ToLower());
-            return hashAlgorithm.ComputeHash(Misc.Interleave(bUserName, bPassword));
+            lock (hashAlgorithm)
+            {
+                return hashAlgorithm.ComputeHash(Misc.Interleave(bUserName, bPassword));
+            }
         }
 
         #region Properties
