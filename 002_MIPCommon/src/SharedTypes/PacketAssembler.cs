@@ -194,9 +194,9 @@ namespace MIPCommon.SharedTypes
                         switch ( m_controlChar )
                         {  //Do stuff with these control messages (think audio codec messages)
                             case CTL_ESCAPE:
-                                // Forwards the byte after CTL_ESCAPE, so an escaped escape byte
+                                // Forwards the escape byte itself, so an escaped escape byte
                                 // reaches consumers as data.
-                                OnAssembledByte(b);   //we notify this for the FPU test bed
+                                OnAssembledByte(EscapeChar);   //we notify this for the FPU test bed
                                 Reset();
                                 break;
                             case CTL_SET_LCD_SIM:
