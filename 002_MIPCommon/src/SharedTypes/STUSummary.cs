@@ -181,6 +181,7 @@ namespace MIPCommon.SharedTypes
         }
         #region INotifyPropertyChanged Members
 
+        [field: NonSerialized]
         public event PropertyChangedEventHandler PropertyChanged;
 
         #endregion
