@@ -339,7 +339,7 @@ namespace MIPCommon.SystemConfiguration
 				SerialGSMConfig = hostCfg.SerialGSMConfig,
 				ClickatellConfig = hostCfg.ClickatellConfig,
 				JasperConfig = hostCfg.JasperConfig,
-				ReceiverConnections = hostCfg.ReceiverConnections,
+				ReceiverConnections = hostCfg.ReceiverConnections.ToList(),
 				DisableEndToEndAck = procCfg.DisableEndToEndAck
 			};
 
