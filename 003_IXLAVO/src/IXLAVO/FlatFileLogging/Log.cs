@@ -280,7 +280,8 @@ namespace IXLAVO.FlatFileLogging
 
 			if(ex is ReflectionTypeLoadException reEx)
 				foreach (Exception e in reEx.LoaderExceptions)
-					sb.Append($"{ExceptionMessages(e)}");
+					if (e != null)
+						sb.Append($"{ExceptionMessages(e)}");
 
 			// Walks only the first-level InnerException chain. For an AggregateException this
 			// repeats the first inner exception's message, which was already added above.
