@@ -298,7 +298,7 @@ namespace IXLAVO.FlatFileLogging.Query
 									DateTime? dateNullable = null;
 									// Folders whose name is not a yyyy_MM_dd date are dropped by
 									// the Where below.
-									if( DateTime.TryParseExact( x.Date, "yyyy_MM_dd", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AssumeUniversal, out date ) ) dateNullable = date;
+									if( DateTime.TryParseExact( x.Date, "yyyy_MM_dd", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AssumeUniversal | System.Globalization.DateTimeStyles.AdjustToUniversal, out date ) ) dateNullable = date;
 									return new { x.CC, x.Path, Date = dateNullable };
 								} ).
 								Where( x => x.Date.HasValue && x.Date.Value.Date <= filter.UtcTo.Date && x.Date.Value.Date >= filter.UtcFrom.Date ).
