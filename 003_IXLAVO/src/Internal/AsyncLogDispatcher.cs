@@ -154,9 +154,10 @@ namespace Internal
 			{
 				IXLAVO.Logging.Log.Write(IXLAVO.Logging.LogLevel.Error, Log.LoggingFolder);
 				workerThread.Interrupt();
+				workerThread.Join();
 			}
 
-			// Writers are disposed only after the worker stopped or was interrupted.
+			// Writers are disposed only after the worker stopped.
 			foreach (var fileHandler in this.perLogFileHandlers.Values)
 				fileHandler.Dispose();
 
