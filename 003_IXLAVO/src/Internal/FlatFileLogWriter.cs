@@ -173,6 +173,7 @@ namespace Internal
                     catch (Exception ex)
                     {
                         IXLAVO.Logging.Log.WriteException(IXLAVO.Logging.LogLevel.Error, ex, "Failed to partition a log record by client.", item.ClientCode ?? "<empty>", item.Message ?? "<empty>");
+                        itemsToWriteToFile.RemoveAt(i);
                     }
                 }
             }
@@ -187,14 +188,28 @@ namespace Internal
             }
 
             int successfullyWrittenOutCount = 0;
+            var writtenCountByClient = new Dictionary<string, int>();
             foreach (var clientCode in clientCodeToPendingLogRowsDict.Keys)
             {
-                successfullyWrittenOutCount += WriteLogFile(clientCode, clientCodeToPendingLogRowsDict[clientCode]);
+                writtenCountByClient[clientCode] = WriteLogFile(clientCode, clientCodeToPendingLogRowsDict[clientCode]);
+                successfullyWrittenOutCount += writtenCountByClient[clientCode];
             }
 
-            // This removes the first N staged records, where N is the total reported as written
-            // across all clients. Whatever remains is treated as failed and considered for retry.
-            itemsToWriteToFile.RemoveRange(0, Math.Min(successfullyWrittenOutCount, itemsToWriteToFile.Count));
+            // For each client, this removes its first N staged records, where N is the count reported
+            // as written for that client. Whatever remains is treated as failed and considered for retry.
+            for (int i = 0; i < itemsToWriteToFile.Count;)
+            {
+                var key = string.IsNullOrWhiteSpace(itemsToWriteToFile[i].ClientCode) ? "General" : itemsToWriteToFile[i].ClientCode;
+                if (writtenCountByClient[key] > 0)
+                {
+                    writtenCountByClient[key]--;
+                    itemsToWriteToFile.RemoveAt(i);
+                }
+                else
+                {
+                    i++;
+                }
+            }
 
             if (itemsToWriteToFile.Count == 0)
             {
