@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using System.Globalization;
 
 namespace Scheduling
 {
@@ -20,25 +21,25 @@ namespace Scheduling
         }
         protected override void AppendState(StringBuilder builder)
         {
-            builder.Append(monthDay.ToString("MM/dd/y"));
+            builder.Append(monthDay.ToString("MM/dd/y", CultureInfo.InvariantCulture));
         }
 
         protected override void RestoreState(String state)
         {
-            monthDay = DateTime.Parse(state);
+            monthDay = DateTime.Parse(state, CultureInfo.InvariantCulture);
         }
 
         public override DateTime ?NextOccurrence(DateTime date)
         {
             var occurrence =
-                new DateTime(date.Year, monthDay.Month, monthDay.Day);
+                new DateTime(date.Year, monthDay.Month, Math.Min(monthDay.Day, DateTime.DaysInMonth(date.Year, monthDay.Month)));
             if (occurrence > date.Date) return occurrence + GetFirstTime();
             if (occurrence.Date == date.Date) {
                 var next = FindNextTime(date.TimeOfDay);
                 if (next != null) return date.Date + next;
             }
 
-            return occurrence.AddYears(1) + GetFirstTime();
+            return new DateTime(date.Year + 1, monthDay.Month, Math.Min(monthDay.Day, DateTime.DaysInMonth(date.Year + 1, monthDay.Month))) + GetFirstTime();
         }
 
         public override Schedule Mutate()
