@@ -176,6 +176,13 @@ namespace Scheduling
 						return false; // (return false)
 				}
 
+				// Wake writers waiting for room in a full queue
+				if (policy == Occurrence.Third)
+				{
+					if (items.Count == capacity)
+						Monitor.PulseAll(syncRoot);
+				}
+
 				item = items.Dequeue();
 
 				return true;
@@ -306,7 +313,7 @@ namespace Scheduling
 
 				items.Enqueue(item);
 				if (items.Count == 1)
-					Monitor.Pulse(syncRoot);
+					Monitor.PulseAll(syncRoot);
 
 				return true;
 			}
