@@ -13,7 +13,7 @@ namespace Scheduling
 
         public CsvReader(string path)
         {
-            reader = new StreamReader(File.Open(path, FileMode.Open));
+            reader = new StreamReader(File.Open(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite));
             ReadHeaders();
         }
 
