@@ -84,21 +84,20 @@ namespace Scheduling
 			}
 
 			// hm, no such luck; let's move to sometime later in the month
-			for(int i = 1; i < 32; i++)
+			for(int i = 1; i <= 366; i++)
 			{
-				// The index wraps by the length of the current month, so bit 30 (day 31) is never
-				// reached from a 30-day month. Example: on Jan 30 with only day 1 set, i = 2 gives
-				// index (29 + 2) % 31 = 0, which is Feb 1.
-				int dayIndex = (currentMonthDay - 1 + i) % currentMaxMonthDay;
+				// Walks forward through real calendar dates, so a day missing from a shorter month
+				// is found in a later month. Example: on Jan 30 with only day 1 set, i = 2 gives
+				// Feb 1.
+				DateTime actionTime = basisPoint.AddDays(i);
 
-				if(this.validDays[dayIndex])
+				if(this.validDays[actionTime.Day - 1])
 				{
-					DateTime actionTime = basisPoint.AddDays(i);
 					return actionTime.Date + this.GetFirstTime();
 				}
 			} // for
 
-			// Reached only when no set day falls within the current month's length.
+			// Reached only when no day is set.
 			return null;
 		}
 
