@@ -116,7 +116,8 @@ namespace FenreDex
             Type enumType = eValue.GetType();
             // Looks up the field by ToString, so a combined flags value or an undefined value
             // finds no field.
-            CategoryAttribute categoryAttribute = GetFirstCustomAttribute<CategoryAttribute>(enumType.GetField(eValue.ToString()), false);
+            FieldInfo field = enumType.GetField(eValue.ToString());
+            CategoryAttribute categoryAttribute = field != null ? GetFirstCustomAttribute<CategoryAttribute>(field, false) : null;
             return categoryAttribute != null ? categoryAttribute.Category : Enum.GetName(enumType, eValue);
         }
 
