@@ -8,12 +8,15 @@ namespace Scheduling {
     public class ScheduleManager : IDisposable {
         private List<ScheduleTimer> timers = new List<ScheduleTimer>();
         private TimerQueue timerQueue = new TimerQueue();
+        private bool queueStarted;
 
         public ScheduleManager() {
             SystemEvents.TimeChanged += SystemEvents_TimeChanged;
         }
 
         public void Refresh() {
+            if (queueStarted) return;
+            queueStarted = true;
             timerQueue.Start();
         }
         
