@@ -9,6 +9,7 @@ namespace Scheduling
 		private Schedule rule;
 		private System.Threading.TimerCallback topLevelCallback;
 		private TimerQueue.TimerHandle timerHandle;
+		private volatile bool disposed;
 		#endregion fields
 		#region constructors
 		internal ScheduleTimer(ScheduleManager manager, Schedule rule, System.Threading.TimerCallback timerCallback, object state, TimerQueue queue)
@@ -99,7 +100,8 @@ namespace Scheduling
 			// Runs on a thread-pool thread while the handle's lock is held. Reschedule afterwards
 			// works from DateTime.Now, so the rule must return a time after its basis point.
 			this.topLevelCallback(state);
-			this.Reschedule(); // at the end of our callback, reschedule it for our next callback
+			if(!this.disposed)
+				this.Reschedule(); // at the end of our callback, reschedule it for our next callback
 		}
 		#endregion event handler methods
 
@@ -109,6 +111,7 @@ namespace Scheduling
 		{
 			// The timer leaves the manager first and is then cancelled. A dispatch already in
 			// flight still runs unless its sequence has changed.
+			this.disposed = true;
 			this.manager.RemoveTimer(this);
 			this.timerHandle.Dispose();
 		}
