@@ -72,6 +72,7 @@ namespace Scheduling
                 // A Thread cannot be started again once it has run, so a new one is created.
                 workerThread = new Thread(Run);
                 workerThread.Name = "TimerQueue2";
+                Monitor.PulseAll(slots);
             }
         }
 
@@ -202,7 +203,7 @@ namespace Scheduling
         {
             // Wait releases the lock on slots until Enqueue or Stop calls PulseAll.
             bool flag = Monitor.Wait(slots);
-            if (stopRequested)
+            if (stopRequested || workerThread != Thread.CurrentThread)
             {
                 // The exception unwinds Run through its catch, which ends the worker thread.
                 throw new OperationCanceledException("Thread Disposed");
@@ -212,7 +213,7 @@ namespace Scheduling
         private void WaitForSignal(long timeoutMs)
         {
             bool flag = Monitor.Wait(slots, (int)timeoutMs);
-            if (stopRequested)
+            if (stopRequested || workerThread != Thread.CurrentThread)
             {
                 throw new OperationCanceledException("Thread Disposed");
             }
@@ -227,6 +228,10 @@ namespace Scheduling
                     TimerQueue2.TimeSlot slot;
                     lock (slots)
                     {
+                        if (workerThread != Thread.CurrentThread)
+                        {
+                            throw new OperationCanceledException("Thread Disposed");
+                        }
                         while (slots.Count == 0)
                         {
                             WaitForSignal();
