@@ -287,7 +287,7 @@ namespace Client
                 Array.Copy(sendMessage, j * partLen, dataMessage, 0, Math.Min(partLen, sendMessage.Length - j * partLen));
                 header.Update_m_data(dataMessage);
 
-                var skySignalSendBuffLen = sendMessage.Length + 12;
+                var skySignalSendBuffLen = Math.Min(partLen, sendMessage.Length - j * partLen) + 12;
                 var dataOut = new SkytunnelPacket(SKY_PACKET_PAYLOAD_T.SKY_JSON_REC, StructSerializer.Serialize<SKY_JSON_T>(header), skySignalSendBuffLen, true);
                 Send(dataOut);
             }
