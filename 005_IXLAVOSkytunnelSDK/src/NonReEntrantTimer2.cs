@@ -15,6 +15,8 @@ namespace IXLAVO.Skytunnel.SDK
         private int _periodMs;
         private MonotonicTime _ensureWillNextRunAtUTC = MonotonicTime.MinValue;
         private MonotonicTime _neverRunBeforeUTC = MonotonicTime.MinValue;
+        private readonly object _lock = new object();
+        private bool _running;
 
         public NonReEntrantTimer2(TimerCallback callback, string name, object state = null, int period = -1)
         {
@@ -26,9 +28,12 @@ namespace IXLAVO.Skytunnel.SDK
 
         public void ChangePeriod(int period)
         {
-            _periodMs = period;
-            _ensureWillNextRunAtUTC = CalculateNextWillRun(MonotonicTime.Now);
-            SetupTimer();
+            lock (_lock)
+            {
+                _periodMs = period;
+                _ensureWillNextRunAtUTC = CalculateNextWillRun(MonotonicTime.Now);
+                SetupTimer();
+            }
         }
 
         /// <summary>
@@ -37,25 +42,31 @@ namespace IXLAVO.Skytunnel.SDK
         public void ChangeDueTime(int dueTime)
         {
             var now = MonotonicTime.Now;
-            if (dueTime == -1)
+            lock (_lock)
             {
-                _neverRunBeforeUTC = MonotonicTime.MinValue;
+                if (dueTime == -1)
+                {
+                    _neverRunBeforeUTC = MonotonicTime.MinValue;
+                }
+                else
+                {
+                    _neverRunBeforeUTC = now + TimeSpan.FromMilliseconds(dueTime);
+                }
+                SetupTimer();
             }
-            else
-            {
-                _neverRunBeforeUTC = now + TimeSpan.FromMilliseconds(dueTime);
-            }
-            SetupTimer();
         }
 
         public void Change(int due, int period)
         {
             var now = MonotonicTime.Now;
-            _periodMs = period;
-            _ensureWillNextRunAtUTC = CalculateNextWillRun(now);
-            _neverRunBeforeUTC = due != -1 ? now + TimeSpan.FromMilliseconds(due) : MonotonicTime.MinValue;
+            lock (_lock)
+            {
+                _periodMs = period;
+                _ensureWillNextRunAtUTC = CalculateNextWillRun(now);
+                _neverRunBeforeUTC = due != -1 ? now + TimeSpan.FromMilliseconds(due) : MonotonicTime.MinValue;
 
-            SetupTimer();
+                SetupTimer();
+            }
         }
 
         /// <summary>
@@ -65,10 +76,13 @@ namespace IXLAVO.Skytunnel.SDK
         public void EnsureWillRunWithin(TimeSpan runWithin)
         {
             var when = MonotonicTime.Now + runWithin;
-            if (when > _neverRunBeforeUTC)
+            lock (_lock)
             {
-                _neverRunBeforeUTC = when;
-                SetupTimer();
+                if (when > _neverRunBeforeUTC)
+                {
+                    _neverRunBeforeUTC = when;
+                    SetupTimer();
+                }
             }
         }
 
@@ -79,13 +93,32 @@ namespace IXLAVO.Skytunnel.SDK
         private void RunCallback(object o)
         {
             var now = MonotonicTime.Now;
-            _callback(o);
-            _ensureWillNextRunAtUTC = CalculateNextWillRun(now);
-            SetupTimer();
+            lock (_lock)
+            {
+                _running = true;
+            }
+            try
+            {
+                _callback(o);
+            }
+            finally
+            {
+                lock (_lock)
+                {
+                    _running = false;
+                    _ensureWillNextRunAtUTC = CalculateNextWillRun(now);
+                    SetupTimer();
+                }
+            }
         }
 
         private void SetupTimer()
         {
+            // While a callback runs, RunCallback re-arms the timer once it returns.
+            if (_running)
+            {
+                return;
+            }
             var callAt = MonotonicTime.MinValue;
             // The later of the two times wins, and the earliest-run time is used up once it is
             // taken.
