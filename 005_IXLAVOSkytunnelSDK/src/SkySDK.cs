@@ -203,7 +203,7 @@ namespace IXLAVO.Skytunnel.SDK
                     InstanceName = "InstanceFromConfig " + specifiedADDR,
                     InstanceSpecificDevicePortNumber = uri.Port,
                     IsStandAloneInstance = false,
-                    RegionSpecificDomainName = (uri.DNSAddress != null ? uri.DNSAddress : uri.IPAddress),
+                    RegionSpecificDomainName = specifiedADDR,
                     InstanceSpecificHttpsPortNumber = 443,
                     LastHeartbeatUtc=DateTime.MinValue
                 };
