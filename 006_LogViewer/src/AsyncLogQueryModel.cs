@@ -164,7 +164,7 @@ namespace LogViewer {
 			// it starts one tick after UtcTo so the boundary record is not fetched twice: UtcTo
 			// 10:00:00 gives a start of 10:00:00.0000001.
 			if( this.records.Count == 0 ) {
-				e.UtcFrom = this.QueryParams.UtcFrom.AddTicks( 1 );
+				e.UtcFrom = this.QueryParams.UtcFrom;
 				e.UtcTo = this.QueryParams.UtcTo = to;
 			}
 			else {
@@ -250,6 +250,7 @@ namespace LogViewer {
 		#region IDisposable Members
 
 		public void Dispose() {
+			this.StopLiveUpdate();
 			if( this.liveQuery != null ) {
 				Util.ReleaseRemoteObject( this.liveQuery );
 				this.liveQuery = null;
