@@ -161,6 +161,7 @@ namespace LogViewer
             systemConfig.CancelEdit();
             systemConfig.RejectChanges();
             bindingSource.ResetBindings(false);
+            LoadBackupSchedule();
         }
 
         public void AcceptChanges2()
@@ -1067,7 +1068,7 @@ namespace LogViewer
             // labelMaxFileName
             // 
             labelMaxFileName.AutoSize = true;
-            labelMaxFileName.Location = new System.Drawing.Point(9, 199);
+            labelMaxFileName.Location = new System.Drawing.Point(9, 174);
             labelMaxFileName.Name = "Max Log Size Label";
             labelMaxFileName.Size = new System.Drawing.Size(120, 13);
             labelMaxFileName.TabIndex = 6;
@@ -1076,7 +1077,7 @@ namespace LogViewer
             // labelMaxLogSize
             // 
             labelMaxLogSize.AutoSize = true;
-            labelMaxLogSize.Location = new System.Drawing.Point(7, 174);
+            labelMaxLogSize.Location = new System.Drawing.Point(7, 148);
             labelMaxLogSize.Name = "Log Fild Max Size label";
             labelMaxLogSize.Size = new System.Drawing.Size(68, 13);
             labelMaxLogSize.TabIndex = 6;
@@ -1085,7 +1086,7 @@ namespace LogViewer
             // labelServerName
             // 
             labelServerName.AutoSize = true;
-            labelServerName.Location = new System.Drawing.Point(9, 148);
+            labelServerName.Location = new System.Drawing.Point(9, 122);
             labelServerName.Name = "Log File Directory";
             labelServerName.Size = new System.Drawing.Size(66, 13);
             labelServerName.TabIndex = 6;
@@ -1094,7 +1095,7 @@ namespace LogViewer
             // labelSenderHash
             // 
             labelSenderHash.AutoSize = true;
-            labelSenderHash.Location = new System.Drawing.Point(9, 122);
+            labelSenderHash.Location = new System.Drawing.Point(9, 96);
             labelSenderHash.Name = "Log Template Label";
             labelSenderHash.Size = new System.Drawing.Size(69, 13);
             labelSenderHash.TabIndex = 6;
@@ -1103,7 +1104,7 @@ namespace LogViewer
             // labelServerPort
             // 
             labelServerPort.AutoSize = true;
-            labelServerPort.Location = new System.Drawing.Point(9, 96);
+            labelServerPort.Location = new System.Drawing.Point(9, 199);
             labelServerPort.Name = "Logserver Port LAbel";
             labelServerPort.Size = new System.Drawing.Size(76, 13);
             labelServerPort.TabIndex = 5;
@@ -1261,7 +1262,7 @@ namespace LogViewer
             radioButtonHourly.Size = new System.Drawing.Size(55, 17);
             radioButtonHourly.TabIndex = 13;
             radioButtonHourly.TabStop = true;
-            radioButtonHourly.Text = "weekly";
+            radioButtonHourly.Text = "hourly";
             radioButtonHourly.UseVisualStyleBackColor = true;
             // 
             // timeEditScheduleTime
