@@ -198,7 +198,8 @@ namespace LogViewer
     private void OnEscapePressed(object sender, EventArgs e)
     {
       // The busy state is cleared right away, without waiting for a Cancelled status.
-      _bulkCommand.Abort();
+      if (_bulkCommand != null)
+        _bulkCommand.Abort();
       _pingCmdElement.ClearBusy();
     }
 
@@ -248,7 +249,9 @@ namespace LogViewer
     {
       // Cases follow the position of the items added in InitializeComponent. Adding, moving or
       // removing an item changes which path a selection maps to.
-      switch (_pingOption.SelectedIndex)
+      int index = _pingOption.SelectedIndex;
+      if (index >= 4 && !_pingOption.Items.Contains("IP Fast< Sniffer >")) index++;
+      switch (index)
       {
         case 0: return IPFastMessage.Path.AllPaths;
         case 1: return IPFastMessage.Path.TenBaseT;
