@@ -23,6 +23,7 @@ namespace LogViewer
         private IStuStateManager _stuWrite;
         private IAsyncSTUOperation _asyncOpProcessor;
         private bool _sessionCancelled;
+        private EventHandler<AsyncSTUOperationEventArgs> _progressHandler;
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.Button btn_clearall;
         private System.Windows.Forms.Button buttonRemove;
@@ -350,10 +351,11 @@ namespace LogViewer
 
         private void OnFormClosing(object sender, FormClosingEventArgs e)
         {
+            _sessionCancelled = true;
             if (_asyncOpProcessor != null)
             {
                 _asyncOpProcessor.Abort();
-                _asyncOpProcessor.Progress -= OnProcessProgressChanged;
+                _asyncOpProcessor.Progress -= _progressHandler;
                 IR.RPC.Util.ReleaseRemoteObject(_asyncOpProcessor);
                 _asyncOpProcessor = null;
             }
@@ -441,6 +443,7 @@ namespace LogViewer
 
                     // Subscribe before Start so notices raised as soon as the write begins are not
                     // lost.
+                    _progressHandler = myHandler;
                     _asyncOpProcessor.Progress += myHandler;
 
                     //Start the async op
@@ -452,7 +455,7 @@ namespace LogViewer
                     // On the three-minute timeout the handler is detached so late notices from
                     // this batch cannot complete anything. The processor itself is aborted by
                     // CleanupOperation on the next pass or after the loop.
-                    if( op != myTS.Task)
+                    if( op != myTS.Task && _asyncOpProcessor != null)
                     {
                         _asyncOpProcessor.Progress -= myHandler;
                     }
