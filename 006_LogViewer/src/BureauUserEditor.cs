@@ -28,12 +28,13 @@ namespace LogViewer
             var user = ProcessorSession.Instance.SessionUser;
             if (!user.IsAdmin)
             {
-           			// Only the three group boxes on the permissions tab are scanned; check boxes
-           			// elsewhere keep their designer state.
+           			// Only the three group boxes on the permissions tab and the administrator box
+           			// are scanned; other check boxes keep their designer state.
            			ArrayList controls = new ArrayList();
         			controls.AddRange(_groupBoxes.Controls);
         			controls.AddRange(_groupBoxes1.Controls);
         			controls.AddRange(_groupBoxes2.Controls);
+        			controls.Add(checkBox_Administrator);
         			foreach (Control control in controls)
         			{
             				CheckBox ret = control as CheckBox;
