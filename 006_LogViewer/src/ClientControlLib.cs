@@ -361,7 +361,7 @@ namespace LogViewer
         {
 			// The icon takes its image's size, sits vertically centred with an 8-pixel right
 			// margin, and both labels stretch up to its left edge.
-			lblEncryptionStatus.Size = lblEncryptionStatus.Image.Size;
+			lblEncryptionStatus.Size = lblEncryptionStatus.Image != null ? lblEncryptionStatus.Image.Size : Size.Empty;
 			lblEncryptionStatus.Top = (this.Height-lblEncryptionStatus.Height)/2;
 			lblEncryptionStatus.Left = this.Width - lblEncryptionStatus.Width-8;
 			lblName.Width = lblEncryptionStatus.Left-lblName.Left;
