@@ -389,7 +389,7 @@ namespace LogViewer
                 }
                 else//Draw Gradient Shape
                 {
-                    Rectangle rect = new Rectangle(new Point(0, 0), new Size(ClientRectangle.Width, Thickness));
+                    Rectangle rect = new Rectangle(new Point(0, 0), new Size(ClientRectangle.Width, Height));
 
                     // This goes through the property setter, so a nested Redraw runs before this
                     // one continues.
