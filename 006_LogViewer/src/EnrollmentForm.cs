@@ -514,13 +514,11 @@ namespace LogViewer
                 try
                 {
 
-                    if (CreateOrUpgradeSTU())
-                    {
-                        CreateSTUEnrollment();
-                    }
-
                     _pnEditorPanel.NextEnabled = false;
-                    m_IStuEnrollment.BeginWriteConfig();
+                    if (CreateOrUpgradeSTU() && CreateSTUEnrollment())
+                    {
+                        m_IStuEnrollment.BeginWriteConfig();
+                    }
                 }
                 catch (Exception ex)
                 {
