@@ -49,7 +49,7 @@ public class LogRecordForm : Form
             }
             else if (value is DateTime)
             {
-                valueTextBox.Text = ((DateTime)value).ToString("hh:mm:ss, M/d/yy");
+                valueTextBox.Text = ((DateTime)value).ToString("HH:mm:ss, M/d/yy");
             }
             else
             {
