@@ -176,6 +176,8 @@ namespace LogViewer
         public DialogResult PromptLogin(string username, string password)
         {
             this.reloadConnection(null, null);
+            if (this.DialogResult == DialogResult.Cancel)
+                return this.DialogResult;
             this.uxUserNameFld.Text = username;
             this.uxPasswordFld.Text = password;
             this.PerformLogin();
@@ -207,8 +209,10 @@ namespace LogViewer
             if (ModifierKeys.Equals(Keys.Control))
             {
                 this.useManualServer = !this.useManualServer;
-                this.uxSelectServerLabel.Visible = this.useManualServer;
-                this.uxServerList.Visible = this.useManualServer;
+                this.uxSelectServerLabel.Visible = !this.useManualServer;
+                this.uxServerList.Visible = !this.useManualServer;
+                this.uxServernameFld.Visible = this.useManualServer;
+                this.uxPortFld.Visible = this.useManualServer;
             }
         }
 		#region Windows Form Designer generated code
