@@ -366,10 +366,15 @@ namespace LogViewer
                 // send outbound message
                 new MethodInvoker(delegate
                 {
-                    this.OnMessageReceived(command);
-
-                    isSending = false;
-                    ResetPrompt();
+                    try
+                    {
+                        this.OnMessageReceived(command);
+                    }
+                    finally
+                    {
+                        isSending = false;
+                        ResetPrompt();
+                    }
                 }).BeginInvoke(null, null);
             }
             else
