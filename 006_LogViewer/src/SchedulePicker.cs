@@ -173,7 +173,7 @@ namespace LogViewer
         /// <value><c>true</c> if [multi day]; otherwise, <c>false</c>.</value>
         [EditorBrowsable(EditorBrowsableState.Always)]
         [SettingsBindable(true)]
-        [DefaultValue(false)]
+        [DefaultValue(true)]
         [DisplayName("Allow Multiple Dates")]
         [Category("Enabled Schedules")]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
