@@ -177,8 +177,8 @@ partial class SerialSettingsForm
         this.serialTableLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
         this.serialTableLayoutPanel.Controls.Add(this.level1ComboBox, 1, 0);
         this.serialTableLayoutPanel.Controls.Add(this.level1Label, 0, 0);
-        this.serialTableLayoutPanel.Controls.Add(this.dataBitsLabel, 0, 1);
-        this.serialTableLayoutPanel.Controls.Add(this.baudRateLabel, 0, 2);
+        this.serialTableLayoutPanel.Controls.Add(this.dataBitsLabel, 0, 2);
+        this.serialTableLayoutPanel.Controls.Add(this.baudRateLabel, 0, 1);
         this.serialTableLayoutPanel.Controls.Add(this.parityLabel, 2, 0);
         this.serialTableLayoutPanel.Controls.Add(this.stopBitsLabel, 2, 1);
         this.serialTableLayoutPanel.Controls.Add(this.handshakeLabel, 2, 2);
@@ -368,7 +368,7 @@ partial class SerialSettingsForm
         this.sa00AliasTextBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
                     | System.Windows.Forms.AnchorStyles.Right)));
         this.sa00AliasTextBox.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.configBindingSource, "SA00Alias", true));
-        this.sa00AliasTextBox.Location = new System.Drawing.Point(90, 41);
+        this.sa00AliasTextBox.Location = new System.Drawing.Point(301, 41);
         this.sa00AliasTextBox.Margin = new System.Windows.Forms.Padding(0);
         this.sa00AliasTextBox.Name = "sa00AliasTextBox";
         this.sa00AliasTextBox.Size = new System.Drawing.Size(136, 20);
@@ -379,7 +379,7 @@ partial class SerialSettingsForm
         this.mainMenuAliasTextBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
                     | System.Windows.Forms.AnchorStyles.Right)));
         this.mainMenuAliasTextBox.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.configBindingSource, "MainMenuAlias", true));
-        this.mainMenuAliasTextBox.Location = new System.Drawing.Point(301, 41);
+        this.mainMenuAliasTextBox.Location = new System.Drawing.Point(90, 41);
         this.mainMenuAliasTextBox.Margin = new System.Windows.Forms.Padding(0);
         this.mainMenuAliasTextBox.Name = "mainMenuAliasTextBox";
         this.mainMenuAliasTextBox.Size = new System.Drawing.Size(136, 20);
