@@ -132,6 +132,8 @@ namespace LogViewer
             groupBox1.Enabled &= user.CanEditSTU;
             groupBox6.Enabled &= user.CanEditSTU;
             groupBox4.Enabled &= user.CanEditSTU;
+            groupBox7.Enabled &= user.CanEditSTU;
+            groupBox8.Enabled &= user.CanEditSTU;
             remoteControlPage.Enabled &= user.CanEditSTU;
 
             alarmPanelEditor.Enabled &= user.CanEditAlarmPanel;
@@ -177,7 +179,7 @@ namespace LogViewer
                 _STU.PathTestSchedule = IR.Util.ScheduleHelper.NoSchedule();
             }
 
-            if(_STU.Plan.IsSingleSim)
+            if(_STU.Plan != null && _STU.Plan.IsSingleSim)
             {
                 var singlePath = _STU.Plan.PathProfiles.FirstOrDefault(p => p.IpFastPath == IPFastMessage.Path.SMS);
                 // The warning is set only when the single-SIM plan has an SMS path that is not yet
@@ -329,8 +331,14 @@ namespace LogViewer
                 _STU = _DataContext.GetItemByID<STU>(_STU.ID);
 
                 RefreshSTU();
+                var user = ProcessorSession.Instance.SessionUser;
+                groupBox1.Enabled &= user.CanEditSTU;
+                groupBox6.Enabled &= user.CanEditSTU;
+                groupBox4.Enabled &= user.CanEditSTU;
+                groupBox7.Enabled &= user.CanEditSTU;
+                groupBox8.Enabled &= user.CanEditSTU;
 
-                var modifiedCarrierName = _Networkcarrier != _STU.Plan.PlanName;
+                var modifiedCarrierName = _Networkcarrier != (_STU.Plan != null ? _STU.Plan.PlanName : "");
                 var modifiedDataPackage = _DataPackage != (_STU.DataPack != null ? _STU.DataPack.Name : "");
 
                 // The carrier and data package are compared with the names captured at load or at
