@@ -277,26 +277,30 @@ namespace LogViewer
                     _stuDashboardReadings.AddRange(metricsFromServer);
 
                     // Both charts share the binding source; only the visible one is redrawn.
-                    if (radioButton1.Checked)
+                    this.Invoke((MethodInvoker)(() =>
                     {
-                        bindingSource1.DataSource = _stuDashboardReadings;
-                        chartSummaryByTime.Refresh();
-                    }else
-                    {
-                        bindingSource1.DataSource = _stuDashboardReadings;
-                        chartSummaryByBucket.Refresh();
-                    }
+                        if (radioButton1.Checked)
+                        {
+                            bindingSource1.DataSource = _stuDashboardReadings;
+                            chartSummaryByTime.Refresh();
+                        }else
+                        {
+                            bindingSource1.DataSource = _stuDashboardReadings;
+                            chartSummaryByBucket.Refresh();
+                        }
+                    }));
                    
                 }
+
+                // Moves the fetch boundary forward even when nothing came back, so the next tick does
+                // not ask for this span again.
+                currentFilter.To = newToDateTime;
             }
             catch (Exception)
             {
 
             }
 
-            // Moves the fetch boundary forward even when nothing came back, so the next tick does
-            // not ask for this span again.
-            currentFilter.To = newToDateTime;
             isReading = false;
         }
 
