@@ -78,6 +78,7 @@ namespace LogViewer
                 return;
             }
 
+            _comboBoxPanelCom.DataSource = null;
             _comboBoxPanelCom.Items.Clear();
             // The choices are limited to the comms methods the device's firmware version reports
             // as supported.
@@ -116,6 +117,7 @@ namespace LogViewer
 
         private void _comboBoxPanelCom_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (!(_comboBoxPanelCom.SelectedItem is EPanelCommsMethod)) return;
             EPanelCommsMethod selectedMethod = (EPanelCommsMethod)_comboBoxPanelCom.SelectedItem;
             // The assignment sets Enabled first, then Checked is ANDed with it. Choosing Dtmf
             // disables and unchecks the tamper box; any other method re-enables it but never
