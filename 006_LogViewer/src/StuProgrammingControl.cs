@@ -78,7 +78,7 @@ namespace LogViewer
             // cannot start an overlapping fetch into the same list.
             previewButton.Enabled = false;
             previewItems.Clear();
-            UiDispatcher.RunAsync(new MethodInvoker(LoadPreviewItems), Array.Empty<object>());
+            UiDispatcher.ExecuteOnBackgroundThreadAndCatchExceptions(new MethodInvoker(LoadPreviewItems), Array.Empty<object>());
         }
 
         private IEnumerable<StuProgrammingPreviewItem> GetPreviewItems()
@@ -203,7 +203,19 @@ namespace LogViewer
         /// </summary>
         private void LoadPreviewItems()
         {
-            IEnumerable<StuProgrammingPreviewItem> items = GetPreviewItems();
+            IEnumerable<StuProgrammingPreviewItem> items;
+            try
+            {
+                items = GetPreviewItems();
+            }
+            catch
+            {
+                Invoke((MethodInvoker)delegate
+                {
+                    previewButton.Enabled = true;
+                });
+                throw;
+            }
             Invoke((MethodInvoker)delegate
             {
                 previewButton.Enabled = true;
