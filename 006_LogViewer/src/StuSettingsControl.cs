@@ -136,7 +136,7 @@ namespace LogViewer {
             {
                 var defaults = ProcessorSession.Instance.StateManager.GetEnrollmentDefaults();
                 this.currentStu.ClientCodeString = defaults.NextClientCode;
-                this.planComboBox.SelectedItem = defaults.DefaultPlanID;
+                this.planComboBox.SelectedValue = defaults.DefaultPlanID;
             }
 
             // LoadTimeZone reads stuBindingSource.Current, so it must run after the data source is
@@ -213,6 +213,7 @@ namespace LogViewer {
                 io.STUType = currentStu.STUType;
 			}
 
+            this.customSettingsBindingSource.EndEdit();
             this.inputsBindingSource.EndEdit();
 
             this.stuBindingSource.EndEdit();
