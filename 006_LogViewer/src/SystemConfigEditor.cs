@@ -177,7 +177,7 @@ namespace LogViewer
             // value_for_inbound_sip_flag_profilesCheck
             // 
             this.value_for_inbound_sip_flag_profilesCheck.AutoSize = true;
-            this.value_for_inbound_sip_flag_profilesCheck.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.SystemConfigGlobalBindingSource, "customer_can_create_sip_connection", true));
+            this.value_for_inbound_sip_flag_profilesCheck.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.SystemConfigGlobalBindingSource, "value_for_inbound_sip_flag_profiles", true));
             this.value_for_inbound_sip_flag_profilesCheck.Location = new System.Drawing.Point(56, 88);
             this.value_for_inbound_sip_flag_profilesCheck.Name = "value_for_inbound_sip_flag_profilesCheck";
             this.value_for_inbound_sip_flag_profilesCheck.Size = new System.Drawing.Size(242, 17);
@@ -188,7 +188,7 @@ namespace LogViewer
             // customer_can_create_sip_connectionCheck
             // 
             this.customer_can_create_sip_connectionCheck.AutoSize = true;
-            this.customer_can_create_sip_connectionCheck.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.SystemConfigGlobalBindingSource, "value_for_inbound_sip_flag_profiles", true));
+            this.customer_can_create_sip_connectionCheck.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.SystemConfigGlobalBindingSource, "customer_can_create_sip_connection", true));
             this.customer_can_create_sip_connectionCheck.Location = new System.Drawing.Point(56, 65);
             this.customer_can_create_sip_connectionCheck.Name = "customer_can_create_sip_connectionCheck";
             this.customer_can_create_sip_connectionCheck.Size = new System.Drawing.Size(155, 17);
