@@ -127,7 +127,7 @@ namespace LogViewer {
             if (oldStart <= startPos && startPos <= oldEnd) return;
 
             oldStart = startPos;
-            oldEnd = Math.Max(localCount, startPos + extendValue);
+            oldEnd = Math.Min(localCount, startPos + extendValue);
 
             queryService.BeginLoadRecords(startPos, oldEnd - oldStart);
         }
