@@ -1,5 +1,7 @@
+using System;
 using jwrapper;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Serialization;
 
 namespace tv4000_interop
 {
@@ -9,8 +11,20 @@ namespace tv4000_interop
         {
             TypeNameHandling = TypeNameHandling.Objects,
             TypeNameAssemblyFormatHandling = TypeNameAssemblyFormatHandling.Simple,
-            NullValueHandling = NullValueHandling.Ignore
+            NullValueHandling = NullValueHandling.Ignore,
+            SerializationBinder = new PacketSerializationBinder()
         };
+
+        private sealed class PacketSerializationBinder : DefaultSerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = base.BindToType(assemblyName, typeName);
+                if (type.Assembly != typeof(JsonPacket).Assembly && type != typeof(IR.IpAddress))
+                    throw new JsonSerializationException("Type not permitted in packet: " + typeName);
+                return type;
+            }
+        }
 
         public static string Serialize(this JsonPacket packet) => JsonConvert.SerializeObject(packet, SerializerSettings);
         public static JsonPacket Deserialize(this string packetOnWire) => JsonConvert.DeserializeObject<JsonPacket>(packetOnWire, SerializerSettings);
