@@ -672,8 +672,8 @@ namespace Modem
 
         public void ChangeBaud(int baud)
         {
-            // The baud value is truncated to 16 bits and written into both words.
-            QueueControl(new ControlFrame(){Code = UpDownControlCode.UPDOWN_CONTROL_CHANGE_BAUD, Payload = new ControlPayload(){Words = new ControlWordPair{High = (ushort) baud, Low = (ushort) baud}}});
+            // The baud value is split into its high and low 16-bit words.
+            QueueControl(new ControlFrame(){Code = UpDownControlCode.UPDOWN_CONTROL_CHANGE_BAUD, Payload = new ControlPayload(){Words = new ControlWordPair{High = (ushort) (baud >> 16), Low = (ushort) (baud & 0xFFFF)}}});
         }
 
         private void SendControl(UpDownControlCode code)
@@ -704,8 +704,20 @@ namespace Modem
             packet.Primary.Mode = ControlMode.Active;
             b = packet.Secondary.Raw.GetBytes(0, 512);
 
-			// If data is longer than the 512-byte raw area, ic goes negative and the copy below
-			// throws.
+			// Data longer than the 512-byte raw area is sent as several consecutive packets.
+			if (data.Length > b.Length)
+			{
+			    byte[] head = new byte[b.Length];
+			    byte[] rest = new byte[data.Length - b.Length];
+			    System.Array.Copy(data, head, b.Length);
+			    System.Array.Copy(data, b.Length, rest, 0, rest.Length);
+			    byte[] first = WrapData(head);
+			    byte[] next = WrapData(rest);
+			    byte[] all = new byte[first.Length + next.Length];
+			    System.Array.Copy(first, all, first.Length);
+			    System.Array.Copy(next, 0, all, first.Length, next.Length);
+			    return all;
+			}
 			ic = b.Length - data.Length;
 			System.Array.Copy(data, b, data.Length);
 
