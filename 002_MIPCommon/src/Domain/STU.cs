@@ -213,9 +213,10 @@ namespace MIPCommon.Domain
             set
             {
                 int RL, ClientCode;
-                // The parse result is ignored. On a failed match both parts become 0, so the STU
-                // is silently set to RL 0, client code "0000".
-                ParseRLClientCode(value, out RL, out ClientCode);
+                // RL and client code are stored only when the text parsed; otherwise the current
+                // values are kept.
+                if (!ParseRLClientCode(value, out RL, out ClientCode))
+                    return;
                 this.RL = RL;
                 // The client code is always stored as a four-digit zero-padded decimal string.
                 // Both MappedPanelID and ClientCode_as_dec_int parse it back as base 10.
