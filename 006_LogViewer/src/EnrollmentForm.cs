@@ -698,9 +698,10 @@ namespace LogViewer
         {
             if (m_oSTUManager.GetSummary(m_oSTUConnectDetails.DeviceID) != null)
             {
+                PathDynamicState tunnel;
                 if (
-                    m_oSTUManager.GetSummary(m_oSTUConnectDetails.DeviceID).PathState[
-                        IPFastMessage.Path.SKY_TUNNEL].PathState == EPathState.Active)
+                    m_oSTUManager.GetSummary(m_oSTUConnectDetails.DeviceID).PathState.TryGetValue(
+                        IPFastMessage.Path.SKY_TUNNEL, out tunnel) && tunnel.PathState == EPathState.Active)
                 {
                     string deviceError = oForm[StringTable.ReadString(29431)];
                     if (!string.IsNullOrEmpty(deviceError))
