@@ -406,7 +406,7 @@ namespace Internal
                 DateTime dateTime;
                 // Folders whose names do not parse with FilenameTimestampFormat are never deleted.
                 // Names are read as UTC to match the way WriteLogFile creates them.
-                if (DateTime.TryParseExact(directoryInfo.Name, FilenameTimestampFormat, CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AssumeUniversal, out dateTime))
+                if (DateTime.TryParseExact(directoryInfo.Name, FilenameTimestampFormat, CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AssumeUniversal | System.Globalization.DateTimeStyles.AdjustToUniversal, out dateTime))
                 {
                     // A folder is removed once its age in days exceeds _logKeepDays. For example,
                     // with 7, a folder dated 7.5 days ago goes, and one dated 6.9 days ago stays.
