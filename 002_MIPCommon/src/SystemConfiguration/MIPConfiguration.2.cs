@@ -257,7 +257,7 @@ namespace MIPCommon.SystemConfiguration
 			nodeConfig.SerialGSMConfig = hostConfig.SerialGSMConfig;
             nodeConfig.ClickatellConfig = hostConfig.ClickatellConfig;
             nodeConfig.JasperConfig = hostConfig.JasperConfig;
-            nodeConfig.ReceiverConnections = hostConfig.ReceiverConnections;
+            nodeConfig.ReceiverConnections = hostConfig.ReceiverConnections.ToList();
             nodeConfig.SkytunnelConfig = hostConfig.SkytunnelConfig;
             // SkytunnelConfig is the host's object, not a copy, so these credentials and the
             // NodeID/Name below overwrite the host's settings. With several processors per host,
