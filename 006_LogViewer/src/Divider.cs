@@ -423,7 +423,7 @@ namespace LogViewer
                 }
                 else//Draw Gradient Shape
                 {
-                    Rectangle rect = new Rectangle(new Point(0, 0), new Size(Thickness, Height));
+                    Rectangle rect = new Rectangle(new Point(0, 0), new Size(Width, Height));
                     if (GradientStartColor == Color.Transparent) { GradientStartColor = Parent.BackColor; }
 
                     // Angle 90 runs the gradient top to bottom.
