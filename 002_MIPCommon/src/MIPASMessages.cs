@@ -604,7 +604,7 @@ namespace MIPCommon
                     m_where = m.Groups["zone"].Value;
                     m_what = m.Groups["area"].Value;
                 }
-                else if ((m = m_OpenCloseRegex.Match(toParse)).Success || (m = m_OnOffRegex.Match(toParse)).Success)
+                else if ((m = m_OpenCloseRegex.Match(this.ExtraText)).Success || (m = m_OnOffRegex.Match(this.ExtraText)).Success)
                 {
                     // Open/close and on/off text leaves Where at its default.
                     m_what = m.Groups["area"].Value;
