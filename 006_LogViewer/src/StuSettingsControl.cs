@@ -199,7 +199,7 @@ namespace LogViewer {
             }
 
             // The single-SIM choice can be edited only when the plan is single SIM.
-            singleSimComboBox.Enabled = currentStu.Plan.IsSingleSim;
+            singleSimComboBox.Enabled = currentStu.Plan != null && currentStu.Plan.IsSingleSim;
         }
         /// <summary>
         /// Order matters: grid and STU edits are ended and the child controls commit before
