@@ -110,7 +110,7 @@ namespace LogViewer
 			STU item = ObjectFactory<STU>.CreateFrom<StuRecord>(bSTU);
 			item.Plan = idListPlan[bSTU.PlanBillingCode];
 			item.DefaultModemPassthroughConfig = (string.IsNullOrEmpty(bSTU.DefaultModemPassthroughConfigName) ? null : idListDefaultModemPassthroughConfig[bSTU.DefaultModemPassthroughConfigName]);
-			item.Bureau = ((bSTU.BureauName != null) ? idListBureau[bSTU.BureauName] : null);
+			item.Bureau = (!string.IsNullOrEmpty(bSTU.BureauName) ? idListBureau[bSTU.BureauName] : null);
 			// Points each input back at its new parent device.
 			foreach (STUInput input in item.Inputs)
 			{
