@@ -41,6 +41,10 @@ namespace MIP.Tests
             Assert.Equal("Zone 5", alarm.Where);
             Assert.Equal(ContactIDMessage.EventQualCode.NewEventOrOpening, alarm.Qual);
 
+            uint stamp = TimestampHandler.ServerTimeStamp;
+            System.Threading.Thread.Sleep(1100);
+            Assert.True(TimestampHandler.ServerTimeStamp > stamp);
+
             frame[20] ^= 0x40;
             Assert.Equal(DBErrorCodes.ErrCode.ChecksumError, new IPFastMessage().FromBuf(frame, DateTime.UtcNow));
             Assert.Equal(DBErrorCodes.ErrCode.InvalidPacketlength, new IPFastMessage().FromBuf(frame.Take(20).ToArray(), DateTime.UtcNow));
@@ -64,6 +68,7 @@ namespace MIP.Tests
             Assert.Equal(ContactIDMessage.EventQualCode.NewEventOrOpening, message.Qual);
             Assert.Equal(EActionNames.UnsetOpened, message.ActionName);
             Assert.Equal("User 0003", message.Who);
+            Assert.Equal("John", ContactIDMessage.ParseT4000AlarmString(1, "1234", "1234181401010030@Xmit Area 1 Open by John", true).Who);
             Assert.Throws<FormatException>(() => ContactIDMessage.ParseT4000AlarmString(1, "1234", "1234"));
         }
 
@@ -73,6 +78,7 @@ namespace MIP.Tests
             var config = new MIPConfiguration();
             var processor = ProcessorConfiguration.CreateDefaultConfig("Main", 7700);
             processor.Var0 = "site1";
+            processor.AdditionalReceiverConnections.Add(new CompositeConnectionSpec(Guid.NewGuid()));
             config.AddProcessor(processor);
             config.AddHost(new HostConfiguration
             {
@@ -94,6 +100,8 @@ namespace MIP.Tests
             Assert.Equal("10.0.0.1:7700", node.ListenerEndPoints.Single().ToIPEndpoint().ToString());
             Assert.Equal(3001, node.LocalIPAddresses.Single().PortNo);
             Assert.Equal(loaded.HostConfigs.Single().EventLogSettings.LogSettignsPerLevel.Count, node.EventLogSettings.LogSettignsPerLevel.Count);
+            Assert.Single(loaded.GetProcessorConfiguration(Guid.Empty, "HOST1").ReceiverConnections);
+            Assert.Empty(loaded.HostConfigs.Single().ReceiverConnections);
             Assert.Null(loaded.GetProcessorConfiguration(Guid.Empty, "other"));
         }
 
@@ -119,6 +127,9 @@ namespace MIP.Tests
 
             node.BeginEdit();
             node.Name = "C";
+            node.EndEdit();
+            node.BeginEdit();
+            node.Name = "D";
             node.EndEdit();
             Assert.True(node.IsChanged);
             node.RejectChanges();

@@ -71,6 +71,12 @@ namespace MIP.Tests
             Assert.Equal(ControlMode.Active, sent.Primary.Mode);
             Assert.Equal("ATDT", Encoding.ASCII.GetString(sent.Secondary.Raw.GetBytes(0, sent.Primary.Length - Marshal.SizeOf<ControlSignal>())));
 
+            var longData = Enumerable.Range(0, 600).Select(i => (byte)i).ToArray();
+            remote.Sent.Clear();
+            modem.ProcessOutgoing(longData);
+            Assert.Equal(longData.Length + 2 * Marshal.SizeOf<ControlSignal>(), remote.Sent.Single().Length);
+            Assert.Equal(longData.Take(512), Parse(remote.Sent.Single()).Secondary.Raw.GetBytes(0, 512));
+
             remote.Receive(Data("CONNECT 2400"));
             Assert.Equal("CONNECT 2400", Encoding.ASCII.GetString(modem.ProcessOutgoing(null)));
 
@@ -90,6 +96,11 @@ namespace MIP.Tests
             var baud = Parse(remote.Sent.Single()).Secondary.Frame;
             Assert.Equal(UpDownControlCode.UPDOWN_CONTROL_CHANGE_BAUD, baud.Code);
             Assert.Equal(19200, baud.Payload.Words.Low);
+            remote.Sent.Clear();
+            modem.ChangeBaud(115200);
+            modem.ProcessOutgoing(null);
+            var words = Parse(remote.Sent.Single()).Secondary.Frame.Payload.Words;
+            Assert.Equal(115200, words.Low | words.High << 16);
 
             modem.Hangup();
             Assert.Equal(UpDownControlCode.UPDOWN_CONTROL_DISCONNECT, Parse(remote.Sent.Last()).Secondary.Frame.Code);

@@ -173,9 +173,14 @@ namespace MIP.Tests
             Assert.False(m_client.Session.SessionUser.IsAdmin);
             using (var form = new BulkCommandForm(new BindingList<STUSlim>()))
             {
-                var options = Field<ToolStripComboBox>(Field<BulkCommandPanel>(form, "m_panel"), "_pingOption").Items.Cast<string>().ToList();
+                var panel = Field<BulkCommandPanel>(form, "m_panel");
+                var pingOption = Field<ToolStripComboBox>(panel, "_pingOption");
+                var options = pingOption.Items.Cast<string>().ToList();
                 Assert.DoesNotContain("IP Fast< Sniffer >", options);
                 Assert.Contains("IP Fast Response", options);
+
+                pingOption.SelectedIndex = 4;
+                Assert.Equal(IPFastMessage.Path.WIFI, Field<IPFastMessage.Path>(panel, "_path"));
             }
         }
     }
