@@ -13,42 +13,42 @@ namespace A
 
         static SignalGroup[] groups = new SignalGroup[] 
         {
-            new SignalGroup(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(31820), 0x30, 0x10, c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(31823)),
-            new SignalGroup(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(31838), 0x0a, 0x02, c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(31841)),
-            new SignalGroup(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(31848), 0x0a, 0x02, c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(31851)),
-            new SignalGroup(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(31880), 0x2a, 0x20, c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(31883)),
-            new SignalGroup(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(31894), 0x10, 0x08, c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(31897)),
-            new SignalGroup(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(20802), 0x14, 0x10, c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(31910)),
-            new SignalGroup(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(31929), 0x11, 0x08, c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(31932)),
-            new SignalGroup(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(4398), 0x1a, 0x10, c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(31963)),
-            new InterleavedGroup(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(20799), 0x28, 0x10, c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(31996)),
-            new SignalGroup(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(32007), 0x09, 0x06, c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(32010)),
-            new SignalGroup(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(4823), 0x02, 0x01, c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(32041)),
-            new SignalGroup(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(32058), 0x12, 0x02, c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(32061)),
-            new SignalGroup(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(32094), 0x26, 0x20, c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(32097)),
-            new SignalGroup(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(6858), 0x00, 0x00, c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(32116)),
-            new SignalGroup(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(6858), 0x00, 0x00, c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(32116)),
-            new SignalGroup(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(6858), 0x00, 0x00, c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(32116)),
-            new SignalGroup(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(4823), 0x17, 0x02, c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(32127)),
-            new SignalGroup(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(4398), 0x33, 0x20, c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(32180)),
-            new FixedOffsetGroup(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(31894), 0x22, 0x08, c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(32217)),
-            new NamedPointGroup(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(20799), 0x83, 0x08, c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(32246)),
-            new SignalGroup(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(32094), 0x2c, 0x20, c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(32275)),
-            new SignalGroup(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(6858), 0x00, 0x00, c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(32116)),
-            new SignalGroup(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(6858), 0x00, 0x00, c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(32116)),
-            new SignalGroup(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(6858), 0x00, 0x00, c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(32116)),
-            new SignalGroup(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(6858), 0x00, 0x00, c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(32116)),
-            new FixedLabelGroup(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(32058), c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(32314)),
-            new SignalGroup(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(6858), 0x00, 0x00, c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(32116)),
-            new SignalGroup(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(6858), 0x00, 0x00, c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(32116)),
-            new SignalGroup(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(6858), 0x00, 0x00, c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(32116)),
-            new SignalGroup(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(32359), 0x20, 0x20, c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(32362)),
+            new SignalGroup(ResourceStrings.ReadString(31820), 0x30, 0x10, ResourceStrings.ReadString(31823)),
+            new SignalGroup(ResourceStrings.ReadString(31838), 0x0a, 0x02, ResourceStrings.ReadString(31841)),
+            new SignalGroup(ResourceStrings.ReadString(31848), 0x0a, 0x02, ResourceStrings.ReadString(31851)),
+            new SignalGroup(ResourceStrings.ReadString(31880), 0x2a, 0x20, ResourceStrings.ReadString(31883)),
+            new SignalGroup(ResourceStrings.ReadString(31894), 0x10, 0x08, ResourceStrings.ReadString(31897)),
+            new SignalGroup(ResourceStrings.ReadString(20802), 0x14, 0x10, ResourceStrings.ReadString(31910)),
+            new SignalGroup(ResourceStrings.ReadString(31929), 0x11, 0x08, ResourceStrings.ReadString(31932)),
+            new SignalGroup(ResourceStrings.ReadString(4398), 0x1a, 0x10, ResourceStrings.ReadString(31963)),
+            new InterleavedGroup(ResourceStrings.ReadString(20799), 0x28, 0x10, ResourceStrings.ReadString(31996)),
+            new SignalGroup(ResourceStrings.ReadString(32007), 0x09, 0x06, ResourceStrings.ReadString(32010)),
+            new SignalGroup(ResourceStrings.ReadString(4823), 0x02, 0x01, ResourceStrings.ReadString(32041)),
+            new SignalGroup(ResourceStrings.ReadString(32058), 0x12, 0x02, ResourceStrings.ReadString(32061)),
+            new SignalGroup(ResourceStrings.ReadString(32094), 0x26, 0x20, ResourceStrings.ReadString(32097)),
+            new SignalGroup(ResourceStrings.ReadString(6858), 0x00, 0x00, ResourceStrings.ReadString(32116)),
+            new SignalGroup(ResourceStrings.ReadString(6858), 0x00, 0x00, ResourceStrings.ReadString(32116)),
+            new SignalGroup(ResourceStrings.ReadString(6858), 0x00, 0x00, ResourceStrings.ReadString(32116)),
+            new SignalGroup(ResourceStrings.ReadString(4823), 0x17, 0x02, ResourceStrings.ReadString(32127)),
+            new SignalGroup(ResourceStrings.ReadString(4398), 0x33, 0x20, ResourceStrings.ReadString(32180)),
+            new FixedOffsetGroup(ResourceStrings.ReadString(31894), 0x22, 0x08, ResourceStrings.ReadString(32217)),
+            new NamedPointGroup(ResourceStrings.ReadString(20799), 0x83, 0x08, ResourceStrings.ReadString(32246)),
+            new SignalGroup(ResourceStrings.ReadString(32094), 0x2c, 0x20, ResourceStrings.ReadString(32275)),
+            new SignalGroup(ResourceStrings.ReadString(6858), 0x00, 0x00, ResourceStrings.ReadString(32116)),
+            new SignalGroup(ResourceStrings.ReadString(6858), 0x00, 0x00, ResourceStrings.ReadString(32116)),
+            new SignalGroup(ResourceStrings.ReadString(6858), 0x00, 0x00, ResourceStrings.ReadString(32116)),
+            new SignalGroup(ResourceStrings.ReadString(6858), 0x00, 0x00, ResourceStrings.ReadString(32116)),
+            new FixedLabelGroup(ResourceStrings.ReadString(32058), ResourceStrings.ReadString(32314)),
+            new SignalGroup(ResourceStrings.ReadString(6858), 0x00, 0x00, ResourceStrings.ReadString(32116)),
+            new SignalGroup(ResourceStrings.ReadString(6858), 0x00, 0x00, ResourceStrings.ReadString(32116)),
+            new SignalGroup(ResourceStrings.ReadString(6858), 0x00, 0x00, ResourceStrings.ReadString(32116)),
+            new SignalGroup(ResourceStrings.ReadString(32359), 0x20, 0x20, ResourceStrings.ReadString(32362)),
 
-            new SplitRangeGroup(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(32359), c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(32411)),
-            new SplitRangeGroup(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(32444), c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(32447))
+            new SplitRangeGroup(ResourceStrings.ReadString(32359), ResourceStrings.ReadString(32411)),
+            new SplitRangeGroup(ResourceStrings.ReadString(32444), ResourceStrings.ReadString(32447))
         };
 
-        static SignalGroup defaultGroup = new SignalGroup(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(31820), 0xd3, 0x63, c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(32500));
+        static SignalGroup defaultGroup = new SignalGroup(ResourceStrings.ReadString(31820), 0xd3, 0x63, ResourceStrings.ReadString(32500));
 
         public static String GetZoneText(
             byte group,
@@ -74,17 +74,17 @@ namespace A
             // The unit is formatted here, but the point text comes entirely from the group. Some
             // groups print the raw point and others print 1-based numbers.
             if (entry != null)
-                return String.Format(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(31657), entry.Name, unitNo,
+                return String.Format(ResourceStrings.ReadString(31657), entry.Name, unitNo,
                   entry.FormatPoint(point));
 
             if (group == SplitGroup)
-                return point < SplitBoundary ? String.Format(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(31684), unitNo, pointNo)
-                    : String.Format(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(31715), unitNo, (byte)(pointNo - SplitBoundary));
+                return point < SplitBoundary ? String.Format(ResourceStrings.ReadString(31684), unitNo, pointNo)
+                    : String.Format(ResourceStrings.ReadString(31715), unitNo, (byte)(pointNo - SplitBoundary));
 
             if (group == PlainGroup)
-                return String.Format(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(31746), unitNo, pointNo);
+                return String.Format(ResourceStrings.ReadString(31746), unitNo, pointNo);
 
-            return String.Format(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(31777), group, unitNo,
+            return String.Format(ResourceStrings.ReadString(31777), group, unitNo,
               pointNo);
         }
 
@@ -130,11 +130,11 @@ namespace A
                 // number.
                 if (point >= fixedOffset)
                 {
-                    return String.Format(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38183),
+                    return String.Format(ResourceStrings.ReadString(38183),
                       (byte)(pointNo - fixedOffset));
                 }
 
-                return String.Format(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38198), pointNo);
+                return String.Format(ResourceStrings.ReadString(38198), pointNo);
             }
         }
 
@@ -151,65 +151,65 @@ namespace A
             {
                 // Points 0 to 6 are printed as the raw point, with no +1.
                 if (point < 0x07)
-                    return String.Format(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38213), point);
+                    return String.Format(ResourceStrings.ReadString(38213), point);
 
                 // Points 7 to 0x13 are numbered 0 to 12 in the secondary style.
                 if (point < 0x14)
-                    return String.Format(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38183), point - 0x07);
+                    return String.Format(ResourceStrings.ReadString(38183), point - 0x07);
 
                 // Points 0x14 to 0x23 each have their own label. IsSecondary returns false for
                 // exactly this block.
                 switch (point)
                 {
-                    case 0x14: return c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38228);
-                    case 0x15: return c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38235);
-                    case 0x16: return c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38242);
-                    case 0x17: return c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38249);
-                    case 0x18: return c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38256);
-                    case 0x19: return c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38263);
-                    case 0x1a: return c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38270);
-                    case 0x1b: return c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38277);
-                    case 0x1c: return c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38284);
-                    case 0x1d: return c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38291);
-                    case 0x1e: return c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38298);
-                    case 0x1f: return c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38305);
-                    case 0x20: return c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38312);
-                    case 0x21: return c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38319);
-                    case 0x22: return c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38326);
-                    case 0x23: return c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38333);
+                    case 0x14: return ResourceStrings.ReadString(38228);
+                    case 0x15: return ResourceStrings.ReadString(38235);
+                    case 0x16: return ResourceStrings.ReadString(38242);
+                    case 0x17: return ResourceStrings.ReadString(38249);
+                    case 0x18: return ResourceStrings.ReadString(38256);
+                    case 0x19: return ResourceStrings.ReadString(38263);
+                    case 0x1a: return ResourceStrings.ReadString(38270);
+                    case 0x1b: return ResourceStrings.ReadString(38277);
+                    case 0x1c: return ResourceStrings.ReadString(38284);
+                    case 0x1d: return ResourceStrings.ReadString(38291);
+                    case 0x1e: return ResourceStrings.ReadString(38298);
+                    case 0x1f: return ResourceStrings.ReadString(38305);
+                    case 0x20: return ResourceStrings.ReadString(38312);
+                    case 0x21: return ResourceStrings.ReadString(38319);
+                    case 0x22: return ResourceStrings.ReadString(38326);
+                    case 0x23: return ResourceStrings.ReadString(38333);
                 }
 
                 // Numbering continues past the first label block. Point 0x24 (36) gives 36 - 23 =
                 // 13, which follows on from 12 at point 0x13. Both branches here compute the same
                 // value, so together they cover 0x24 to 0x72 (numbers 13 to 91).
                 if (point < 0x6c)
-                    return String.Format(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38183), point - 0x17);
+                    return String.Format(ResourceStrings.ReadString(38183), point - 0x17);
                 if (point < 0x73)
-                    return String.Format(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38183), point - 0x17);
+                    return String.Format(ResourceStrings.ReadString(38183), point - 0x17);
 
                 // Points 0x73 to 0x82 form the second labelled block, which is also non-secondary.
                 switch (point)
                 {
-                    case 0x73: return c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38340);
-                    case 0x74: return c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38347);
-                    case 0x75: return c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38354);
-                    case 0x76: return c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38361);
-                    case 0x77: return c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38368);
-                    case 0x78: return c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38375);
-                    case 0x79: return c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38382);
-                    case 0x7a: return c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38389);
-                    case 0x7b: return c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38396);
-                    case 0x7c: return c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38403);
-                    case 0x7d: return c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38410);
-                    case 0x7e: return c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38417);
-                    case 0x7f: return c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38424);
-                    case 0x80: return c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38431);
-                    case 0x81: return c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38438);
-                    case 0x82: return c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38445);
+                    case 0x73: return ResourceStrings.ReadString(38340);
+                    case 0x74: return ResourceStrings.ReadString(38347);
+                    case 0x75: return ResourceStrings.ReadString(38354);
+                    case 0x76: return ResourceStrings.ReadString(38361);
+                    case 0x77: return ResourceStrings.ReadString(38368);
+                    case 0x78: return ResourceStrings.ReadString(38375);
+                    case 0x79: return ResourceStrings.ReadString(38382);
+                    case 0x7a: return ResourceStrings.ReadString(38389);
+                    case 0x7b: return ResourceStrings.ReadString(38396);
+                    case 0x7c: return ResourceStrings.ReadString(38403);
+                    case 0x7d: return ResourceStrings.ReadString(38410);
+                    case 0x7e: return ResourceStrings.ReadString(38417);
+                    case 0x7f: return ResourceStrings.ReadString(38424);
+                    case 0x80: return ResourceStrings.ReadString(38431);
+                    case 0x81: return ResourceStrings.ReadString(38438);
+                    case 0x82: return ResourceStrings.ReadString(38445);
                 }
                 // Anything past 0x82 falls back to the raw point, in the same style as points 0 to
                 // 6.
-                return String.Format(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38213), point);
+                return String.Format(ResourceStrings.ReadString(38213), point);
             }
 
             internal override Boolean IsSecondary(byte point)
@@ -236,17 +236,17 @@ namespace A
             {
                 switch (point)
                 {
-                    case 2: return c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38452);
-                    case 3: return c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38459);
-                    case 4: return c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38466);
-                    case 6: return c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38473);
-                    case 7: return c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38480);
-                    case 0x0e: return c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38487);
-                    case 0x0f: return c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38494);
-                    case 0x10: return c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38501);
-                    case 0x11: return c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38508);
+                    case 2: return ResourceStrings.ReadString(38452);
+                    case 3: return ResourceStrings.ReadString(38459);
+                    case 4: return ResourceStrings.ReadString(38466);
+                    case 6: return ResourceStrings.ReadString(38473);
+                    case 7: return ResourceStrings.ReadString(38480);
+                    case 0x0e: return ResourceStrings.ReadString(38487);
+                    case 0x0f: return ResourceStrings.ReadString(38494);
+                    case 0x10: return ResourceStrings.ReadString(38501);
+                    case 0x11: return ResourceStrings.ReadString(38508);
                 }
-                return String.Format(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38213), point);
+                return String.Format(ResourceStrings.ReadString(38213), point);
             }
         }
 
@@ -270,11 +270,11 @@ namespace A
                 byte pointNo = (byte)(point == 0xff ? 0xff : point + 1);
                 if (point < boundary)
                 {
-                    return String.Format(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38515), pointNo);
+                    return String.Format(ResourceStrings.ReadString(38515), pointNo);
                 }
                 // Point 36 gives pointNo 37, and 37 - 36 = 1. The result is an int here, not cast
                 // to byte.
-                return String.Format(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38524), pointNo - boundary);
+                return String.Format(ResourceStrings.ReadString(38524), pointNo - boundary);
             }
         }
 
@@ -295,23 +295,23 @@ namespace A
                 // after secondary 24 at point 39.
                 if (point >= 64 && point <= 74)
                 {
-                    return String.Format(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38183),
+                    return String.Format(ResourceStrings.ReadString(38183),
                       (byte)(pointNo - 40));
                 }
                 else if (point >= 40)
                 {
                     // Point 40 gives 41 - 24 = 17, continuing after primary 16 at point 15. Points
                     // above 74 also land here, so point 75 gives 52.
-                    return String.Format(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38198),
+                    return String.Format(ResourceStrings.ReadString(38198),
                       (byte)(pointNo - 24));
                 }
                 else if (point >= Offset)
                 {
                     // Point Offset gives pointNo Offset + 1, minus Offset, which is 1.
-                    return String.Format(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38183),
+                    return String.Format(ResourceStrings.ReadString(38183),
                       (byte)(pointNo - Offset));
                 }
-                return String.Format(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38198), pointNo);
+                return String.Format(ResourceStrings.ReadString(38198), pointNo);
             }
 
             internal override Boolean IsSecondary(byte point)
@@ -373,10 +373,10 @@ namespace A
                 // keeps the result in 0 to 255, so point 0xff gives 255 - offset.
                 if (point >= offset)
                 {
-                    return String.Format(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38183),
+                    return String.Format(ResourceStrings.ReadString(38183),
                       (byte)(pointNo - offset));
                 }
-                return String.Format(c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(38198), pointNo);
+                return String.Format(ResourceStrings.ReadString(38198), pointNo);
             }
 
             internal virtual Boolean IsSecondary(byte point)

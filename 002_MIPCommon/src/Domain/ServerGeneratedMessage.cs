@@ -2,7 +2,7 @@ namespace MIPCommon.Domain
 {
     using System;
     using System.Collections.Generic;
-    using ResourceStrings = A.c5a7887dec5dd2c6e7d9ea0c3d80e8d4e;
+    using ResourceStrings = A.ResourceStrings;
 
     [System.Serializable]
     [NHibernate.Mapping.Attributes.ClassAttribute(Table="ServerMessages")]
@@ -170,39 +170,39 @@ namespace MIPCommon.Domain
         public static System.Collections.Generic.Dictionary<MIPCommon.Domain.EServerMessageType, MIPCommon.Domain.ServerGeneratedMessage> GetDefaultValues()
         {
             Dictionary<EServerMessageType, ServerGeneratedMessage> dictionary = new Dictionary<EServerMessageType, ServerGeneratedMessage>();
-            AddMessage(dictionary, EServerMessageType.LossOfPoll, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(11145), ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(11192));
-            AddMessage(dictionary, EServerMessageType.RepeatLossOfPoll, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(11352), ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(11417));
-            AddMessage(dictionary, EServerMessageType.ServiceRequired, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(11579), ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(11620));
-            AddMessage(dictionary, EServerMessageType.PathChangedEthernet, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(11733), ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(11790));
-            AddMessage(dictionary, EServerMessageType.PathChangedGPRS1, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(11905), ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(11958));
-            AddMessage(dictionary, EServerMessageType.PathChangedGPRS2, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(12081), ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(12134));
-            AddMessage(dictionary, EServerMessageType.PathChangedSkyTunnel, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(12255), ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(12314));
-            AddMessage(dictionary, EServerMessageType.PathWarnEthernet, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(12431), ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(12474));
-            AddMessage(dictionary, EServerMessageType.PathWarnGPRS1, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(12632), ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(12671));
-            AddMessage(dictionary, EServerMessageType.PathWarnGPRS2, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(12837), ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(12876));
-            AddMessage(dictionary, EServerMessageType.PathWarnSkyTunnel, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(13040), ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(13085));
-            AddMessage(dictionary, EServerMessageType.RepeatPathWarnEthernet, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(13245), ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(13306));
-            AddMessage(dictionary, EServerMessageType.RepeatPathWarnGPRS1, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(13476), ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(13533));
-            AddMessage(dictionary, EServerMessageType.RepeatPathWarnGPRS2, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(13711), ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(13768));
-            AddMessage(dictionary, EServerMessageType.RepeatPathWarnSkyTunnel, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(13944), ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(14007));
-            AddMessage(dictionary, EServerMessageType.AlarmOutOfSequence, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(14179), ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(14222));
-            AddMessage(dictionary, EServerMessageType.StuUnenrolled, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(14660), ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(14689));
-            AddMessage(dictionary, EServerMessageType.SerialNumberChanged, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(14855), ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(14906));
-            AddMessage(dictionary, EServerMessageType.InstallerAccessStarted, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(15258), ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(15307));
-            AddMessage(dictionary, EServerMessageType.InstallerAccessStopped, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(15595), ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(15644));
-            AddMessage(dictionary, EServerMessageType.NetworkAlarm, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(15956), ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(16005));
-            AddMessage(dictionary, EServerMessageType.NoDongle, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(16297), ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(16328));
-            AddMessage(dictionary, EServerMessageType.LicenseExpired, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(16462), ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(16493));
-            AddMessage(dictionary, EServerMessageType.LicenseExpireIn1, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(16707), ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(16764));
-            AddMessage(dictionary, EServerMessageType.LicenseExpireIn2, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(16857), ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(16916));
-            AddMessage(dictionary, EServerMessageType.LicenseExpireIn3, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(17011), ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(17070));
-            AddMessage(dictionary, EServerMessageType.LicenseExpireIn4, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(17165), ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(17224));
-            AddMessage(dictionary, EServerMessageType.LicenseExpireIn5, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(17319), ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(17378));
-            AddMessage(dictionary, EServerMessageType.LicenseExpireIn6, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(17473), ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(17532));
-            AddMessage(dictionary, EServerMessageType.LicenseExpireIn7, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(17627), ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(17686));
-            AddMessage(dictionary, EServerMessageType.LicenseExpireIn8, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(17781), ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(17840));
-            AddMessage(dictionary, EServerMessageType.LicenseExpireIn9, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(17935), ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(17994));
-            AddMessage(dictionary, EServerMessageType.LicenseExpireIn10, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(18089), ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(18150));
+            AddMessage(dictionary, EServerMessageType.LossOfPoll, ResourceStrings.ReadString(11145), ResourceStrings.ReadString(11192));
+            AddMessage(dictionary, EServerMessageType.RepeatLossOfPoll, ResourceStrings.ReadString(11352), ResourceStrings.ReadString(11417));
+            AddMessage(dictionary, EServerMessageType.ServiceRequired, ResourceStrings.ReadString(11579), ResourceStrings.ReadString(11620));
+            AddMessage(dictionary, EServerMessageType.PathChangedEthernet, ResourceStrings.ReadString(11733), ResourceStrings.ReadString(11790));
+            AddMessage(dictionary, EServerMessageType.PathChangedGPRS1, ResourceStrings.ReadString(11905), ResourceStrings.ReadString(11958));
+            AddMessage(dictionary, EServerMessageType.PathChangedGPRS2, ResourceStrings.ReadString(12081), ResourceStrings.ReadString(12134));
+            AddMessage(dictionary, EServerMessageType.PathChangedSkyTunnel, ResourceStrings.ReadString(12255), ResourceStrings.ReadString(12314));
+            AddMessage(dictionary, EServerMessageType.PathWarnEthernet, ResourceStrings.ReadString(12431), ResourceStrings.ReadString(12474));
+            AddMessage(dictionary, EServerMessageType.PathWarnGPRS1, ResourceStrings.ReadString(12632), ResourceStrings.ReadString(12671));
+            AddMessage(dictionary, EServerMessageType.PathWarnGPRS2, ResourceStrings.ReadString(12837), ResourceStrings.ReadString(12876));
+            AddMessage(dictionary, EServerMessageType.PathWarnSkyTunnel, ResourceStrings.ReadString(13040), ResourceStrings.ReadString(13085));
+            AddMessage(dictionary, EServerMessageType.RepeatPathWarnEthernet, ResourceStrings.ReadString(13245), ResourceStrings.ReadString(13306));
+            AddMessage(dictionary, EServerMessageType.RepeatPathWarnGPRS1, ResourceStrings.ReadString(13476), ResourceStrings.ReadString(13533));
+            AddMessage(dictionary, EServerMessageType.RepeatPathWarnGPRS2, ResourceStrings.ReadString(13711), ResourceStrings.ReadString(13768));
+            AddMessage(dictionary, EServerMessageType.RepeatPathWarnSkyTunnel, ResourceStrings.ReadString(13944), ResourceStrings.ReadString(14007));
+            AddMessage(dictionary, EServerMessageType.AlarmOutOfSequence, ResourceStrings.ReadString(14179), ResourceStrings.ReadString(14222));
+            AddMessage(dictionary, EServerMessageType.StuUnenrolled, ResourceStrings.ReadString(14660), ResourceStrings.ReadString(14689));
+            AddMessage(dictionary, EServerMessageType.SerialNumberChanged, ResourceStrings.ReadString(14855), ResourceStrings.ReadString(14906));
+            AddMessage(dictionary, EServerMessageType.InstallerAccessStarted, ResourceStrings.ReadString(15258), ResourceStrings.ReadString(15307));
+            AddMessage(dictionary, EServerMessageType.InstallerAccessStopped, ResourceStrings.ReadString(15595), ResourceStrings.ReadString(15644));
+            AddMessage(dictionary, EServerMessageType.NetworkAlarm, ResourceStrings.ReadString(15956), ResourceStrings.ReadString(16005));
+            AddMessage(dictionary, EServerMessageType.NoDongle, ResourceStrings.ReadString(16297), ResourceStrings.ReadString(16328));
+            AddMessage(dictionary, EServerMessageType.LicenseExpired, ResourceStrings.ReadString(16462), ResourceStrings.ReadString(16493));
+            AddMessage(dictionary, EServerMessageType.LicenseExpireIn1, ResourceStrings.ReadString(16707), ResourceStrings.ReadString(16764));
+            AddMessage(dictionary, EServerMessageType.LicenseExpireIn2, ResourceStrings.ReadString(16857), ResourceStrings.ReadString(16916));
+            AddMessage(dictionary, EServerMessageType.LicenseExpireIn3, ResourceStrings.ReadString(17011), ResourceStrings.ReadString(17070));
+            AddMessage(dictionary, EServerMessageType.LicenseExpireIn4, ResourceStrings.ReadString(17165), ResourceStrings.ReadString(17224));
+            AddMessage(dictionary, EServerMessageType.LicenseExpireIn5, ResourceStrings.ReadString(17319), ResourceStrings.ReadString(17378));
+            AddMessage(dictionary, EServerMessageType.LicenseExpireIn6, ResourceStrings.ReadString(17473), ResourceStrings.ReadString(17532));
+            AddMessage(dictionary, EServerMessageType.LicenseExpireIn7, ResourceStrings.ReadString(17627), ResourceStrings.ReadString(17686));
+            AddMessage(dictionary, EServerMessageType.LicenseExpireIn8, ResourceStrings.ReadString(17781), ResourceStrings.ReadString(17840));
+            AddMessage(dictionary, EServerMessageType.LicenseExpireIn9, ResourceStrings.ReadString(17935), ResourceStrings.ReadString(17994));
+            AddMessage(dictionary, EServerMessageType.LicenseExpireIn10, ResourceStrings.ReadString(18089), ResourceStrings.ReadString(18150));
             // Every default here uses group 0. The point values are distinct per type, so the code
             // and group alone are not enough to tell two messages apart. For example, LossOfPoll
             // and RepeatLossOfPoll share code 0x164 (356) but have points 0x321 and 0x32e.
@@ -280,43 +280,43 @@ namespace MIPCommon.Domain
             System.Collections.Generic.Dictionary<MIPCommon.Domain.EServerMessageType,
                 MIPCommon.Domain.ServerGeneratedMessage> dictionary)
         {
-            AddMessage(dictionary, EServerMessageType.STUGenerated_Reset, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(5875),
-                ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(18247));
-            AddMessage(dictionary, EServerMessageType.STUGenerated_ProgrammingChange, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(18320),
-                ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(18357));
-            AddMessage(dictionary, EServerMessageType.STUGenerated_Panic, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(5907),
-                ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(18424));
-            AddMessage(dictionary, EServerMessageType.STUGenerated_LowBattery, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(18477),
-                ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(18500));
-            AddMessage(dictionary, EServerMessageType.STUGenerated_BatteryTest, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(18539),
-                ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(18564));
-            AddMessage(dictionary, EServerMessageType.STUGenerated_Power, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(5952),
-                ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(18615));
-            AddMessage(dictionary, EServerMessageType.STUGenerated_Test, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(18658),
-                ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(18681));
-            AddMessage(dictionary, EServerMessageType.STUGenerated_Lostalarms, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(5972),
-                ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(18734));
-            AddMessage(dictionary, EServerMessageType.STUGenerated_Armed, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(5995), ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(18829));
-            AddMessage(dictionary, EServerMessageType.STUGenerated_PanelFail, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(6006), ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(18874));
+            AddMessage(dictionary, EServerMessageType.STUGenerated_Reset, ResourceStrings.ReadString(5875),
+                ResourceStrings.ReadString(18247));
+            AddMessage(dictionary, EServerMessageType.STUGenerated_ProgrammingChange, ResourceStrings.ReadString(18320),
+                ResourceStrings.ReadString(18357));
+            AddMessage(dictionary, EServerMessageType.STUGenerated_Panic, ResourceStrings.ReadString(5907),
+                ResourceStrings.ReadString(18424));
+            AddMessage(dictionary, EServerMessageType.STUGenerated_LowBattery, ResourceStrings.ReadString(18477),
+                ResourceStrings.ReadString(18500));
+            AddMessage(dictionary, EServerMessageType.STUGenerated_BatteryTest, ResourceStrings.ReadString(18539),
+                ResourceStrings.ReadString(18564));
+            AddMessage(dictionary, EServerMessageType.STUGenerated_Power, ResourceStrings.ReadString(5952),
+                ResourceStrings.ReadString(18615));
+            AddMessage(dictionary, EServerMessageType.STUGenerated_Test, ResourceStrings.ReadString(18658),
+                ResourceStrings.ReadString(18681));
+            AddMessage(dictionary, EServerMessageType.STUGenerated_Lostalarms, ResourceStrings.ReadString(5972),
+                ResourceStrings.ReadString(18734));
+            AddMessage(dictionary, EServerMessageType.STUGenerated_Armed, ResourceStrings.ReadString(5995), ResourceStrings.ReadString(18829));
+            AddMessage(dictionary, EServerMessageType.STUGenerated_PanelFail, ResourceStrings.ReadString(6006), ResourceStrings.ReadString(18874));
             // From here on, the display text and the description use the same resource entry.
-            AddMessage(dictionary, EServerMessageType.STUGenerated_RFHardware, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(18967), ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(18967));
-            AddMessage(dictionary, EServerMessageType.STUGenerated_RFRegistration, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(18990), ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(18990));
-            AddMessage(dictionary, EServerMessageType.STUGenerated_RFLowSignalStrength, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(19021), ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(19021));
-            AddMessage(dictionary, EServerMessageType.STUGenerated_RFProblems, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(19060), ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(19060));
-            AddMessage(dictionary, EServerMessageType.STUGenerated_GPRSRegistration, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(19083), ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(19083));
-            AddMessage(dictionary, EServerMessageType.STUGenerated_PSTNLineVoltsLow, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(19118), ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(19118));
-            AddMessage(dictionary, EServerMessageType.STUGenerated_PSTNLink, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(6139), ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(6139));
-            AddMessage(dictionary, EServerMessageType.STUGenerated_PSTNProblems, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(19157), ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(19157));
-            AddMessage(dictionary, EServerMessageType.STUGenerated_NetworkHardware, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(19184), ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(19184));
-            AddMessage(dictionary, EServerMessageType.STUGenerated_NetworkOnline, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(19217), ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(19217));
-            AddMessage(dictionary, EServerMessageType.STUGenerated_NetworkProblems, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(19246), ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(19246));
-            AddMessage(dictionary, EServerMessageType.STUGenerated_ExternalHardware, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(19279), ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(19279));
-            AddMessage(dictionary, EServerMessageType.STUGenerated_AlarmPanelSerialConnectionProblems, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(19314), ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(19314));
-            AddMessage(dictionary, EServerMessageType.STUGenerated_AlarmPanelSerialConnectionFailed, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(19379), ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(19379));
-            AddMessage(dictionary, EServerMessageType.STUGenerated_AlarmPanelSubstitutionAlarm, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(19440), ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(19440));
-            AddMessage(dictionary, EServerMessageType.STUGenerated_Keypad1_Comms, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(19477), ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(19477));
-            AddMessage(dictionary, EServerMessageType.STUGenerated_EventRejected, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(6359), ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(6359));
-            AddMessage(dictionary, EServerMessageType.STUGenerated_Keypad2_Comms, ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(19506), ResourceStrings.ca7f3216086fd53adf449d2210b6e94f5(19506));
+            AddMessage(dictionary, EServerMessageType.STUGenerated_RFHardware, ResourceStrings.ReadString(18967), ResourceStrings.ReadString(18967));
+            AddMessage(dictionary, EServerMessageType.STUGenerated_RFRegistration, ResourceStrings.ReadString(18990), ResourceStrings.ReadString(18990));
+            AddMessage(dictionary, EServerMessageType.STUGenerated_RFLowSignalStrength, ResourceStrings.ReadString(19021), ResourceStrings.ReadString(19021));
+            AddMessage(dictionary, EServerMessageType.STUGenerated_RFProblems, ResourceStrings.ReadString(19060), ResourceStrings.ReadString(19060));
+            AddMessage(dictionary, EServerMessageType.STUGenerated_GPRSRegistration, ResourceStrings.ReadString(19083), ResourceStrings.ReadString(19083));
+            AddMessage(dictionary, EServerMessageType.STUGenerated_PSTNLineVoltsLow, ResourceStrings.ReadString(19118), ResourceStrings.ReadString(19118));
+            AddMessage(dictionary, EServerMessageType.STUGenerated_PSTNLink, ResourceStrings.ReadString(6139), ResourceStrings.ReadString(6139));
+            AddMessage(dictionary, EServerMessageType.STUGenerated_PSTNProblems, ResourceStrings.ReadString(19157), ResourceStrings.ReadString(19157));
+            AddMessage(dictionary, EServerMessageType.STUGenerated_NetworkHardware, ResourceStrings.ReadString(19184), ResourceStrings.ReadString(19184));
+            AddMessage(dictionary, EServerMessageType.STUGenerated_NetworkOnline, ResourceStrings.ReadString(19217), ResourceStrings.ReadString(19217));
+            AddMessage(dictionary, EServerMessageType.STUGenerated_NetworkProblems, ResourceStrings.ReadString(19246), ResourceStrings.ReadString(19246));
+            AddMessage(dictionary, EServerMessageType.STUGenerated_ExternalHardware, ResourceStrings.ReadString(19279), ResourceStrings.ReadString(19279));
+            AddMessage(dictionary, EServerMessageType.STUGenerated_AlarmPanelSerialConnectionProblems, ResourceStrings.ReadString(19314), ResourceStrings.ReadString(19314));
+            AddMessage(dictionary, EServerMessageType.STUGenerated_AlarmPanelSerialConnectionFailed, ResourceStrings.ReadString(19379), ResourceStrings.ReadString(19379));
+            AddMessage(dictionary, EServerMessageType.STUGenerated_AlarmPanelSubstitutionAlarm, ResourceStrings.ReadString(19440), ResourceStrings.ReadString(19440));
+            AddMessage(dictionary, EServerMessageType.STUGenerated_Keypad1_Comms, ResourceStrings.ReadString(19477), ResourceStrings.ReadString(19477));
+            AddMessage(dictionary, EServerMessageType.STUGenerated_EventRejected, ResourceStrings.ReadString(6359), ResourceStrings.ReadString(6359));
+            AddMessage(dictionary, EServerMessageType.STUGenerated_Keypad2_Comms, ResourceStrings.ReadString(19506), ResourceStrings.ReadString(19506));
             SetModule(dictionary, EServerMessageType.STUGenerated_Reset, 0x20, 1, 1, 1);
             // Calling SetModuleInfo directly on the dictionary entry has the same effect as
             // SetModule. Both throw if the type was not added above.

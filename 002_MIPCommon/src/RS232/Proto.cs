@@ -96,7 +96,7 @@ namespace MIPCommon.RS232
 
         private void OnSignalStateChanging(byte newValue)
         {
-            WriteTrace(A.c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(7526), newValue);
+            WriteTrace(A.ResourceStrings.ReadString(7526), newValue);
         }
 
         public byte SignalMask
@@ -116,7 +116,7 @@ namespace MIPCommon.RS232
           byte newValue)
         {
             WriteTrace(
-              A.c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(7555), 
+              A.ResourceStrings.ReadString(7555), 
               newValue);
         }
 
@@ -137,7 +137,7 @@ namespace MIPCommon.RS232
           byte newValue)
         {
             WriteTrace(
-              A.c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(7594), 
+              A.ResourceStrings.ReadString(7594), 
               newValue);
         }
 
@@ -162,7 +162,7 @@ namespace MIPCommon.RS232
             if (newValue == BaudRate)
                 return;
             WriteTrace(
-              A.c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(7623), 
+              A.ResourceStrings.ReadString(7623), 
               newValue);
             EventHandler<MIPCommon.RS232.BaudRateChangingEventArgs> handler = BaudRateChanging;
             if (handler == null)
@@ -187,7 +187,7 @@ namespace MIPCommon.RS232
           byte newValue)
         {
             WriteTrace(
-              A.c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(7652),
+              A.ResourceStrings.ReadString(7652),
               newValue);
         }
 
@@ -208,7 +208,7 @@ namespace MIPCommon.RS232
           MIPCommon.RS232.Parity newValue)
         {
             WriteTrace(
-              A.c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(7681),
+              A.ResourceStrings.ReadString(7681),
               newValue.ToString());
         }
 
@@ -229,7 +229,7 @@ namespace MIPCommon.RS232
           MIPCommon.RS232.StopBits newValue)
         {
             WriteTrace(
-              A.c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(7706), 
+              A.ResourceStrings.ReadString(7706), 
               newValue.ToString());
         }
 
@@ -272,7 +272,7 @@ namespace MIPCommon.RS232
                         // Not reached with the three defined states; the byte is handled as if the
                         // parser were in Data.
                         default:
-                            WriteTrace(A.c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(7800), State.ToString());
+                            WriteTrace(A.ResourceStrings.ReadString(7800), State.ToString());
                             Reset();
                             if (b == EscapeChar)
                             {
@@ -308,7 +308,7 @@ namespace MIPCommon.RS232
                         // An unknown command is dropped together with its escape byte. Bytes after
                         // it are treated as data again.
                         default:
-                            WriteTrace(A.c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(7735), b, m_controlIndex);
+                            WriteTrace(A.ResourceStrings.ReadString(7735), b, m_controlIndex);
                             Reset();
                             break;
                     }
@@ -346,7 +346,7 @@ namespace MIPCommon.RS232
             {
                 // Reached only if m_controlIndex is out of range. Resetting makes the next byte
                 // plain data again.
-                WriteTrace(A.c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(7823),
+                WriteTrace(A.ResourceStrings.ReadString(7823),
                     m_controlIndex);
                 Reset();
             }
@@ -377,7 +377,7 @@ namespace MIPCommon.RS232
             }
             else
             {
-                WriteTrace(A.c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(7884),
+                WriteTrace(A.ResourceStrings.ReadString(7884),
                     m_controlIndex);
                 Reset();
             }
@@ -399,7 +399,7 @@ namespace MIPCommon.RS232
             }
             else
             {
-                WriteTrace(A.c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(7949),
+                WriteTrace(A.ResourceStrings.ReadString(7949),
                     m_controlIndex);
                 Reset();
             }
@@ -421,7 +421,7 @@ namespace MIPCommon.RS232
             }
             else
             {
-                WriteTrace(A.c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(8014),
+                WriteTrace(A.ResourceStrings.ReadString(8014),
                     m_controlIndex);
                 Reset();
             }
@@ -449,7 +449,7 @@ namespace MIPCommon.RS232
             }
             else
             {
-                WriteTrace(A.c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(8097),
+                WriteTrace(A.ResourceStrings.ReadString(8097),
                     m_controlIndex);
                 Reset();
             }

@@ -48,13 +48,13 @@ namespace MIPCommon.RS232
                 ASCII originalTerminator = NewLine;
                 try
                 {
-                    LogTraffic(A.c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(8174) + strRequest + A.c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(8245));
+                    LogTraffic(A.ResourceStrings.ReadString(8174) + strRequest + A.ResourceStrings.ReadString(8245));
                     // The reply pattern sees only lines received after this point.
                     m_receiveBuffer.Length = 0;
                     // This check is inside the try, so the exception is logged and the finally
                     // block still clears the request state.
                     if (m_requestMatch != null)
-                        throw new InvalidOperationException(A.c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(8248));
+                        throw new InvalidOperationException(A.ResourceStrings.ReadString(8248));
                     m_pendingRequestRegex = requestMatch;
                     // The terminator applies only for this request; the finally block restores it.
                     NewLine = lineTerminator;
@@ -63,14 +63,14 @@ namespace MIPCommon.RS232
                     // reacquired. Passing -1 (Timeout.Infinite) waits without limit; other
                     // negative values throw.
                     if (!Monitor.Wait(m_transactLock, nRequestTimeoutMs))
-                        LogTraffic(string.Format(A.c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(8369), nRequestTimeoutMs));
+                        LogTraffic(string.Format(A.ResourceStrings.ReadString(8369), nRequestTimeoutMs));
                     Match match = m_requestMatch;
                     m_requestMatch = null;
                     return match;
                 }
                 catch (Exception ex)
                 {
-                    LogTrafficException(ex, A.c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(8438));
+                    LogTrafficException(ex, A.ResourceStrings.ReadString(8438));
                     throw;
                 }
                 finally
@@ -88,7 +88,7 @@ namespace MIPCommon.RS232
         {
             if (!CaptureTraffic)
                 return;
-            IR.Logging.Log.WriteNamed(IR.Logging.LogLevel.ALL, A.c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(8527), message);
+            IR.Logging.Log.WriteNamed(IR.Logging.LogLevel.ALL, A.ResourceStrings.ReadString(8527), message);
         }
 
         private void LogTrafficException(
@@ -98,7 +98,7 @@ namespace MIPCommon.RS232
                 return;
             IR.Logging.Log.WriteExceptionNamed(
                 IR.Logging.LogLevel.ALL, 
-                A.c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(8527), 
+                A.ResourceStrings.ReadString(8527), 
                 ex, 
                 message);
         }
@@ -170,8 +170,8 @@ namespace MIPCommon.RS232
                     // several lines.
                     m_receiveBuffer.Append(strLine);
                     string str = m_receiveBuffer.ToString();
-                    LogTraffic(A.c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(8554) + 
-                        str + A.c5a7887dec5dd2c6e7d9ea0c3d80e8d4e.ca7f3216086fd53adf449d2210b6e94f5(8245));
+                    LogTraffic(A.ResourceStrings.ReadString(8554) + 
+                        str + A.ResourceStrings.ReadString(8245));
                     Match match = m_pendingRequestRegex.Match(str);
                     if (match.Success)
                     {
