@@ -45,7 +45,7 @@ namespace LogViewer
                 return;
             }
 
-            var form2 = new MainForm2(stuList[0].ID);
+            var form2 = new StuForm(stuList[0].ID);
             form2.Show();
         }
 

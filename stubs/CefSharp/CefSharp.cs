@@ -1,7 +1,7 @@
 // Stand-in for CefSharp and CefSharp.WinForms (the Chromium browser control; no web engine runs here under Mono).
 // Cef.Initialize only records that it ran, the dependency check finds nothing to check, and the browser control
 // shows the address it was given instead of the page, so FrameLoadEnd is never raised. Written from 006's callers
-// (MainForm2, GpsEmulation.cs's CefRuntimeLoader).
+// (StuForm, GpsEmulation.cs's CefRuntimeLoader).
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

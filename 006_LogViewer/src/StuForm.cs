@@ -15,7 +15,7 @@ using Newtonsoft.Json;
 using NHibernate.Criterion;
 
 namespace LogViewer {
-	public class MainForm2: Form {
+	public class StuForm: Form {
 		const string LoginPath = "/skycommand/login";
 		SkyPanelController skyPanelController;
 		static readonly Uri SkyCommandBaseUri = new Uri(ClientConfigManager.Instance.ClientConfig.SkyCommandUrl);
@@ -36,7 +36,7 @@ namespace LogViewer {
 		ToolStripStatusLabel statusLabel;
 		TabPage webTab;
 
-		public MainForm2() {
+		public StuForm() {
 			// CEF must be initialized before InitializeBrowser creates the browser, which also
 			// needs webTab from InitializeComponent.
 			CefRuntimeLoader.InitializeCef();
@@ -44,12 +44,12 @@ namespace LogViewer {
 			InitializeBrowser();
 		}
 
-		public MainForm2(Guid stuId): this() {
+		public StuForm(Guid stuId): this() {
 			IDataContext dataContext = null;
 			try {
 				dataContext = ProcessorSession.Instance.ProcessorRoot.GetRemoteDataContext();
 				stu = dataContext.GetItemByID<STU>(stuId);
-				// An early return leaves skyPanelController null, so MainForm2_Load closes the
+				// An early return leaves skyPanelController null, so StuForm_Load closes the
 				// form.
 				if (stu == null)
 					return;
@@ -114,14 +114,14 @@ namespace LogViewer {
 			statusLabel.ForeColor = (complete ? (success ? Color.Green : Color.Red) : SystemColors.ControlText);
 		}
 
-		void MainForm2_FormClosing(Object sender, FormClosingEventArgs e) {
+		void StuForm_FormClosing(Object sender, FormClosingEventArgs e) {
 			if (skyPanelController != null) {
 				skyPanelController.Dispose();
 				skyPanelController = null;
 			}
 		}
 
-		void MainForm2_Load(Object sender, EventArgs e) {
+		void StuForm_Load(Object sender, EventArgs e) {
 			if (skyPanelController == null) {
 				this.Close();
 				return;
@@ -173,7 +173,7 @@ namespace LogViewer {
 		}
 
 		private void InitializeComponent() {
-			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm2));
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(StuForm));
 			this.controlActionsPanel = new ControlActionsPanel();
 			this.tabControl = new System.Windows.Forms.TabControl();
 			this.alarmPanelTab = new System.Windows.Forms.TabPage();
@@ -281,7 +281,7 @@ namespace LogViewer {
 			this.statusLabel.Name = StringTable.ReadString(52991);
 			this.statusLabel.Size = new System.Drawing.Size(0, 17);
 			// 
-			// MainForm2
+			// StuForm
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -291,8 +291,8 @@ namespace LogViewer {
 			this.Icon = ((System.Drawing.Icon)(resources.GetObject(StringTable.ReadString(1451))));
 			this.Name = StringTable.ReadString(53038);
 			this.Text = StringTable.ReadString(53065);
-			this.FormClosing += MainForm2_FormClosing;
-			this.Load += MainForm2_Load;
+			this.FormClosing += StuForm_FormClosing;
+			this.Load += StuForm_Load;
 			this.tabControl.ResumeLayout(false);
 			this.alarmPanelTab.ResumeLayout(false);
 			this.controlTab.ResumeLayout(false);
