@@ -385,7 +385,6 @@ namespace MIPCommon.RPCImplementations
 
         protected override void StreamWriteThreadProc()
         {
-            bool bSentBlock = false;
             try
             {
                 while (!m_bAbort && (m_nPos < m_rgBufData.Length))
@@ -393,7 +392,6 @@ namespace MIPCommon.RPCImplementations
                     int nBlockSize = Math.Min(DATA_BLOCK_SIZE, m_rgBufData.Length - m_nPos);
                     SendDataBlock(m_rgBufData, m_nPos, nBlockSize);
                     m_nPos += nBlockSize;
-                    bSentBlock = true;
                 }
             }
             catch (Exception)
@@ -403,7 +401,7 @@ namespace MIPCommon.RPCImplementations
 
             if (m_bAbort)
                 SendTransferCompleted(false);
-            else if (!bSentBlock)
+            else if (m_rgBufData.Length == 0)
                 SendTransferCompleted(true);
 
         }
