@@ -24,23 +24,11 @@ namespace MIPCommon.STUMessages.IPFast
         /// </summary>
         public const int TIMESTAMP_RESYNC_THRESHOLD = 15;
         /// <summary>
-        /// This keeps our server time in sync with the NTP server.  There can be huge unwanted drift if this is static.
-        /// </summary>
-        private static long ServerOffsetTicks;
-
-        /// <summary>
         /// Static constructor
         /// </summary>
         static TimestampHandler()
         {
             EpochDateTime = new DateTime(1980, 1, 1);
-            // Whole seconds of NTP offset are removed here; ServerTimeStamp reads the current clock
-            // and adds the current offset, so later offset changes shift the time.
-            long TotalNtpOffsetTicks = NtpClient.DefaultOffsetInMilliSeconds / 1000L * 10000000L;
-            ServerOffsetTicks = (DateTime.UtcNow - EpochDateTime).Ticks - TotalNtpOffsetTicks;
-            // Divides ticks down to seconds since the epoch, e.g. 10,000,000 ticks equal one
-            // second.
-            ServerOffsetTicks /= 10000000L;
         }
 
         /// <summary>
@@ -48,8 +36,10 @@ namespace MIPCommon.STUMessages.IPFast
         /// </summary>
         public static uint ServerTimeStamp
         {
-            // The cast to uint truncates, so the timestamp wraps about 136 years after the epoch.
-            get { return (uint)((DateTime.UtcNow - EpochDateTime).Ticks / 10000000L + NtpClient.DefaultOffsetInMilliSeconds / 1000L); }
+            // The current clock in whole seconds since the epoch plus the current NTP offset, so the
+            // stamp moves on and follows offset changes. The cast to uint truncates, so the
+            // timestamp wraps about 136 years after the epoch.
+            get { return (uint)((DateTime.UtcNow - EpochDateTime).Ticks / TimeSpan.TicksPerSecond + NtpClient.DefaultOffsetInMilliSeconds / 1000L); }
         }
 
         /// <summary>
