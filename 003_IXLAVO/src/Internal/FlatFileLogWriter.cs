@@ -187,12 +187,10 @@ namespace Internal
                 return 0;
             }
 
-            int successfullyWrittenOutCount = 0;
             var writtenCountByClient = new Dictionary<string, int>();
             foreach (var clientCode in clientCodeToPendingLogRowsDict.Keys)
             {
                 writtenCountByClient[clientCode] = WriteLogFile(clientCode, clientCodeToPendingLogRowsDict[clientCode]);
-                successfullyWrittenOutCount += writtenCountByClient[clientCode];
             }
 
             // For each client, this removes its first N staged records, where N is the count reported
