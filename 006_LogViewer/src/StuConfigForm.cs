@@ -331,12 +331,7 @@ namespace LogViewer
                 _STU = _DataContext.GetItemByID<STU>(_STU.ID);
 
                 RefreshSTU();
-                var user = ProcessorSession.Instance.SessionUser;
-                groupBox1.Enabled &= user.CanEditSTU;
-                groupBox6.Enabled &= user.CanEditSTU;
-                groupBox4.Enabled &= user.CanEditSTU;
-                groupBox7.Enabled &= user.CanEditSTU;
-                groupBox8.Enabled &= user.CanEditSTU;
+                FormatWindow();
 
                 var modifiedCarrierName = _Networkcarrier != (_STU.Plan != null ? _STU.Plan.PlanName : "");
                 var modifiedDataPackage = _DataPackage != (_STU.DataPack != null ? _STU.DataPack.Name : "");
