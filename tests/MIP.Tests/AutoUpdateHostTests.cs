@@ -72,6 +72,7 @@ namespace MIP.Tests
             Assert.Equal(Sha1(Path.Combine(clientDir, "MIPClient.exe.config")), Sha1(Path.Combine(cache, "MIPClient.exe.config")));
             Assert.Equal(Sha1(Path.Combine(clientDir, "lib", "data.bin")), Sha1(Path.Combine(cache, "lib", "data.bin")));
             Assert.True(File.Exists(Path.Combine(cache, "old.txt")));
+            Assert.Throws<System.Net.Sockets.SocketException>(() => new System.Net.Sockets.TcpClient().Connect("127.0.0.2", m_service.Port));
         }
 
         [Fact]

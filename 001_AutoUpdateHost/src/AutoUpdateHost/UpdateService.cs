@@ -29,7 +29,7 @@ namespace AutoUpdateHost
             //start hessian services
             m_serverHost = new ServerHost();
             bool registerSuccessfully = m_serverHost.RegisterSingletonClient<IAutoUpdateMonitor>((context, factoryArgs) => new AutoUpdateWorker((AutoUpdateArgs)factoryArgs[0]));
-            m_serverHost.StartListen(new IPEndPoint(IPAddress.Any, AutoUpdateService.Properties.Settings.Default.Port));
+            m_serverHost.StartListen(new IPEndPoint(IPAddress.Loopback, AutoUpdateService.Properties.Settings.Default.Port));
         }
 
         public override void OnStop()
