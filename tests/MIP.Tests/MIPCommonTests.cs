@@ -80,14 +80,16 @@ namespace MIP.Tests
             processor.Var0 = "site1";
             processor.AdditionalReceiverConnections.Add(new CompositeConnectionSpec(Guid.NewGuid()));
             config.AddProcessor(processor);
-            config.AddHost(new HostConfiguration
+            var host = new HostConfiguration
             {
                 Name = "host",
                 HostName = "host1",
                 GeneralDataPath = @"D:\Data\%VAR0%\%PROCESSORNAME%",
                 ListenerIPAddresses = { "10.0.0.1" },
                 LocalIPAddresses = { new EndpointBinding("10.0.0.1", 3001) },
-            });
+            };
+            host.EventLogSettings.LogFolder = @"D:\Logs\%PROCESSORNAME%";
+            config.AddHost(host);
             string file = Path.GetTempFileName();
 
             MIPConfiguration.SaveToFile(config, file);
@@ -100,9 +102,22 @@ namespace MIP.Tests
             Assert.Equal("10.0.0.1:7700", node.ListenerEndPoints.Single().ToIPEndpoint().ToString());
             Assert.Equal(3001, node.LocalIPAddresses.Single().PortNo);
             Assert.Equal(loaded.HostConfigs.Single().EventLogSettings.LogSettignsPerLevel.Count, node.EventLogSettings.LogSettignsPerLevel.Count);
+            Assert.Equal(@"D:\Logs\Main", node.EventLogSettings.LogFolder);
+            Assert.Equal("Main", node.SkytunnelConfig.Name);
+            Assert.Equal(@"D:\Logs\%PROCESSORNAME%", loaded.HostConfigs.Single().EventLogSettings.LogFolder);
+            Assert.Null(loaded.HostConfigs.Single().SkytunnelConfig.Name);
             Assert.Single(loaded.GetProcessorConfiguration(Guid.Empty, "HOST1").ReceiverConnections);
             Assert.Empty(loaded.HostConfigs.Single().ReceiverConnections);
             Assert.Null(loaded.GetProcessorConfiguration(Guid.Empty, "other"));
+        }
+
+        [Fact]
+        public void StatusRepliesAreReadFromTheirFields()
+        {
+            var modem = new MIPCommon.STUMessages.IPFast.Decoders.ModemInfoStatusResponse(" AC:1886i V:1.11,Sr123 AV:True SC:2 AC:518C,V 1.07,Sr T:20060607-01:57:19 TZ:-8:0");
+            Assert.Equal(2, modem.CurrentSIM);
+            Assert.True(new MIPCommon.STUMessages.IPFast.Decoders.EthernetUARTStatus(0x0100).LastPacketSentOk);
+            Assert.False(new MIPCommon.STUMessages.IPFast.Decoders.EthernetUARTStatus(0x8180).LastPacketSentOk);
         }
 
         [Fact]

@@ -258,23 +258,21 @@ namespace MIPCommon.SystemConfiguration
             nodeConfig.ClickatellConfig = hostConfig.ClickatellConfig;
             nodeConfig.JasperConfig = hostConfig.JasperConfig;
             nodeConfig.ReceiverConnections = hostConfig.ReceiverConnections.ToList();
-            nodeConfig.SkytunnelConfig = hostConfig.SkytunnelConfig;
-            // SkytunnelConfig is the host's object, not a copy, so these credentials and the
-            // NodeID/Name below overwrite the host's settings. With several processors per host,
-            // the last one built wins.
+            nodeConfig.SkytunnelConfig = hostConfig.SkytunnelConfig.Clone();
+            // SkytunnelConfig is a copy of the host's, so these credentials and the NodeID/Name
+            // below are this node's alone.
             nodeConfig.SkytunnelConfig.SkyCommandUserName = procConfig.SkyCommandUserName;
             nodeConfig.SkytunnelConfig.SkyCommandPassword = procConfig.SkyCommandPassword;
             nodeConfig.DisableEndToEndAck = procConfig.DisableEndToEndAck;
 
-            // EventLogSettings is shared with the host as well, so setting LogFolder here also
-            // changes the host's value. Only the per-level list is cloned, so edits to it stay on
-            // this node.
-            nodeConfig.EventLogSettings = hostConfig.EventLogSettings;
+            // EventLogSettings is a copy as well, so the expanded LogFolder and the cloned
+            // per-level list stay on this node.
+            nodeConfig.EventLogSettings = new LogSettings { LogFileSuffix = hostConfig.EventLogSettings.LogFileSuffix };
 			nodeConfig.EventLogSettings.LogFolder = new A.EncryptedString(procConfig, hostConfig.EventLogSettings.LogFolder).ExpandVars();
             nodeConfig.EventLogSettings.LogSettingsPerLevel_Serialzied = hostConfig.EventLogSettings.LogSettingsPerLevel_Serialzied.Select(s => s.CloneObject()).ToList();
 
-            // ReceiverConnections is the host's own list, so AddRange here adds to the host's
-            // list. Each call adds the processor's extra connections again.
+            // ReceiverConnections is this node's copy of the host's list, so the processor's extra
+            // connections are added to this node only.
             nodeConfig.ReceiverConnections.AddRange( procConfig.AdditionalReceiverConnections);
 			// Each host listener address is paired with the processor's port, for example two
 			// addresses and port 5000 give two endpoints, both on 5000.

@@ -345,11 +345,11 @@ namespace MIPCommon.SystemConfiguration
 
 			//only way to make this work with NHibernate was to copy rather than inherit
 			//because config DTOs come from large set of assemblies
-			nodeConfig.SkytunnelConfig = hostCfg.SkytunnelConfig;
+			nodeConfig.SkytunnelConfig = hostCfg.SkytunnelConfig.Clone();
 			nodeConfig.SkytunnelConfig.SkyCommandUserName = procCfg.SkyCommandUserName;
 			nodeConfig.SkytunnelConfig.SkyCommandPassword = procCfg.SkyCommandPassword;
 
-			nodeConfig.EventLogSettings = hostCfg.EventLogSettings;
+			nodeConfig.EventLogSettings = new LogSettings { LogFileSuffix = hostCfg.EventLogSettings.LogFileSuffix };
 			nodeConfig.EventLogSettings.LogFolder =
 				SubstituteHostName(procCfg, hostCfg.EventLogSettings.LogFolder);
 

@@ -54,6 +54,14 @@ namespace MIPCommon.SystemConfiguration
 
             return res;
         }
+
+        /// <summary>
+        /// A copy that can take one node's credentials and identity; the endpoint list is shared.
+        /// </summary>
+        public SkySDKConfig Clone()
+        {
+            return (SkySDKConfig)MemberwiseClone();
+        }
     }
 
     [Serializable]

@@ -144,7 +144,7 @@ namespace MIPCommon.STUMessages.IPFast.Decoders
         {
             get
             {
-                return (m_UARTFlagWord & IP_ADDRESS_VERIFICATION_PASSED) != 0;
+                return (m_UARTFlagWord & SERVER_RETRANSMITTED_LAST_PACKET) == 0;
             }
         }
 

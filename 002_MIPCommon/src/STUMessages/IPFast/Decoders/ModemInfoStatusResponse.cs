@@ -18,7 +18,7 @@ namespace MIPCommon.STUMessages.IPFast.Decoders
 		private static	Regex		s_RxModemType 
 			= new Regex( @"PM\s*:\s*(?<MM_MODEL>[\d\-]+)(?:.*?\bSC\s*:\s*(?<SC>\d+))?", RegexOptions.ExplicitCapture );
         private static Regex instantAnnounceModemInfoRegex = 
-                    new Regex(@"\s*AC:(?<Model>\S{0,4})(?:\S*),\D[\S]*[V]{0,1}\s*(?<Version>[^\s,]*)\s*"
+                    new Regex(@"(?:SC:(?<SC>\d+)\s*)?\s*AC:(?<Model>\S{0,4})(?:\S*),\D[\S]*[V]{0,1}\s*(?<Version>[^\s,]*)\s*"
                                 +@"(?:([\S]{2}((:)?)\s*(?<Serial>\S*)\s*){0,1}TZ:(?<Timezone>[^\s]*))?(?<Remainder>.*$)"
                                 +@"|NO\sPM\d*\s[-]\d",
                                              RegexOptions.ExplicitCapture);
