@@ -85,9 +85,9 @@ namespace LogViewer {
                 if (stu.NumSimCards < 2) {
                     if (stu.Plan.PollingProfile.GetPathProfile(MIPCommon.STUMessages.IPFast.IPFastMessage.Path.GPRS_2).PathAvailible) {
                         var message = "Your plan contains an IP_2 path, but this STU only has one card";
-                        // The verdict is a warning whether or not IP_2 is required.
+                        // A required IP_2 path is an error; an optional one only a warning.
                         if (stu.Plan.PollingProfile.GetPathProfile(MIPCommon.STUMessages.IPFast.IPFastMessage.Path.GPRS_2).PathRequired) {
-                            ShowWarning(message);
+                            ShowError(message);
                         } else {
                             ShowWarning(message);
                         };

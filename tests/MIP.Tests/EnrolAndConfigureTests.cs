@@ -6,6 +6,7 @@ using LogViewer;
 using MIPCommon.Domain;
 using MIPCommon.RPCInterfaces.Processor;
 using MIPCommon.SharedTypes;
+using MIPCommon.STUMessages.IPFast;
 using Xunit;
 
 namespace MIP.Tests
@@ -115,6 +116,34 @@ namespace MIP.Tests
             Assert.Equal(0x1A, stu.RL);
             Assert.Equal("0042", stu.ClientCode);
             Assert.Equal("1A0042", stu.ClientCodeString);
+            stu.ClientCodeString = "1B";
+            stu.ClientCodeString = "1B12x";
+            Assert.Equal("1A0042", stu.ClientCodeString);
+        }
+
+        /// <summary>The enrolment wizard's status panel refuses a plan that the STU can't serve.</summary>
+        [Fact]
+        public void StatusPanelRefusesAPlanTheStuCannotServe()
+        {
+            var premier = new STU { ProductType = IPFastMessage.ProductType.Premier, STUVersion = "", NumSimCards = 2, Plan = new Plan() };
+            premier.Plan.PollingProfile.GetPathProfile(IPFastMessage.Path.SKY_TUNNEL).PathAvailible = true;
+            premier.Plan.PollingProfile.GetPathProfile(IPFastMessage.Path.WIFI).PathAvailible = true;
+            premier.Plan.PollingProfile.GetPathProfile(IPFastMessage.Path.WIFI).PollRate = 60;
+            var serial = new STU { ProductType = IPFastMessage.ProductType.Serial, STUVersion = "", NumSimCards = 1, Plan = new Plan() };
+            serial.Plan.PollingProfile.Paths.Add(new PathPollingProfile(IPFastMessage.Path.PSTN_Direct, 90));
+            serial.Plan.PollingProfile.GetPathProfile(IPFastMessage.Path.GPRS_2).PathAvailible = true;
+            serial.Plan.PollingProfile.GetPathProfile(IPFastMessage.Path.GPRS_2).PathRequired = true;
+
+            using (var panel = new StuStatusPanel())
+            {
+                panel.DisplayStu(STUSlim.FromSTU(premier));
+                Assert.False(panel.StatusOk);
+                premier.Plan.PollingProfile.GetPathProfile(IPFastMessage.Path.WIFI).PollRate = 90;
+                panel.DisplayStu(STUSlim.FromSTU(premier));
+                Assert.True(panel.StatusOk);
+                panel.DisplayStu(STUSlim.FromSTU(serial));
+                Assert.False(panel.StatusOk);
+            }
         }
     }
 }

@@ -106,18 +106,18 @@ namespace MIPCommon.Domain
 				{
 					// Unavailable paths are skipped, so a path that is off does not count toward
 					// the result.
-					if (null != pollRate)
+					if (null == pollRate)
 					{
 						pollRate = path.PollRate;
 					}
 					else if (pollRate != path.PollRate)
 					{
-						return false;
+						return true;
 					}
 				}
 			}
 
-			return true;
+			return false;
         }
 
 		/// <summary>

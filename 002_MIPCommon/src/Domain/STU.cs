@@ -1101,10 +1101,9 @@ namespace MIPCommon.Domain
                 // RL is parsed as two hexadecimal digits, the form FormatClientCode writes. Example:
                 // input "100042" parses to RL 16 and CC 42, and formats back as "100042".
                 RL = Convert.ToInt32(theMatch.Groups["RL"].Value, 16);
-                // If UC matched with a trailing x or X, or matched empty, Convert.ToInt32 throws a
-                // FormatException rather than returning false.
-                ClientCode = Convert.ToInt32(theMatch.Groups["UC"].Value);
-                return true; 
+                // If UC matched with a trailing x or X, or matched empty, the text did not parse and
+                // false is returned.
+                return Int32.TryParse(theMatch.Groups["UC"].Value, out ClientCode);
             }
         }
 
