@@ -98,10 +98,17 @@ namespace Scheduling
 		private void InternalTimerCallback(object state)
 		{
 			// Runs on a thread-pool thread while the handle's lock is held. Reschedule afterwards
-			// works from DateTime.Now, so the rule must return a time after its basis point.
-			this.topLevelCallback(state);
-			if(!this.disposed)
-				this.Reschedule(); // at the end of our callback, reschedule it for our next callback
+			// works from DateTime.Now, so the rule must return a time after its basis point; it
+			// runs even when the callback throws.
+			try
+			{
+				this.topLevelCallback(state);
+			}
+			finally
+			{
+				if(!this.disposed)
+					this.Reschedule(); // at the end of our callback, reschedule it for our next callback
+			}
 		}
 		#endregion event handler methods
 

@@ -81,8 +81,9 @@ namespace Scheduling
 				Monitor.PulseAll(this.syncRoot);
 			}
 
-			// Returns when the loop thread exits or after 5000 ms, whichever comes first.
-			bool terminated = this.timerMainLoopThread.Join(5000); // waits until our thread has terminated before attempting to return.
+			// Returns when the loop thread exits or after 5000 ms, whichever comes first; a loop
+			// thread that was never started is not waited for.
+			bool terminated = !this.timerMainLoopThread.IsAlive || this.timerMainLoopThread.Join(5000); // waits until our thread has terminated before attempting to return.
 		}
 
 		private long CreateUniqueID() {
@@ -158,12 +159,13 @@ namespace Scheduling
 
 		private void RescheduleEntry(ITimerEntry entry, DateTime newDueTime)
 		{
-			// Returns without touching the queue when the new time equals the stored one.
-			if(newDueTime == entry.DueTime2) // if the requested reschedule time is the same time the entry is already scheduled for
-				return; // there's nothing to do
-
 			lock(this.syncRoot)
 			{
+				// Returns without touching the queue when the entry is still queued at the new time;
+				// a cancelled or fired entry is queued again.
+				if(newDueTime == entry.DueTime2 && this.buckets.ContainsKey(newDueTime) && this.buckets[newDueTime].Holds(entry.Sequence2)) // if the requested reschedule time is the same time the entry is already scheduled for
+					return; // there's nothing to do
+
 				// first see if we can find the current entry and remove it
 				if(this.buckets.ContainsKey(entry.DueTime2))
 				{
@@ -275,6 +277,11 @@ namespace Scheduling
 			public void Add(ITimerEntry entry)
 			{
 				this.ticketLookup.Add(entry.Sequence2, entry);
+			}
+
+			public bool Holds(long ticket)
+			{
+				return this.ticketLookup.ContainsKey(ticket);
 			}
 
 			public ITimerEntry Take(long ticket)

@@ -28,12 +28,40 @@ namespace MIP.Tests
             var queue = new TimerQueue();
             queue.Start();
             bool fired = false;
-            var handle = queue.Schedule(DateTime.Now.AddMilliseconds(200), state => fired = true, null);
+            DateTime due = DateTime.Now.AddMilliseconds(200);
+            var handle = queue.Schedule(due, state => fired = true, null);
             handle.Cancel();
             Thread.Sleep(600);
 
             Assert.False(fired);
+            handle.Reschedule(due);
+            Thread.Sleep(300);
+            Assert.True(fired);
             queue.Stop();
+        }
+
+        class EveryTenthOfASecond : Schedule
+        {
+            public override ScheduleKind Kind { get { return ScheduleKind.Hourly; } }
+            protected override void AppendState(System.Text.StringBuilder builder) { }
+            protected override void RestoreState(string state) { }
+            public override DateTime? NextOccurrence(DateTime from) { return from.AddMilliseconds(100); }
+        }
+
+        [Fact]
+        public void ScheduleTimerFiresAgainAfterAThrowingCallback()
+        {
+            new ScheduleManager().Dispose();
+
+            int runs = 0;
+            using (var manager = new ScheduleManager())
+            {
+                manager.Refresh();
+                manager.CreateTimer(new EveryTenthOfASecond(), state => { Interlocked.Increment(ref runs); throw new InvalidOperationException(); }, null);
+                for (int i = 0; i < 50 && runs < 2; i++)
+                    Thread.Sleep(100);
+            }
+            Assert.True(runs >= 2);
         }
 
         [Fact]
