@@ -70,17 +70,16 @@ namespace IXLAVO.Skytunnel.SDK
         }
 
         /// <summary>
-        /// Only pushes the pending earliest run later; an earlier request leaves the stored time
-        /// unchanged.
+        /// Only brings the next run earlier; a later request leaves the stored time unchanged.
         /// </summary>
         public void EnsureWillRunWithin(TimeSpan runWithin)
         {
             var when = MonotonicTime.Now + runWithin;
             lock (_lock)
             {
-                if (when > _neverRunBeforeUTC)
+                if (_ensureWillNextRunAtUTC == MonotonicTime.MinValue || when < _ensureWillNextRunAtUTC)
                 {
-                    _neverRunBeforeUTC = when;
+                    _ensureWillNextRunAtUTC = when;
                     SetupTimer();
                 }
             }
