@@ -143,9 +143,8 @@ namespace LogViewer {
 			bool visible = this.propertyGrid.Visible;
 			if (visible)
 			{
-				// The grid receives all of the view's summaries, but the buttons follow only the
-				// selected ones.
-				this.propertyGrid.SelectedObjects = view.Summaries.ToArray();
+				// The grid and the buttons follow the selected STUs.
+				this.propertyGrid.SelectedObjects = view.SelectedSTUs.ToArray();
 			}
 			this.UpdateButtonStates(view.SelectedSummaries);
 		}

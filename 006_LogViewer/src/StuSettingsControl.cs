@@ -594,7 +594,7 @@ namespace LogViewer {
             // 
             // simTextBox
             // 
-            this.simTextBox.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.stuBindingSource, "DateEnteredString", true));
+            this.simTextBox.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.stuBindingSource, "NumSimCards", true));
             this.simTextBox.Dock = System.Windows.Forms.DockStyle.Top;
             this.simTextBox.Location = new System.Drawing.Point(239, 29);
             this.simTextBox.Name = "simTextBox";
