@@ -94,9 +94,8 @@ namespace Caching
                 // in Flog are written.
                 FiltersActive = hrs != 0;
                 var flog = (string)RegistryAccess.GetValue(Registry.LocalMachine, LogRegistryPath, "Flog", "");
-                // Reads the same Flog value as the line above, so both sets hold the same
-                // categories.
-                var fnolog = (string)RegistryAccess.GetValue(Registry.LocalMachine, LogRegistryPath, "Flog", "");
+                // The categories filtered out while filters are active come from their own value.
+                var fnolog = (string)RegistryAccess.GetValue(Registry.LocalMachine, LogRegistryPath, "Fnolog", "");
                 // Entries are separated by ';'; empty pieces are dropped, so an empty value gives
                 // an empty set.
                 _filterOutCategories = new HashSet<string>(fnolog.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries));
@@ -371,9 +370,9 @@ namespace Caching
                     totalSize += fi.Length;
                 }
 
-                // The limit is 1024 * LogMaxMb bytes; with the default of 10000 this is 10,240,000
-                // bytes, which can include today's file.
-                while (totalSize > 1024 * LogMaxMb && files.Count > 0)
+                // The limit is LogMaxMb megabytes; the oldest files go first, which can include
+                // today's file once it alone passes the limit.
+                while (totalSize > 1024L * 1024 * LogMaxMb && files.Count > 0)
                 {
                     var deleteDescendingByLastWriteTime = files[files.Count - 1];
 
