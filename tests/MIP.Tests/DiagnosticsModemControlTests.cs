@@ -138,10 +138,13 @@ namespace MIP.Tests
 
             controller.RemoteControl.SetAlarmPanelState(true);
             controller.RemoteControl.SetSTUZoneIsolateStates(new[] { true, false, true, false, false, false, false, false, false, false, false, true });
-            Wait(() => changes.Any(c => c.IndexNo == 3 && c.EntityType == ActionDTO.InvokedEntityTypes.AlarmPanelThingThatJasonWantsToKeep));
-            Assert.Contains(changes, c => c.EntityType == ActionDTO.InvokedEntityTypes.PanelArea && c.State == EntityStates.Armed);
+            Wait(() => { lock (changes) return changes.Any(c => c.IndexNo == 3 && c.EntityType == ActionDTO.InvokedEntityTypes.AlarmPanelThingThatJasonWantsToKeep); });
+            lock (changes)
+            {
+                Assert.Contains(changes, c => c.EntityType == ActionDTO.InvokedEntityTypes.PanelArea && c.State == EntityStates.Armed);
+                Assert.DoesNotContain(changes, c => c.IndexNo == 12);
+            }
             Assert.Equal(10, controller.AlarmZoneEntities.Count);
-            Assert.DoesNotContain(changes, c => c.IndexNo == 12);
             controller.Dispose();
 
             var reopened = new SkyPanelController(m_stu, window);
